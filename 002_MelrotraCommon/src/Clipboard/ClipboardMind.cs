@@ -1,0 +1,11 @@
+namespace Melrotra.Common.Clipboard
+{
+    public class ClipboardMind : IClipboardMind
+    {
+        public string ClipboardFormat
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace Melrotra.Common
+{
+    public static class EnumHelper
+    {
+        public static T StringToEnum<T>(string inputString)
+        {
+            return (T)Enum.Parse((typeof(T)), inputString);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+
+namespace Melrotra.Common
+{
+    /// <summary>
+    /// Defines a few extension methods that are missing throughout the framework.
+    /// </summary>
+    public static class ExtensionMethods
+    {
+        /// <summary>
+        /// Casts the specified object to the type TTarget.
+        /// </summary>
+        /// <typeparam name="T">Type to cast the object to.</typeparam>
+        /// <param name="obj">The object to cast.</param>
+        /// <returns>An instance of the casted object.</returns>
+        public static T CastTo<T>(this object obj)
+        {
+            return (T)obj;
+        }
+
+        /// <summary>
+        /// Calls Marshal.ReleaseComObject on an objects if it is not null
+        /// </summary>
+        /// <param name="obj">The object</param>
+        public static void ReleaseComObjectIfNotNull(this object obj)
+        {
+            if (obj != null)
+            {
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
+                GC.Collect(0);
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Melrotra.Components.WordMasterTemplate
+{
+    /// <summary>
+    /// Creates picture command sets.
+    /// </summary>
+    public interface IPictureCommandSetFactory
+    {
+        IPictureCommandSet CreatePictureCommandSet();
+    }
+}

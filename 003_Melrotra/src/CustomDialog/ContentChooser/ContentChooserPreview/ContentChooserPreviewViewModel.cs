@@ -1,0 +1,116 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using Appccelerate.EventBroker;
+using Melrotra.Localization.Engine;
+using Melrotra.PatternBase;
+using Melrotra.Localization;
+
+namespace Melrotra.CustomDialog.ContentChooser.ContentChooserPreview
+{
+    public class ContentChooserPreviewViewModel : NotifyPropertyChangedImplementation, IContentChooserPreviewViewModel
+    {
+        private static readonly PropertyChangedEventArgs PreviewableItemChanged = CreatePropertyChangedEventArgs<ContentChooserPreviewViewModel>(contentChooserPreviewViewModel => contentChooserPreviewViewModel.PreviewableItem);
+        private static readonly PropertyChangedEventArgs HasPreviewChanged = CreatePropertyChangedEventArgs<ContentChooserPreviewViewModel>(contentChooserPreviewViewModel => contentChooserPreviewViewModel.HasPreview);
+        private static readonly PropertyChangedEventArgs ViewPreviewChanged = CreatePropertyChangedEventArgs<ContentChooserPreviewViewModel>(contentChooserPreviewViewModel => contentChooserPreviewViewModel.ViewPreview);
+        private static readonly PropertyChangedEventArgs NoPreviewLabelChanged = CreatePropertyChangedEventArgs<ContentChooserPreviewViewModel>(contentChooserPreviewViewModel => contentChooserPreviewViewModel.NoPreviewLabel);
+        private readonly ILocalizationDictionary localizationDictionary;
+        private IPreviewableContentChooserItemViewModel previewableItem;
+        private bool hasPreview;
+
+        [EventPublication("PreviewChangedTopicName")]
+        public event EventHandler PreviewChanged;
+
+        public ContentChooserPreviewViewModel(ILocalizationDictionary localizationDictionary)
+        {
+            this.localizationDictionary = localizationDictionary;
+        }
+
+        /// <summary>
+        /// Setting the item updates HasPreview first so dependent properties are already consistent
+        /// when PreviewableItem change and PreviewChanged are raised.
+        /// </summary>
+        public IPreviewableContentChooserItemViewModel PreviewableItem
+        {
+            get
+            {
+                return this.previewableItem;
+            }
+
+            set
+            {
+                this.previewableItem = value;
+                this.HasPreview = this.previewableItem != null;
+                this.OnPropertyChanged(PreviewableItemChanged);
+                this.RaisePreviewChanged();
+            }
+        }
+
+        /// <summary>
+        /// Raising ViewPreview and NoPreviewLabel here keeps those derived properties refreshed,
+        /// since they have no setters of their own.
+        /// </summary>
+        public bool HasPreview
+        {
+            get
+            {
+                return this.hasPreview;
+            }
+
+            set
+            {
+                this.hasPreview = value;
+                this.OnPropertyChanged(HasPreviewChanged);
+                this.OnPropertyChanged(ViewPreviewChanged);
+                this.OnPropertyChanged(NoPreviewLabelChanged);
+            }
+        }
+
+        /// <summary>
+        /// The check on hasPreview comes first so Thumbnails is never read on a null item. Example:
+        /// an item with zero thumbnails gives false.
+        /// </summary>
+        public bool ViewPreview
+        {
+            get
+            {
+                return this.hasPreview && this.PreviewableItem.Thumbnails.Any();
+            }
+        }
+
+        /// <summary>
+        /// Three cases: no item gives the select-a-file hint, an item without thumbnails gives the
+        /// no-preview hint, and an item with thumbnails gives an empty label. The third argument is
+        /// the fallback text when no localization is found.
+        /// </summary>
+        public string NoPreviewLabel
+        {
+            get
+            {
+                if (this.hasPreview)
+                {
+                    if (!this.PreviewableItem.Thumbnails.Any())
+                    {
+                        return this.localizationDictionary.GetLocalizedObject<string>("ContentChooserPreviewView.NoPreviewAvailable", "NoPreviewAvailable", "No preview available.");
+                    }
+
+                    return string.Empty;
+                }
+
+                return this.localizationDictionary.GetLocalizedObject<string>("ContentChooserPreviewView.SelectAFileToPreview", "SelectAFileToPreview", "Select a file to preview.");
+            }
+        }
+
+        /// <summary>
+        /// The sender is null, so subscribers cannot learn the source from it and have to read the
+        /// view model they hold.
+        /// </summary>
+        private void RaisePreviewChanged()
+        {
+            if (this.PreviewChanged != null)
+            {
+                this.PreviewChanged(null, EventArgs.Empty);
+            }
+        }
+    }
+}

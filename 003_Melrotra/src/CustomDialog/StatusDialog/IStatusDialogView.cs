@@ -1,0 +1,9 @@
+namespace Melrotra.CustomDialog.StatusDialog
+{
+	public interface IStatusDialogView
+	{
+		bool? ShowDialog();
+
+		void CloseDialog();
+	}
+}

@@ -1,0 +1,35 @@
+using System.Runtime.InteropServices;
+
+namespace Microsoft.Office.Core
+{
+	/// <summary>
+	/// COM interface for the ribbon control passed to ribbon callbacks; Id, Context and Tag are
+	/// read-only.
+	/// </summary>
+	[Guid("000C0395-0000-0000-C000-000000000046")]
+	[TypeIdentifier]
+	[ComImport]
+	public interface IRibbonControl
+	{
+		string Id
+		{
+			[return: MarshalAs(UnmanagedType.BStr)]
+			[DispId(1)]
+			get;
+		}
+
+		object Context
+		{
+			[return: MarshalAs(UnmanagedType.IDispatch)]
+			[DispId(2)]
+			get;
+		}
+
+		string Tag
+		{
+			[return: MarshalAs(UnmanagedType.BStr)]
+			[DispId(3)]
+			get;
+		}
+	}
+}

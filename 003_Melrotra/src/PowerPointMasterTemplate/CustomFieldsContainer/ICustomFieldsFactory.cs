@@ -1,0 +1,7 @@
+namespace Melrotra.PowerPointMasterTemplate.CustomFieldsContainer
+{
+	public interface ICustomFieldsFactory
+	{
+		ICustomField CreateCustomField();
+	}
+}

@@ -1,0 +1,10 @@
+namespace Melrotra.PowerPointMasterTemplate.InformationContainer
+{
+	public interface IInformationLoader
+	{
+		/// <summary>
+		/// Reads the document information.
+		/// </summary>
+		void Load();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Melrotra.PowerPointMasterTemplate.TableOfContentsContainer
+{
+	public interface ITableOfContentsFactory
+	{
+		ITableOfContents CreateTableOfContents();
+	}
+}

@@ -1,0 +1,10 @@
+namespace Melrotra.PowerPointMasterTemplate.WizardStepsContainer
+{
+	public interface IWizardStepsSaver
+	{
+		/// <summary>
+		/// Writes the wizard steps back.
+		/// </summary>
+		void Save();
+	}
+}

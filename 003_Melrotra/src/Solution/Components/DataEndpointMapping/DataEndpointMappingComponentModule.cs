@@ -1,0 +1,64 @@
+using Ninject.Activation;
+using Ninject.Extensions.Factory;
+using Ninject.Modules;
+using Melrotra.Components;
+using Melrotra.Common;
+using Melrotra.Localization;
+using Melrotra.Solution.Components.DataEndpointMapping.Editing;
+using Melrotra.Solution.Components.DataEndpointMapping.Editing.Commands;
+
+namespace Melrotra.Solution.Components.DataEndpointMapping
+{
+    public class DataEndpointMappingComponentModule : NinjectModule
+    {
+        public const string ModuleName = "dataendpointmapping";
+
+        /// <summary>
+        /// Display text comes from the localization key "Components.DataEndPointMappings", with
+        /// "Data-end-point mapping" as fallback.
+        /// </summary>
+        private static IComponentSetting CreateSetting(IContext activationContext)
+        {
+            return new ComponentSetting(ModuleName, MultisegmentStringResolver.CreateText("Components.DataEndPointMappings", "Data-end-point mapping"), SortBy.None, "/melrotra.Solution;component/Components/DataEndpointMapping/Images/mapping");
+        }
+
+        private void BindEditingFeature()
+        {
+            // Transient, so each edit view model gets its own ribbon view model and insert
+            // command.
+            Bind<IEditRibbonViewModel>().To<EditRibbonViewModel>().InTransientScope();
+
+            Bind<IInsertFunctionInTextBoxCommand>().To<InsertFunctionInTextBoxCommand>().InTransientScope();
+
+            Bind<IEditView>().To<EditView>().InTransientScope();
+            Bind<IEditViewModel>().To<EditViewModel>().InTransientScope();
+            // Ninject.Extensions.Factory generates the factory from the interface. Because the
+            // targets are transient, each factory call returns a new instance.
+            Bind<IEditViewFactory>().ToFactory();
+            Bind<IEditViewModelFactory>().ToFactory();
+
+            Bind<IEditWithTargetFieldView>().To<EditWithTargetFieldView>().InTransientScope();
+            Bind<IEditWithTargetFieldViewModel>().To<EditWithTargetFieldViewModel>().InTransientScope();
+            Bind<IEditWithTargetFieldViewFactory>().ToFactory();
+            Bind<IEditWithTargetFieldViewModelFactory>().ToFactory();
+
+            Bind<IEditWithoutTargetNameView>().To<EditWithoutTargetNameView>().InTransientScope();
+            Bind<IEditWithoutTargetNameViewModel>().To<EditWithoutTargetNameViewModel>().InTransientScope();
+            Bind<IEditWithoutTargetNameViewFactory>().ToFactory();
+            Bind<IEditWithoutTargetNameViewModelFactory>().ToFactory();
+        }
+
+        private void BindClipBoard()
+        {
+            // These bindings match only when some ancestor in the resolution request carries the
+            // name "dataendpointmapping". Requests from outside that subtree get no binding from
+            // here.
+            Bind<ICopyDataEndpointMappingCommand>().To<CopyDataEndpointMappingCommand>().WhenAnyAncestorNamed(ModuleName).InTransientScope();
+            Bind<ICutDataEndpointMappingCommand>().To<CutDataEndpointMappingCommand>().WhenAnyAncestorNamed(ModuleName).InTransientScope();
+            Bind<IPasteDataEndpointMappingCommand>().To<PasteDataEndpointMappingCommand>().WhenAnyAncestorNamed(ModuleName).InTransientScope();
+
+            Bind<ICutDataEndpointMappingCommandFactory>().ToFactory().InTransientScope();
+            Bind<IPasteDataEndpointMappingCommandFactory>().ToFactory().InTransientScope();
+        }
+    }
+}

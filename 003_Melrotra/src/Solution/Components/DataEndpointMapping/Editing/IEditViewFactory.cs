@@ -1,0 +1,10 @@
+namespace Melrotra.Solution.Components.DataEndpointMapping.Editing
+{
+	public interface IEditViewFactory
+	{
+		/// <summary>
+		/// Creates a new edit dialog.
+		/// </summary>
+		IEditView Create();
+	}
+}

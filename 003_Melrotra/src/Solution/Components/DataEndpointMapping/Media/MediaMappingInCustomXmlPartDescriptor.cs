@@ -1,0 +1,53 @@
+using System.Xml.Linq;
+using Melrotra.Solution.Components.DataEndpointMapping.Mapping;
+
+namespace Melrotra.Solution.Components.DataEndpointMapping.Media
+{
+    /// <summary>
+    /// Reads and writes media mappings in the custom XML part. Each one is a Media element keyed by
+    /// its TargetName attribute. Formula, Condition and SequenceNumber hold the source, the
+    /// condition and the order.
+    /// </summary>
+    public class MediaMappingInCustomXmlPartDescriptor : IMappingInCustomXmlPartWriterDescriptor<NameDataEndpointMappingIdentifier>, IMappingInCustomXmlPartReaderDescriptor<NameDataEndpointMappingIdentifier>
+    {
+        public string SourceElementTag
+        {
+            get { return "Formula"; }
+        }
+
+        public string MappingElementTag
+        {
+            get { return "Media"; }
+        }
+
+        public string TargetType
+        {
+            get { return "Media"; }
+        }
+
+        public string ConditionElementTag
+        {
+            get { return "Condition"; }
+        }
+
+        public string SequenceNumberAttributeName
+        {
+            get { return "SequenceNumber"; }
+        }
+
+        public NameDataEndpointMappingIdentifier CreateIdentifier(XElement element)
+        {
+            return new NameDataEndpointMappingIdentifier(element.GetAttributeValueAsString("TargetName"));
+        }
+
+        /// <summary>
+        /// The element name here must match MappingElementTag so the reader finds what the writer
+        /// produces.
+        /// </summary>
+        public XElement CreateXElement(NameDataEndpointMappingIdentifier identifier)
+        {
+            return new XElement("Media",
+                new XAttribute("TargetName", identifier.Name));
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Melrotra.Solution.DataItemContainer
+{
+    /// <summary>
+    /// Concrete SharePoint location that points at a folder.
+    /// </summary>
+    public class FolderSharePointLocation : SharePointLocation
+    {
+        public FolderSharePointLocation()
+            : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Melrotra.Solution
+{
+	public interface IConfigurationFileRootElementNameProvider
+	{
+		/// <summary>
+		/// Name of the root element of the configuration XML.
+		/// </summary>
+		string ConfigurationFileRootElementName { get; }
+	}
+}

@@ -1,0 +1,10 @@
+namespace Melrotra.Solution
+{
+	public interface IMelrotraFileSaver
+	{
+		/// <summary>
+		/// Saves the file.
+		/// </summary>
+		void Save();
+	}
+}

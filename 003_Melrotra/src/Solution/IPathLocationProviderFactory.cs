@@ -1,0 +1,10 @@
+namespace Melrotra.Solution
+{
+	public interface IPathLocationProviderFactory
+	{
+		/// <summary>
+		/// Returns the path provider to use.
+		/// </summary>
+		IPathLocationProvider GetPathLocationProvider();
+	}
+}

@@ -1,0 +1,10 @@
+namespace Melrotra.Solution
+{
+	public interface ISolutionExistanceChecker
+	{
+		/// <summary>
+		/// Whether a solution is present.
+		/// </summary>
+		bool ExistsSolution();
+	}
+}

@@ -1,0 +1,12 @@
+using Appccelerate.IO;
+
+namespace Melrotra.Solution
+{
+	public interface ISolutionLocator
+	{
+		/// <summary>
+		/// Absolute path of the solution file.
+		/// </summary>
+		AbsoluteFilePath GetLocation();
+	}
+}

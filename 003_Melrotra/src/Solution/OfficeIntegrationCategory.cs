@@ -1,0 +1,11 @@
+namespace Melrotra.Solution
+{
+	public enum OfficeIntegrationCategory
+	{
+		/// <summary>
+		/// Where the Word integration appears.
+		/// </summary>
+		WordRibbon,
+		WordToolbar
+	}
+}

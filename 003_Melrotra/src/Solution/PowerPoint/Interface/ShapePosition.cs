@@ -1,0 +1,12 @@
+namespace Melrotra.Solution.PowerPoint.Interface
+{
+    /// <summary>
+    /// Mutable value type. Copies are independent, so changing a copy leaves the original
+    /// unchanged.
+    /// </summary>
+    public struct ShapePosition
+    {
+        public float Top;
+        public float Left;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Melrotra.Solution.PowerPointContainer
+{
+    public class PowerPointRibbon : IPowerPointRibbon
+    {
+        public string RibbonContent { get; set; }
+    }
+}
