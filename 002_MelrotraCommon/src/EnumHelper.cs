@@ -4,7 +4,7 @@ namespace Melrotra.Common
 {
     public static class EnumHelper
     {
-        public static T StringToEnum<T>(string inputString)
+        public static T StringToEnum<T>(this string inputString)
         {
             return (T)Enum.Parse((typeof(T)), inputString);
         }

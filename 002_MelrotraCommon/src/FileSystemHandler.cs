@@ -44,6 +44,18 @@ namespace Melrotra.Common
             return directoryList;
         }
 
+        /// <summary>
+        /// All folders below root, at any depth, whose name matches the pattern, sorted.
+        /// </summary>
+        public System.Collections.Generic.IList<string> FindDirectories(string root, string pattern)
+        {
+            var directoryList = Directory.GetDirectories(root, "*", SearchOption.AllDirectories)
+                .Where(directory => GetFileName(directory).IsLike(pattern))
+                .ToList();
+            directoryList.Sort();
+            return directoryList;
+        }
+
         public bool FileExists(string filePath)
         {
             return File.Exists(filePath);

@@ -4,7 +4,6 @@ namespace Melrotra.Common
     using System.Diagnostics.CodeAnalysis;
     using System.Text;
     using Ninject.Extensions.Interception;
-    using Melrotra.Diagnostics;
 
     /// <summary>
     ///   Intercepts calls to methods and logs trace messages.

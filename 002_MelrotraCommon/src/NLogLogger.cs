@@ -2,7 +2,6 @@ namespace Melrotra.Common
 {
     using System;
     using System.Diagnostics.CodeAnalysis;
-    using Melrotra.Diagnostics;
     using NLog;
     using NLog.Config;
 

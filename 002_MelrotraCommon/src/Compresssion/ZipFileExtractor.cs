@@ -109,7 +109,7 @@ namespace Melrotra.Common.Compresssion
 
             using (var zipFile = ZipFile.Read(new MemoryStream(zipStream)))
             {
-                var neededFile = zipFile.SelectEntries(relativePath).SingleOrDefault();
+                var neededFile = zipFile[relativePath];
 
                 if (neededFile == null)
                 {

@@ -6,7 +6,7 @@ namespace Melrotra.Common.Crypt
 {
     public class Encrypt
     {
-        private const string P = "BASE64_ENCODED_256_BIT_KEY_PLACEHOLDER";
+        private const string P = "QT+FXhwvXt9spLRXtuhdt7QhUbAmnwArHO92f175nHU=";
         private const int K = 256;
         private static readonly byte[] S = new byte[] 
         { 

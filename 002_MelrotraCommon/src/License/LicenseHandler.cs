@@ -7,8 +7,6 @@ namespace Melrotra.Common.License
     using System.Linq;
     using System.Text;
     using System.Xml.Linq;
-    using Melrotra.Core;
-    using Melrotra.Diagnostics;
 
     /// <summary>
     ///   Default implementation of the <see cref="ILicenseHandler" /> interface.
@@ -497,7 +495,7 @@ namespace Melrotra.Common.License
             }
             else
             {
-                this.licenseExceptions.Add(string.Format("<translate>LicensePathNotFound<translate>: {0}", this.licenseFolder));
+                this.licenseExceptions.Add(string.Format("<translate>LicensePathNotFound</translate>: {0}", this.licenseFolder));
                 this.logger.LogLicenseFileNotFound(this.licenseFolder);
             }
         }

@@ -2,7 +2,6 @@ namespace Melrotra.Common.License
 {
     using System;
     using System.Xml.Linq;
-    using Melrotra.Diagnostics;
 
     /// <summary>
     ///   Log Extension methods for <see cref="LicenseHandler" />.

@@ -1,0 +1,7 @@
+namespace Melrotra.Common.Clipboard
+{
+    public interface IClipboardMind
+    {
+        string ClipboardFormat { get; set; }
+    }
+}

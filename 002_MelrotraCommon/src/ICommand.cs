@@ -1,0 +1,10 @@
+namespace Melrotra.Common
+{
+    /// <summary>
+    ///   A command that can be executed.
+    /// </summary>
+    public interface ICommand
+    {
+        void Execute();
+    }
+}

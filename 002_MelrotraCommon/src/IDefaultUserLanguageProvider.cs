@@ -1,0 +1,7 @@
+namespace Melrotra.Common
+{
+    public interface IDefaultUserLanguageProvider
+    {
+        string GetLanguage();
+    }
+}

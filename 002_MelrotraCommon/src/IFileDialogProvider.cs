@@ -1,0 +1,7 @@
+namespace Melrotra.Common
+{
+    public interface IFileDialogProvider
+    {
+        string ShowOpenFileDialog(FileDialogDescriptor fileDialogDescriptor);
+    }
+}

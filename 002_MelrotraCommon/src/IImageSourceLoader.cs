@@ -1,0 +1,7 @@
+namespace Melrotra.Common
+{
+    public interface IImageSourceLoader
+    {
+        System.Windows.Media.ImageSource LoadResource(string path);
+    }
+}

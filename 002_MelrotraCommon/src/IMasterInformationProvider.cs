@@ -1,0 +1,10 @@
+using System.Xml.Linq;
+
+namespace Melrotra.Common
+{
+    public interface IMasterInformationProvider
+    {
+        XElement GetMasterLocation();
+        XElement GetMasterRootConnectors();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Melrotra.Common
+{
+    public interface IMessageBoxProvider
+    {
+        void Show(string messageBoxText, string caption);
+    }
+}
