@@ -5,7 +5,6 @@ using System.Windows.Input;
 using Appccelerate.EventBroker;
 using Melrotra.CustomDialog.TreeListViewControl;
 using Melrotra.Localization;
-using Melrotra.Localization.Facade;
 using Melrotra.PatternBase;
 using Melrotra.PatternBase.Impl;
 using Melrotra.Common;
