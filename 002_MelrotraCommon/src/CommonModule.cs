@@ -29,6 +29,8 @@ namespace Melrotra.Common
             this.Bind<IImageHandler>().To<ImageHandler>().InTransientScope();
             this.Bind<IFileIconHandler>().To<FileIconHandler>().InTransientScope();
             this.Bind<IClipboardProvider>().To<ClipboardProvider>().InTransientScope();
+            // One instance: the format a copy remembers is the one a later paste reads.
+            this.Bind<IClipboardMind>().To<ClipboardMind>().InSingletonScope();
             this.Bind<IMessageBoxProvider>().To<MessageBoxProvider>().InTransientScope();
             this.Bind<IImageLoader>().To<ImageLoader>().InTransientScope();
             this.Bind<ILegacyPathResolver>().To<LegacyPathResolver>().InTransientScope();

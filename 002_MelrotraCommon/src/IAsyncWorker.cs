@@ -11,6 +11,11 @@ namespace Melrotra.Common
 
         bool CancellationPending { get; }
 
+        /// <summary>
+        ///   Tells whether the work handler is still running; it cannot be started again before.
+        /// </summary>
+        bool IsBusy { get; }
+
         void RunWorkerAsync();
 
         void RunWorkerAsync(object argument);

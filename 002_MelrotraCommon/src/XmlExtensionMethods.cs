@@ -48,6 +48,12 @@ namespace Melrotra
             return childElement == null ? string.Empty : childElement.Value;
         }
 
+        public static int GetChildElementValueAsIntDefaultZero(this XElement element, string childElementName)
+        {
+            int number;
+            return int.TryParse(element.GetChildElementValueAsString(childElementName), NumberStyles.Integer, CultureInfo.InvariantCulture, out number) ? number : 0;
+        }
+
         public static bool GetChildElementValueAsBoolean(this XElement element, string childElementName, bool defaultValue)
         {
             return ParseBoolean(element.GetChildElementValueAsString(childElementName), defaultValue);

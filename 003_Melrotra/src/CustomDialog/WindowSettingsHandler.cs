@@ -4,12 +4,10 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Melrotra.Common.IConvertibleExtension;
 using Melrotra.Common;
 using Melrotra.Common.Settings;
 using Melrotra.Common.StringExtensions;
 using System.Xml.Linq;
-using Melrotra.Common.XmlExtension;
 
 namespace Melrotra.CustomDialog
 {

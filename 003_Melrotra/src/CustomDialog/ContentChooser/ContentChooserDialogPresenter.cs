@@ -139,7 +139,7 @@ namespace Melrotra.CustomDialog.ContentChooser
 
             // The use command gets the same items filter as the source and search panes.
             this.useContentCommand.Initialize(itemsFilter);
-            this.contentChooserDialogViewModel.PerformClearSearchImage = "Images/performsearch_default_16.png";
+            this.contentChooserDialogViewModel.PerformClearSearchImage = PerformClearSearchCommand.PerformSearchImage;
         }
 
         private void SetCommands()

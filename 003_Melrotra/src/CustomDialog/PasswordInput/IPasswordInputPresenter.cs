@@ -5,7 +5,7 @@ namespace Melrotra.CustomDialog.PasswordInput
 	/// <summary>
 	/// Presenter of the password dialog, which shows the message passed to Initialize.
 	/// </summary>
-	public interface IPasswordInputPresenter : IPresenter
+	public interface IPasswordInputPresenter : IDialogControlPresenter
 	{
 		string Password { get; }
 

@@ -7,6 +7,8 @@ namespace Melrotra.CustomDialog.PasswordInput
     /// </summary>
     public partial class PasswordInputView : UserControl, IPasswordInputView
     {
+        private IPasswordInputViewModel viewModel;
+
         public PasswordInputView()
         {
             InitializeComponent();
@@ -26,6 +28,15 @@ namespace Melrotra.CustomDialog.PasswordInput
         public void Initialize(IPasswordInputViewModel viewModel)
         {
             DataContext = viewModel;
+            this.viewModel = viewModel;
+        }
+
+        /// <summary>
+        /// A password box cannot be bound, so each change is handed to the view model.
+        /// </summary>
+        private void HandlePasswordChanged(object sender, System.Windows.RoutedEventArgs e)
+        {
+            this.viewModel.Password = PasswordBox.Password;
         }
     }
 }

@@ -27,9 +27,13 @@ namespace Melrotra.CustomDialog.StatusDialog
         }
 
         #region IStatusDialogView
+        /// <summary>
+        /// Callers run their work beside the modal window, so the close is handed to the window's
+        /// own thread.
+        /// </summary>
         public void CloseDialog()
         {
-            Close();
+            Dispatcher.Invoke(new Action(Close));
         }
 
         Nullable<bool> IStatusDialogView.ShowDialog() {

@@ -54,6 +54,11 @@ namespace Melrotra.CustomDialog.StatusDialog
     private int progress;
 
     /// <summary>
+    /// The window ShowDialog opened, which CloseDialog closes.
+    /// </summary>
+    private IStatusDialogView dialog;
+
+    /// <summary>
     /// Initializes a new instance of the StatusDialogViewModel class.
     /// </summary>
     /// <param name="resolutionRoot">
@@ -173,12 +178,11 @@ namespace Melrotra.CustomDialog.StatusDialog
     /// </summary>
     public void ShowDialog()
     {
-      // A fresh resolve per call; the view shown here is the same instance CloseDialog closes only
-      // if the IStatusDialogView binding returns one shared instance.
-      var dialog = this.resolutionRoot.Get<IStatusDialogView>();
+      // A fresh window per call, since a closed window cannot be shown again.
+      this.dialog = this.resolutionRoot.Get<IStatusDialogView>();
       // If the view's ShowDialog is a modal WPF call, this blocks the calling thread until the
       // window closes, so progress updates must come from another thread.
-      dialog.ShowDialog();
+      this.dialog.ShowDialog();
     }
 
     /// <summary>
@@ -186,10 +190,11 @@ namespace Melrotra.CustomDialog.StatusDialog
     /// </summary>
     public void CloseDialog()
     {
-      // With a transient binding this would close a different, never-shown view, so the two calls
-      // depend on the binding's scope.
-      var dialog = this.resolutionRoot.Get<IStatusDialogView>();
-      dialog.CloseDialog();
+      // Closes the window that ShowDialog opened; without one there is nothing to close.
+      if (this.dialog != null)
+      {
+        this.dialog.CloseDialog();
+      }
     }
   }
 }

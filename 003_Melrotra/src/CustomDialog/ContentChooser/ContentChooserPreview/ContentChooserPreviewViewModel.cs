@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using Appccelerate.EventBroker;
@@ -39,7 +40,9 @@ namespace Melrotra.CustomDialog.ContentChooser.ContentChooserPreview
 
             set
             {
+                this.ObserveThumbnails(false);
                 this.previewableItem = value;
+                this.ObserveThumbnails(true);
                 this.HasPreview = this.previewableItem != null;
                 this.OnPropertyChanged(PreviewableItemChanged);
                 this.RaisePreviewChanged();
@@ -99,6 +102,34 @@ namespace Melrotra.CustomDialog.ContentChooser.ContentChooserPreview
 
                 return this.localizationDictionary.GetLocalizedObject<string>("ContentChooserPreviewView.SelectAFileToPreview", "SelectAFileToPreview", "Select a file to preview.");
             }
+        }
+
+        /// <summary>
+        /// Thumbnails arrive one by one after the item is set, so each arrival refreshes the
+        /// properties derived from them.
+        /// </summary>
+        private void ObserveThumbnails(bool observe)
+        {
+            var thumbnails = this.previewableItem == null ? null : this.previewableItem.Thumbnails as INotifyCollectionChanged;
+            if (thumbnails == null)
+            {
+                return;
+            }
+
+            if (observe)
+            {
+                thumbnails.CollectionChanged += this.HandleThumbnailsChanged;
+            }
+            else
+            {
+                thumbnails.CollectionChanged -= this.HandleThumbnailsChanged;
+            }
+        }
+
+        private void HandleThumbnailsChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            this.OnPropertyChanged(ViewPreviewChanged);
+            this.OnPropertyChanged(NoPreviewLabelChanged);
         }
 
         /// <summary>

@@ -43,6 +43,11 @@ namespace Melrotra.CustomDialog.ContentChooser.ContentChooserSearch
         private string itemsFilter;
 
         /// <summary>
+        /// A search asked for while another still runs; it starts when the running one has ended.
+        /// </summary>
+        private string pendingSearchString;
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="ContentChooserSearchPresenter" /> class.
         /// </summary>
         /// <param name="contentChooserSearchViewModel">The content chooser search view model.</param>
@@ -137,6 +142,14 @@ namespace Melrotra.CustomDialog.ContentChooser.ContentChooserSearch
                 // result and before the SearchFinished from DoCompleted.
                 this.RaiseUpdateSearchStatus(SearchStatus.SearchInProgress);
 
+                // The worker runs one search at a time, so a running one is stopped first.
+                if (this.asynchronousWorker.IsBusy)
+                {
+                    this.pendingSearchString = searchString;
+                    this.asynchronousWorker.CancelAsync();
+                    return;
+                }
+
                 // Perform search asynchronously.
                 this.asynchronousWorker.RunWorkerAsync(searchString);
             }
@@ -147,6 +160,7 @@ namespace Melrotra.CustomDialog.ContentChooser.ContentChooserSearch
         /// </summary>
         public void CancelSearch()
         {
+            this.pendingSearchString = null;
             this.asynchronousWorker.CancelAsync();
         }
 
@@ -190,6 +204,12 @@ namespace Melrotra.CustomDialog.ContentChooser.ContentChooserSearch
         {
             // Both callers of ReportProgress pass an IContentChooserItemViewModel as the user
             // state.
+            // Matches that a stopped search reported before it ended are dropped.
+            if (this.asynchronousWorker.CancellationPending)
+            {
+                return;
+            }
+
             IContentChooserItemViewModel foundItem = e.UserState.CastTo<IContentChooserItemViewModel>();
             this.contentChooserSearchViewModel.SearchResults.Add(foundItem);
             // The whole list is re-sorted after every add, so it stays in comparer order at all
@@ -199,6 +219,14 @@ namespace Melrotra.CustomDialog.ContentChooser.ContentChooserSearch
 
         private void DoCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (this.pendingSearchString != null)
+            {
+                var searchString = this.pendingSearchString;
+                this.pendingSearchString = null;
+                this.asynchronousWorker.RunWorkerAsync(searchString);
+                return;
+            }
+
             this.RaiseUpdateSearchStatus(SearchStatus.SearchFinished);
         }
 

@@ -7,7 +7,7 @@ using Melrotra.PatternBase;
 
 namespace Melrotra.CustomDialog.ContentChooser.ContentChooserSearch
 {
-    public partial class ContentChooserSearchView : IContentChooserSearchView
+    public partial class ContentChooserSearchView : IContentChooserSearchView, IUiElementSavableSettings
     {
         /// <summary>
         /// Kept in the order items were selected, so the last entry is the newest selection and the

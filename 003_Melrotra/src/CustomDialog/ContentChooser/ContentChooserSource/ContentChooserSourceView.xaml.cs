@@ -6,7 +6,6 @@ using Appccelerate.EventBroker;
 using Melrotra.CustomDialog.TreeListViewControl;
 using Melrotra.Localization;
 using Melrotra.PatternBase;
-using Melrotra.PatternBase.Impl;
 using Melrotra.Common;
 
 namespace Melrotra.CustomDialog.ContentChooser.ContentChooserSource
@@ -14,7 +13,7 @@ namespace Melrotra.CustomDialog.ContentChooser.ContentChooserSource
    /// <summary>
    /// Interaction logic for ContentChooserSourceView.xaml
    /// </summary>
-   public partial class ContentChooserSourceView : UserControl, IContentChooserSourceView
+   public partial class ContentChooserSourceView : UserControl, IContentChooserSourceView, IUiElementSavableSettings
    {
       /// <summary>
       /// Kept so that focus can re-raise the current selection.

@@ -36,6 +36,18 @@ namespace Melrotra.CustomDialog.ContentChooser.ContentChooserTarget
       // also reach the remove command.
       this.contentChooserTargetView.SelectedItemChanged += contentChooserTargetViewModel.HandleSelectedItemChanged;
       this.contentChooserTargetViewModel.SelectedItemChanged += removeContentCommand.HandleSelectedItemChanged;      
+
+      // The move commands hear of a selection after the view model has taken it.
+      contentChooserTargetView.SelectedItemChanged += moveUpCommand.HandleSelectedItemChanged;
+      contentChooserTargetView.SelectedItemChanged += moveDownCommand.HandleSelectedItemChanged;
+
+      // Reselect and select events let a command restore the selection after moving or removing an
+      // item.
+      moveUpCommand.ReselectItemEvent += contentChooserTargetView.HandleSelectItem;
+      moveDownCommand.ReselectItemEvent += contentChooserTargetView.HandleSelectItem;
+      removeContentCommand.SelectItemEvent += contentChooserTargetView.HandleSelectItem;
+
+      contentChooserTargetView.DeleteKeyPressed += removeContentCommand.HandleDeleteKeyPressed;      
     }
 
     public void Initialize(IList<IContentContainer> contentContainers)
@@ -46,20 +58,6 @@ namespace Melrotra.CustomDialog.ContentChooser.ContentChooserTarget
       contentChooserTargetViewModel.MoveUpCommand = moveUpCommand;
       contentChooserTargetViewModel.MoveDownCommand = moveDownCommand;
       contentChooserTargetViewModel.RemoveContentCommand = removeContentCommand;
-
-      // Each call to Initialize adds these handlers again; calling it twice makes every command
-      // react twice.
-      contentChooserTargetView.SelectedItemChanged += moveUpCommand.HandleSelectedItemChanged;
-      contentChooserTargetView.SelectedItemChanged += moveDownCommand.HandleSelectedItemChanged;
-
-      // Reselect and select events let a command restore the selection after moving or removing an
-      // item.
-      moveUpCommand.ReselectItemEvent += contentChooserTargetView.HandleSelectItem;
-      moveDownCommand.ReselectItemEvent += contentChooserTargetView.HandleSelectItem;
-      removeContentCommand.SelectItemEvent += contentChooserTargetView.HandleSelectItem;
-
-      contentChooserTargetView.SelectedItemChanged += removeContentCommand.HandleSelectedItemChanged;
-      contentChooserTargetView.DeleteKeyPressed += removeContentCommand.HandleDeleteKeyPressed;      
     }
     
     public void Show()

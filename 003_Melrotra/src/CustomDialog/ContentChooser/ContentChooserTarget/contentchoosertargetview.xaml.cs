@@ -10,7 +10,7 @@ using Melrotra.Common;
 
 namespace Melrotra.CustomDialog.ContentChooser.ContentChooserTarget
 {
-  public partial class ContentChooserTargetView : UserControl, IContentChooserTargetView
+  public partial class ContentChooserTargetView : UserControl, IContentChooserTargetView, IUiElementSavableSettings
   {
     private IContentChooserItemViewModel selectedItem;
 
