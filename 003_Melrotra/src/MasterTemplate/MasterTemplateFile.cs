@@ -5,8 +5,8 @@ using Melrotra.Solution;
 namespace Melrotra.MasterTemplate
 {
     /// <summary>
-    /// Base for master template files. Subclasses name the properties file root, while the
-    /// configuration root is the same for all of them.
+    /// Base for master template files. Subclasses name the properties file root; the
+    /// configuration root is MasterTemplateConfiguration unless a subclass names its own.
     /// </summary>
     public abstract class MasterTemplateFile<TDocument> : OfficeFileHolder<TDocument>, IMasterTemplateFile<TDocument>
         where TDocument : class, IOfficeFile
@@ -18,6 +18,6 @@ namespace Melrotra.MasterTemplate
 
         public abstract string PropertiesFileRootElementName { get; }
 
-        public string ConfigurationFileRootElementName { get { return "MasterTemplateConfiguration"; } }
+        public virtual string ConfigurationFileRootElementName { get { return "MasterTemplateConfiguration"; } }
     }
 }

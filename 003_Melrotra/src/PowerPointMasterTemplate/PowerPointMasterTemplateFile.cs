@@ -1,7 +1,7 @@
 using Melrotra.Common;
-using Melrotra.Core;
 using Melrotra.Localization;
 using Melrotra.MasterTemplate;
+using Melrotra.Solution;
 using Melrotra.Solution.ContentItems;
 using Melrotra.Solution.PowerPoint.Interface;
 using System.Collections.Generic;
@@ -9,7 +9,7 @@ using System.Collections.Generic;
 namespace Melrotra.PowerPointMasterTemplate
 {
     public class PowerPointMasterTemplateFile 
-        : MasterTemplateFile<IPresentation>
+        : MasterTemplateFile<IPresentation>, IMasterTemplateFile<Office.Interface.IOfficeFile>, IContentItemsHolder
     {
         public const string PowerPointMasterTemplateFileExtension = @".optp";
 

@@ -1,7 +1,5 @@
 namespace Melrotra.SmartObject
 {
-	using Office.Controller;
-
 	public interface ISmartObjectLoader
 	{
 		/// <summary>

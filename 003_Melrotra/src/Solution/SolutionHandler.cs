@@ -14,7 +14,7 @@ namespace Melrotra.Solution
     /// <summary>
     /// The solution handler class loads and saves the solution
     /// </summary>
-    public class SolutionHandler : ISolutionHandlerExtended
+    public class SolutionHandler : ISolutionHandlerExtended, ISolutionContentStorageRegistrar
     {
         /// <summary>
         /// Loaders run in registration order; a loader that depends on content loaded by another

@@ -1,5 +1,6 @@
 using Appccelerate.EventBroker;
 using Appccelerate.IO;
+using Ninject;
 using Ninject.Activation;
 using Ninject.Extensions.NamedScope;
 using Ninject.Modules;

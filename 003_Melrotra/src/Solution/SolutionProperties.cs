@@ -34,9 +34,23 @@ namespace Melrotra.Solution
             // Properties, not from the solution file itself.
             IDataItem dataItem = this.dataItemHandler.GetPropertiesDataItem("Properties");
             
-            // Load must run before either getter; until then the document is null and is passed to
-            // the reader as such.
             this.solutionPropertiesDocument = this.xmlDocumentFromFileSystemHandler.Load(dataItem.PrimaryLocation.PathFromDataItemLocation);
+        }
+
+        /// <summary>
+        /// The properties document, loaded on first use, when the solution file naming it is loaded.
+        /// </summary>
+        private XDocument SolutionPropertiesDocument
+        {
+            get
+            {
+                if (this.solutionPropertiesDocument == null)
+                {
+                    this.Load();
+                }
+
+                return this.solutionPropertiesDocument;
+            }
         }
 
         /// <summary>
@@ -52,7 +66,7 @@ namespace Melrotra.Solution
         {
             // Whether a missing property yields a default or an empty value depends on the
             // properties document reader, not on this method.
-            string propertyValue = this.propertiesDocumentReader.GetPropertyValue(this.solutionPropertiesDocument, "Language.LastSelected");
+            string propertyValue = this.propertiesDocumentReader.GetPropertyValue(this.SolutionPropertiesDocument, "Language.LastSelected");
             return propertyValue;
         }
 
@@ -67,7 +81,7 @@ namespace Melrotra.Solution
         public string GetDefaultDocumentLanguage()
         {
             // Same lookup as above, with the key DefaultDocumentLanguage.
-            string propertyValue = this.propertiesDocumentReader.GetPropertyValue(this.solutionPropertiesDocument, "DefaultDocumentLanguage");
+            string propertyValue = this.propertiesDocumentReader.GetPropertyValue(this.SolutionPropertiesDocument, "DefaultDocumentLanguage");
             return propertyValue;
         }
     }

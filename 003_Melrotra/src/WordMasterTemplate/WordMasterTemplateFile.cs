@@ -11,7 +11,7 @@ namespace Melrotra.WordMasterTemplate
 	/// Exposes the typed document through the untyped IOfficeFile interface used by the shared
 	/// master template code.
 	/// </summary>
-	public class WordMasterTemplateFile : MasterTemplateFile<IApiDocument>, IMasterTemplateFile<IOfficeFile>
+	public class WordMasterTemplateFile : MasterTemplateFile<IApiDocument>, IMasterTemplateFile<IOfficeFile>, IConfigFile
 	{
 		public const string EmptyDocumentFileName = "Empty.doc";
 
@@ -22,6 +22,14 @@ namespace Melrotra.WordMasterTemplate
 		public override string PropertiesFileRootElementName
 		{
 			get { return "TemplProps"; }
+		}
+
+		/// <summary>
+		/// The root that <see cref="WordRootElementNameProvider"/> gives a new config.xml.
+		/// </summary>
+		public override string ConfigurationFileRootElementName
+		{
+			get { return "WordMasterTemplateConfiguration"; }
 		}
 
 		public new IOfficeFile OfficeDocument

@@ -59,7 +59,7 @@ namespace Melrotra.WordMasterTemplate
             var saveAsDocument = this.wordApplication.CreateDocument(
                 masterTemplateFile.OfficeDocument.FullName,
                 saveAsPath,
-                this.GetDocumentSaveFormatFromTemplate(masterTemplateFile.OfficeDocument));
+                this.GetDocumentSaveFormatFromTemplate(masterTemplateFile.OfficeDocument)).CastTo<IApiDocument>();
 			// Detaches the copy from the template it was created from.
 			saveAsDocument.AttachedTemplate = string.Empty;
 			saveAsDocument.UnprotectDocument();

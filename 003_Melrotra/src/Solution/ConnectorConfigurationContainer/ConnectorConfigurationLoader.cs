@@ -30,12 +30,12 @@ namespace Melrotra.Solution.ConnectorConfigurationContainer
             // ConnectorConfigurationItems node, nothing is added.
             XElement rootNode = solutionFile.File.Element("DataDefinitionTable");
             XElement connectorConfigurationItemsNode = rootNode.Element(ConnectorConfigurationItemsNodeName);
+            // The shared configuration is emptied first, so loading again does not add duplicates.
+            connectorConfiguration.ConfigurationItems.Clear();
             if (connectorConfigurationItemsNode != null)
             {
                 foreach (XElement connectorConfigurationElement in connectorConfigurationItemsNode.Elements(ConnectorConfigurationItemNodeName))
                 {
-                    // Items are appended, so running Load twice adds duplicates; lookup by IdName
-                    // then returns the first match.
                     connectorConfiguration.ConfigurationItems.Add(GetConfiguration(connectorConfigurationElement));
                 }
             }

@@ -5,9 +5,6 @@ using System.Linq;
 using System.Xml.Linq;
 using System.Xml.XPath;
 using Appccelerate.Events;
-using Melrotra.Module.DataItemContainer;
-using Melrotra.Core;
-using Melrotra.Common.XmlExtension;
 using Melrotra.Solution.DataItemContainer.RootConnector;
 
 namespace Melrotra.Solution.DataItemContainer

@@ -1,7 +1,6 @@
 using System.Xml.Linq;
 using Melrotra.Solution.DataItemContainer.RootConnector;
 using Melrotra.Common;
-using Melrotra.Common.XmlExtension;
 
 namespace Melrotra.Solution.DataItemContainer
 {

@@ -1,6 +1,5 @@
 using System.Xml.Linq;
 using Melrotra.Common;
-using Melrotra.Solution.Contracts;
 using Melrotra.Solution.OfficeIntegrationContainer;
 
 namespace Melrotra.Solution.OfficeIntegrationContainer

@@ -14,6 +14,10 @@ namespace Melrotra.Solution.UserManagementContainer
         
         public UserManagement()
         {
+            // Empty until a users file is loaded, so a solution without users refuses every
+            // function instead of failing.
+            Users = new List<IUser>();
+            Groups = new List<IGroup>();
             // The lambdas defer the query, so each evaluation sees the current lists.
             UniqueUsersDescriptor = new UniqueElementsDescriptor(() => Users.Select(user => user.WindowsLoginName));
             UniqueGroupsDescriptor = new UniqueElementsDescriptor(() => Groups.Select(group => group.GroupName));

@@ -1,14 +1,10 @@
 using Ninject.Syntax;
 using Melrotra.Common;
-using Melrotra.PatternBase.DependencyInjection;
-using Melrotra.Solution.Contracts;
 using Melrotra.Solution;
 using Melrotra.Solution.OfficeIntegrationContainer;
 using Ninject;
 using Ninject.Activation;
-using Ninject.Extensions.ContextPreservation;
 using Ninject.Modules;
-using Melrotra.Solution.OfficeIntegrationContainer.Contracts;
 
 namespace Melrotra.Solution.OfficeIntegrationContainer.Office2007
 {

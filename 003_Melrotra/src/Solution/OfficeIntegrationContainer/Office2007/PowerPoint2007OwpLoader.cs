@@ -2,7 +2,6 @@ using System;
 using System.Xml.Linq;
 using System.Xml.XPath;
 using Melrotra.Common;
-using Melrotra.Solution.Contracts;
 
 namespace Melrotra.Solution.OfficeIntegrationContainer.Office2007
 {

@@ -1,7 +1,6 @@
 namespace Melrotra.Solution.WordMasterTemplate.Pictures
 {
   using System.Xml.Linq;
-  using Extensions;
 
   /// <summary>
   /// Writes the shared picture configuration back into the Pictures section of the modifiable

@@ -1,0 +1,22 @@
+using System;
+
+namespace Melrotra.Office.Interface
+{
+	/// <summary>
+	/// An Office application that opens files.
+	/// </summary>
+	public interface IApplication : IDisposable
+	{
+		/// <summary>
+		/// Attaches to the running application or starts it.
+		/// </summary>
+		void Initialize();
+
+		/// <summary>
+		/// Opens the file; null when it does not exist.
+		/// </summary>
+		IOfficeFile OpenFile(string filePath);
+
+		void QuitIfNoFilesOpen();
+	}
+}

@@ -1,0 +1,10 @@
+namespace Melrotra.Solution.ConnectorConfigurationContainer
+{
+    public class ConnectorConfigurationFactory : IConnectorConfigurationFactory
+    {
+        public IConfigurationItem CreateConfigurationItem()
+        {
+            return new ConfigurationItem();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Melrotra.Solution.LanguageContainer
+{
+    /// <summary>
+    /// Loads the solution's languages.
+    /// </summary>
+    public interface ILanguagesLoader : ISolutionContentLoader
+    {
+    }
+}

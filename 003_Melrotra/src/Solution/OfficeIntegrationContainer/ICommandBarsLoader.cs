@@ -1,0 +1,9 @@
+namespace Melrotra.Solution.OfficeIntegrationContainer
+{
+    /// <summary>
+    /// Loads the Word command bars file into the Office integration.
+    /// </summary>
+    public interface ICommandBarsLoader : ISolutionContentLoader
+    {
+    }
+}

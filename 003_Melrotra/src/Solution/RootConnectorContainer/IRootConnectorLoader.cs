@@ -1,0 +1,9 @@
+namespace Melrotra.Solution.RootConnectorContainer
+{
+    /// <summary>
+    /// Loads the root connectors of the solution.
+    /// </summary>
+    public interface IRootConnectorLoader : ISolutionContentLoader
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Melrotra.Solution.ThemeDefinitionContainer
+{
+    /// <summary>
+    /// Loads the solution's theme definition.
+    /// </summary>
+    public interface ISolutionThemeDefinitionLoader : ISolutionContentLoader
+    {
+    }
+}
