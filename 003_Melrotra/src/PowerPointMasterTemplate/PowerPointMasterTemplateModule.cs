@@ -38,6 +38,12 @@ namespace Melrotra.PowerPointMasterTemplate
             // name is public so that other code can request it.
             Bind<IMasterTemplateLoader>().To<PowerPointMasterTemplateLoader>().InTransientScope().Named(PowerPointMasterTemplateLoader);
             Bind<IMelrotraFileSaver>().To<PowerPointMasterTemplateSaver>().InTransientScope().Named(PowerPointMasterTemplateSaver);
+
+            // The containers the loader and saver fill and write.
+            Kernel.Load(new TableOfContentsModule());
+            Kernel.Load(new CustomFieldsModule());
+            Kernel.Load(new InformationModule());
+            Kernel.Load(new WizardStepsModule());
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Xml.Linq;
+using Ninject;
 using Ninject.Modules;
 using Ninject.Planning.Bindings;
 using Melrotra.Common;
@@ -220,6 +221,9 @@ namespace Melrotra.PowerPointSmartContent
             // Loaders and savers are transient, but they all act on the single shared file object.
             Kernel.Bind<IPowerPointSmartContentLoader>().To<PowerPointSmartContentLoader>().InTransientScope();
             Kernel.Bind<IMelrotraFileSaver>().To<PowerPointSmartContentSaver>().InTransientScope();
+
+            // The settings the loader and saver read and write.
+            Kernel.Load(new SmartContentSettingsModule());
         }
     }
 

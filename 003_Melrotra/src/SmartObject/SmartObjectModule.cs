@@ -1,7 +1,9 @@
+using Ninject;
 using Ninject.Infrastructure;
 using Ninject.Modules;
 
 using Melrotra.Solution;
+using Melrotra.SmartObject.SmartObjectSettings;
 
 namespace Melrotra.SmartObject
 {
@@ -26,6 +28,9 @@ namespace Melrotra.SmartObject
             this.Kernel.Bind<ISmartObjectLoader>().To<SmartObjectLoader>().InTransientScope();
             this.Kernel.Bind<IMelrotraFileSaver>().To<SmartObjectSaver>().InTransientScope();
             this.Kernel.Bind<ISmartObjectFactory>().To<SmartObjectFactory>().InTransientScope();
+
+            // The settings the loader and saver read and write.
+            this.Kernel.Load(new SmartObjectSettingsModule());
         }
 
         #endregion

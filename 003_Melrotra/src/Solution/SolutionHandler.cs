@@ -3,6 +3,7 @@ namespace Melrotra.Solution
     using System;
     using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
     using System.Xml.Linq;
 
     using Appccelerate.EventBroker;
@@ -69,6 +70,16 @@ namespace Melrotra.Solution
         /// </param>
         public void RegisterSolutionContentLoader(SolutionContentLoaderDescriptor descriptor)
         {
+            // A transient loader registers each time it is resolved: one of the same kind (type
+            // and text) registered before is replaced in its place, so each kind runs once.
+            SolutionContentLoaderDescriptor registered = this.solutionContentLoaderDescriptors.FirstOrDefault(
+                item => item.Loader.GetType() == descriptor.Loader.GetType() && item.Text == descriptor.Text);
+            if (registered != null)
+            {
+                registered.Loader = descriptor.Loader;
+                return;
+            }
+
             this.solutionContentLoaderDescriptors.Add(descriptor);
         }
 
@@ -83,6 +94,15 @@ namespace Melrotra.Solution
         /// </param>
         public void RegisterSolutionContentSaver(SolutionContentSaverDescriptor descriptor)
         {
+            // Savers are replaced by kind as loaders are.
+            SolutionContentSaverDescriptor registered = this.solutionContentSaverDescriptors.FirstOrDefault(
+                item => item.Saver.GetType() == descriptor.Saver.GetType() && item.Text == descriptor.Text);
+            if (registered != null)
+            {
+                registered.Saver = descriptor.Saver;
+                return;
+            }
+
             this.solutionContentSaverDescriptors.Add(descriptor);
         }
 

@@ -102,6 +102,7 @@ namespace Melrotra.Solution
             Kernel.Load(new Office2007SolutionModule());
             Kernel.Load(new Office2007WordSolutionModule());
             Kernel.Load(new Office2007PowerPointSolutionModule());
+            Kernel.Load(new ConnectorConfigurationModule());
         }
 
         protected SolutionModule()

@@ -45,8 +45,8 @@ namespace Melrotra.Solution
 
         private void SetExpandedItems(XElement specificSettings)
         {
-            // Items are appended to the existing list and it is not cleared first. Loading twice
-            // would duplicate the entries.
+            // The list is emptied first, so loading again does not duplicate the entries.
+            treeNavigatedViewModelSettings.ExpandedItems.Clear();
             foreach (var expandedItem in specificSettings.Elements(ExpandedItemsElementName).Elements(ExpandedItemElementName))
             {
                 treeNavigatedViewModelSettings.ExpandedItems.Add(expandedItem.Value);

@@ -25,6 +25,13 @@ namespace Melrotra.PowerPointMasterTemplate.CustomFieldsContainer
         public void Save()
         {
             var templateMasterProperty = masterProperties.Where(masterProperty => masterProperty.IdName == "CustomField").FirstOrDefault();
+            // Without a CustomField master property the loader reads no custom fields, so there is
+            // nothing to write.
+            if (templateMasterProperty == null)
+            {
+                return;
+            }
+
             XElement configFileRootElement = configFile.ConfigFile.Root;
             XElement masterPropertiesElement = configFileRootElement.Element("MasterProperties");
             // The element is created when missing. When present it is emptied first, so only the

@@ -118,12 +118,10 @@ namespace Melrotra.PowerPointMasterTemplate.TableOfContentsContainer
                 tableOfContentsXml.GetChildElementValueAsString("PositionIndicatorSlidesLevel3");
             tableOfContents.PositionIndicatorSlidesLevel4 =                       
                 tableOfContentsXml.GetChildElementValueAsString("PositionIndicatorSlidesLevel4");
-            // IsSelected and IsExpanded are read as attributes, but the saver writes them as child
-            // elements. A saved file therefore reloads both as false.
             tableOfContents.IsSelected =                                          
-                tableOfContentsXml.GetAttributeValueAsBooleanDefaultFalse("IsSelected");
+                tableOfContentsXml.GetChildElementValueAsBoolean("IsSelected", false);
             tableOfContents.IsExpanded =                                          
-                tableOfContentsXml.GetAttributeValueAsBooleanDefaultFalse("IsExpanded");
+                tableOfContentsXml.GetChildElementValueAsBoolean("IsExpanded", false);
 
             tableOfContentsCollection.TableOfContentsList.Add(tableOfContents);
         }

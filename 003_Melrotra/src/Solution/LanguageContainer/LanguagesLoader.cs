@@ -25,7 +25,10 @@ namespace Melrotra.Solution.LanguageContainer
         {
             // The path is read once and used for both queries.
             string path = languagePathProvider.Path;
-            
+
+            // The shared lists are emptied first, so loading again does not add duplicates.
+            languages.UsedApplicationLanguages.Clear();
+            languages.UsedDocumentLanguages.Clear();
             IList<CultureInfo> applicationLanguages = languagesSource.LoadUsedApplicationLanguages(path);
             foreach (CultureInfo applicationLanguage in applicationLanguages)
             {

@@ -13,6 +13,8 @@ namespace Melrotra.Solution.MasterPropertyContainer
         /// <param name="masterProperty">The master property.</param>
         void Add(IMasterProperty masterProperty);
 
+        void Clear();
+
         /// <summary>
         /// Maps a master property id to its display idName.
         /// </summary>

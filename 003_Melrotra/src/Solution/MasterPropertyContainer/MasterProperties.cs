@@ -25,6 +25,11 @@ namespace Melrotra.Solution.MasterPropertyContainer
             this.masterPropertyCollection.Add(masterProperty);
         }
 
+        public void Clear()
+        {
+            this.masterPropertyCollection.Clear();
+        }
+
         public string GetMasterPropertyIdName(string masterPropertyId)
         {
             // Returns the first match when Ids repeat, and an empty string when none match, never

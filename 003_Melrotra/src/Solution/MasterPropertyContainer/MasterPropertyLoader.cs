@@ -43,6 +43,9 @@ namespace Melrotra.Solution.MasterPropertyContainer
             // master properties path provider.
             string path = string.Format("{0}{1}{2}", DatabaseProviderString, DataSourceIntroduction, this.masterPropertyPathProvider.Path);
             var oleDbConnection = new OleDbConnection { ConnectionString = path };
+            // The shared master properties are emptied first, so loading again does not add
+            // duplicates.
+            this.masterProperties.Clear();
             oleDbConnection.Open();
 
             try

@@ -67,7 +67,9 @@ namespace Melrotra.Solution.OfficeIntegrationContainer
 				throw new InvalidOperationException("CommandBars element could not be found!");
 			}
 
-			// Each child of CommandBars becomes one tab, in file order.
+			// The product's tabs are emptied first, so loading again does not add duplicates. Each
+			// child of CommandBars becomes one tab, in file order.
+			officeIntegration.Tabs.Clear();
 			foreach(var elementNode in officeIntegrationNode.Elements())
 			{
 				var tab = commandBarLoader.LoadTab(elementNode);

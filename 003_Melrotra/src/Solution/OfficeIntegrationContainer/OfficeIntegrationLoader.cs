@@ -59,6 +59,8 @@ namespace Melrotra.Solution.OfficeIntegrationContainer
 		public void Load()
 		{
 			XElement officeIntegrationNode = GetOfficeIntegrationNode();
+			// The product's tabs are emptied first, so loading again does not add duplicates.
+			officeIntegration.Tabs.Clear();
 		    if (officeIntegrationNode != null)
 		    {
 		        XElement tabsNode = GetTabsNode(officeIntegrationNode);

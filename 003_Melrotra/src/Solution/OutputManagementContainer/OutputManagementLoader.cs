@@ -34,6 +34,11 @@ namespace Melrotra.Solution.OutputManagementContainer
 
             XElement outputManagementNode = dataDefinitionTableNode.Element(OutputManagementNodeName);
 
+            // The shared profiles are emptied first, so loading again does not add duplicates.
+            outputManagement.PrintProfiles.Clear();
+            outputManagement.SaveProfiles.Clear();
+            outputManagement.SendProfiles.Clear();
+
             if (outputManagementNode != null)
             {
                 GetPrintProfiles(outputManagementNode, printProfileLoader);

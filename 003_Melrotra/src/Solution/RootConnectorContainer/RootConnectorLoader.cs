@@ -28,6 +28,8 @@ namespace Melrotra.Solution.RootConnectorContainer
       // just yields no connectors.
       var dataDefinitionTableElement = solutionFile.File.Element("DataDefinitionTable");
       var rootConnectorElements = dataDefinitionTableElement.XPathSelectElements(string.Format("{0}/{1}", "RootConnectors", "RootConnector"));
+      // The shared list is emptied first, so loading again does not add duplicates.
+      rootConnectors.Items.Clear();
       foreach (var rootConnectorElement in rootConnectorElements)
       {
         rootConnectors.Items.Add(GetRootConnectorElement(rootConnectorElement));

@@ -8,9 +8,8 @@ namespace Melrotra.Solution.SolutionSettingsContainer
   {
     public override void Load()
     {
-        // The loader is transient, so each activation runs RegisterLoader again and registers
-        // another descriptor.
-        this.Bind<ISolutionSettingsLoader>().To<SolutionSettingsLoader>().InTransientScope().OnActivation(RegisterLoader);
+        // Singleton scope means the loader registers itself only once, on its first activation.
+        this.Bind<ISolutionSettingsLoader>().To<SolutionSettingsLoader>().InSingletonScope().OnActivation(RegisterLoader);
         // Singleton scope means the saver registers itself only once, on its first activation.
         this.Bind<ISolutionSettingsSaver>().To<SolutionSettingsSaver>().InSingletonScope().OnActivation(RegisterSaver);
         // One shared settings instance lets loader, saver and validator all see the same values.

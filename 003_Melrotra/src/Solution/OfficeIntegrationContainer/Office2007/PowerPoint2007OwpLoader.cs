@@ -45,6 +45,8 @@ namespace Melrotra.Solution.OfficeIntegrationContainer.Office2007
 			// A solution file without a DataDefinitionTable element throws a null reference on the
 			// next line; only the PowerPoint and Ribbon nodes are checked.
 			XElement dataDefinitionTable = solutionFile.File.Element("DataDefinitionTable");
+			// The product's tabs are emptied first, so loading again does not add duplicates.
+			officeIntegration.Tabs.Clear();
 			XElement powerPointNode = dataDefinitionTable.Element(PowerPointElementName);
 			if(powerPointNode == null || powerPointNode.Element(RibbonElementName) == null)
 			{
