@@ -78,8 +78,10 @@ namespace Melrotra.Tests.Packages
                     Save(kernel);
                 }
 
+                // The content chooser's readers, in a kernel of their own.
                 using (var kernel = solution.CreateKernel(new ContentReaderModule(), new FilePropertiesModule(), new ShortcutModule()))
                 {
+                    kernel.Get<IShortcutContentFileReader>();
                     Assert.Equal("Cursor", kernel.Get<ISmartContentFileReader>().GetInsertContentPositionFromFile(package));
                 }
             }

@@ -1,11 +1,9 @@
-using System;
-
 namespace Melrotra.Office.Interface
 {
 	/// <summary>
 	/// An Office application that opens files.
 	/// </summary>
-	public interface IApplication : IDisposable
+	public interface IApplication
 	{
 		/// <summary>
 		/// Attaches to the running application or starts it.
