@@ -1,5 +1,7 @@
 namespace Melrotra.SmartObject
 {
+	using Office.Controller;
+
 	public interface ISmartObjectLoader
 	{
 		/// <summary>
