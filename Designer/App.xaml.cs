@@ -1,0 +1,86 @@
+namespace Melrotra.Designer
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Windows;
+    using Appccelerate.EventBroker;
+    using Melrotra.Components;
+    using Melrotra.Localization;
+    using Melrotra.Solution;
+    using Ninject;
+
+    /// <summary>
+    ///   Starts the designer: without arguments on the user's solution, with a package path on
+    ///   that package.
+    /// </summary>
+    public partial class App
+    {
+        /// <summary>
+        /// The navigation tree: each component's name with the names of the components below it.
+        /// </summary>
+        private static readonly IDictionary<string, string[]> Children = new Dictionary<string, string[]>
+        {
+        };
+
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            base.OnStartup(e);
+
+            var kernel = DesignerComposition.CreateKernel();
+            DesignerComposition.LoadInfrastructure(kernel);
+            kernel.Load(new ComponentModule());
+
+            Action save;
+            string rootName;
+            if (e.Args.Length > 0)
+            {
+                rootName = null;
+                save = null;
+            }
+            else
+            {
+                DesignerComposition.LoadSolution(kernel);
+                rootName = null;
+                save = kernel.Get<ISolutionHandler>().Save;
+            }
+
+            var resolver = kernel.Get<IMultisegmentStringResolver>();
+            var shell = new ShellWindow(new[] { CreateNode(kernel, resolver, rootName) }.Where(node => node != null), resolver, save);
+            kernel.Get<IEventBroker>().Register(shell);
+            this.MainWindow = shell;
+            shell.Show();
+        }
+
+        /// <summary>
+        /// Components whose module is not loaded are left out; the children follow their parent's
+        /// sort order.
+        /// </summary>
+        private static NavigationNode CreateNode(IKernel kernel, IMultisegmentStringResolver resolver, string name)
+        {
+            var component = kernel.TryGet<IComponent>(name);
+            if (component == null)
+            {
+                return null;
+            }
+
+            var node = new NavigationNode(component, resolver.Resolve(component.Caption));
+            string[] childNames;
+            if (Children.TryGetValue(name, out childNames))
+            {
+                var children = childNames.Select(childName => CreateNode(kernel, resolver, childName)).Where(child => child != null);
+                if (component.SortBy == SortBy.Alphabetical)
+                {
+                    children = children.OrderBy(child => child.Caption);
+                }
+
+                foreach (var child in children)
+                {
+                    node.Children.Add(child);
+                }
+            }
+
+            return node;
+        }
+    }
+}
