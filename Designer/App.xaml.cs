@@ -5,7 +5,17 @@ namespace Melrotra.Designer
     using System.Linq;
     using System.Windows;
     using Appccelerate.EventBroker;
+    using Melrotra.Common;
     using Melrotra.Components;
+    using Melrotra.Components.EmptyWorkspaceModule;
+    using Melrotra.Components.TranslationSet;
+    using Melrotra.CustomDialog;
+    using Melrotra.CustomDialog.ContentChooser;
+    using Melrotra.CustomDialog.ContentChooser.ContentChooserPreview;
+    using Melrotra.CustomDialog.ContentChooser.ContentChooserSearch;
+    using Melrotra.CustomDialog.ContentChooser.ContentChooserSource;
+    using Melrotra.CustomDialog.ContentChooser.ContentChooserTarget;
+    using Melrotra.CustomDialog.SelectSearch;
     using Melrotra.Localization;
     using Melrotra.Solution;
     using Ninject;
@@ -21,6 +31,10 @@ namespace Melrotra.Designer
         /// </summary>
         private static readonly IDictionary<string, string[]> Children = new Dictionary<string, string[]>
         {
+            {
+                RootModule.ModuleName,
+                new[] { LanguageSettingsModule.ModuleName, ThemesComponentModule.ModuleName, UserManagementComponentModule.ModuleName, Office2007ComponentModule.ModuleName }
+            }
         };
 
         protected override void OnStartup(StartupEventArgs e)
@@ -29,7 +43,16 @@ namespace Melrotra.Designer
 
             var kernel = DesignerComposition.CreateKernel();
             DesignerComposition.LoadInfrastructure(kernel);
-            kernel.Load(new ComponentModule());
+            kernel.Load(
+                new ComponentModule(),
+                new CustomDialogModule(),
+                new SearchDialogModule(),
+                new ContentChooserModule(),
+                new ContentChooserSourceModule(),
+                new ContentChooserSearchModule(),
+                new ContentChooserPreviewModule(),
+                new ContentChooserTargetModule(),
+                new TranslationSetModule());
 
             Action save;
             string rootName;
@@ -40,8 +63,14 @@ namespace Melrotra.Designer
             }
             else
             {
+                kernel.Load(
+                    new RootModule(),
+                    new LanguageSettingsModule(),
+                    new ThemesComponentModule(),
+                    new UserManagementComponentModule(),
+                    new Office2007ComponentModule());
                 DesignerComposition.LoadSolution(kernel);
-                rootName = null;
+                rootName = RootModule.ModuleName;
                 save = kernel.Get<ISolutionHandler>().Save;
             }
 

@@ -12,6 +12,7 @@ namespace Melrotra.Designer
     using Ninject.Extensions.ContextPreservation;
     using Ninject.Extensions.Factory;
     using Ninject.Extensions.Interception;
+    using Ninject.Modules;
 
     /// <summary>
     ///   Composes the designer's kernel. The parts that bind no view are kept apart from the
@@ -57,7 +58,7 @@ namespace Melrotra.Designer
         /// </summary>
         public static void LoadSolution(IKernel kernel)
         {
-            var bindings = kernel.GetModules().SelectMany(module => module.Bindings)
+            var bindings = kernel.GetModules().OfType<NinjectModule>().SelectMany(module => module.Bindings)
                 .Where(binding => !binding.IsConditional
                     && (binding.Service == typeof(Components.IComponent)
                         || typeof(ISolutionContentLoader).IsAssignableFrom(binding.Service)

@@ -1,6 +1,7 @@
 namespace Melrotra.Designer
 {
     using System.Collections.ObjectModel;
+    using Melrotra.Common;
     using Melrotra.Components;
     using Melrotra.PatternBase;
 
