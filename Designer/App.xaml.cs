@@ -7,7 +7,9 @@ namespace Melrotra.Designer
     using Appccelerate.EventBroker;
     using Melrotra.Common;
     using Melrotra.Components;
+    using Melrotra.ApplicationCommon.Localization;
     using Melrotra.Components.EmptyWorkspaceModule;
+    using Melrotra.Components.FileProperties;
     using Melrotra.Components.TranslationSet;
     using Melrotra.CustomDialog;
     using Melrotra.CustomDialog.ContentChooser;
@@ -18,6 +20,7 @@ namespace Melrotra.Designer
     using Melrotra.CustomDialog.SelectSearch;
     using Melrotra.Localization;
     using Melrotra.Solution;
+    using Melrotra.Solution.FileProperties;
     using Ninject;
 
     /// <summary>
@@ -37,11 +40,17 @@ namespace Melrotra.Designer
             }
         };
 
+        /// <summary>
+        /// The components that edit a package, shown side by side.
+        /// </summary>
+        private static readonly string[] PackageComponents = { FilePropertiesComponentModule.ModuleName };
+
         protected override void OnStartup(StartupEventArgs e)
         {
             base.OnStartup(e);
 
             var kernel = DesignerComposition.CreateKernel();
+            kernel.Get<ITranslationBootstrapper>().LoadLocalization();
             DesignerComposition.LoadInfrastructure(kernel);
             kernel.Load(
                 new ComponentModule(),
@@ -55,11 +64,19 @@ namespace Melrotra.Designer
                 new TranslationSetModule());
 
             Action save;
-            string rootName;
+            string[] rootNames;
             if (e.Args.Length > 0)
             {
-                rootName = null;
-                save = null;
+                var packagePath = e.Args[0];
+                DesignerComposition.LoadPackageModules(kernel, packagePath);
+                rootNames = PackageComponents;
+                if (kernel.GetBindings(typeof(IFileProperties)).Any())
+                {
+                    kernel.Load(new FilePropertiesComponentModule());
+                }
+
+                DesignerComposition.LoadSolution(kernel);
+                save = DesignerComposition.OpenPackage(kernel, packagePath).Save;
             }
             else
             {
@@ -69,13 +86,13 @@ namespace Melrotra.Designer
                     new ThemesComponentModule(),
                     new UserManagementComponentModule(),
                     new Office2007ComponentModule());
+                rootNames = new[] { RootModule.ModuleName };
                 DesignerComposition.LoadSolution(kernel);
-                rootName = RootModule.ModuleName;
                 save = kernel.Get<ISolutionHandler>().Save;
             }
 
             var resolver = kernel.Get<IMultisegmentStringResolver>();
-            var shell = new ShellWindow(new[] { CreateNode(kernel, resolver, rootName) }.Where(node => node != null), resolver, save);
+            var shell = new ShellWindow(rootNames.Select(name => CreateNode(kernel, resolver, name)).Where(node => node != null), resolver, save);
             kernel.Get<IEventBroker>().Register(shell);
             this.MainWindow = shell;
             shell.Show();

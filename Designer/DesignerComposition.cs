@@ -1,5 +1,6 @@
 namespace Melrotra.Designer
 {
+    using System.IO;
     using System.Linq;
     using System.Threading;
     using Appccelerate.EventBroker;
@@ -7,7 +8,17 @@ namespace Melrotra.Designer
     using Melrotra.Common;
     using Melrotra.Common.Compresssion;
     using Melrotra.Common.License;
+    using Melrotra.MasterTemplate;
+    using Melrotra.Office.Interface;
+    using Melrotra.PowerPointMasterTemplate;
+    using Melrotra.PowerPointSmartContent;
+    using Melrotra.SmartObject;
     using Melrotra.Solution;
+    using Melrotra.Solution.ContentConfiguration;
+    using Melrotra.Solution.ContentItems;
+    using Melrotra.Solution.FileProperties;
+    using Melrotra.Solution.ThemeDefinitionContainer;
+    using Melrotra.WordMasterTemplate;
     using Ninject;
     using Ninject.Extensions.ContextPreservation;
     using Ninject.Extensions.Factory;
@@ -37,11 +48,10 @@ namespace Melrotra.Designer
         }
 
         /// <summary>
-        /// Loads the translations, then the infrastructure and the solution.
+        /// The infrastructure and the solution modules.
         /// </summary>
         public static void LoadInfrastructure(IKernel kernel)
         {
-            kernel.Get<ITranslationBootstrapper>().LoadLocalization();
             kernel.Load(
                 new LoggerModule(),
                 new CommonModule(),
@@ -74,6 +84,56 @@ namespace Melrotra.Designer
             {
                 kernel.Get<ISolutionHandler>().Load();
             }
+        }
+
+        /// <summary>
+        /// Loads the modules of the package's type, by its extension; any other path is a Word
+        /// master template. One package type per kernel, since they bind the same services.
+        /// </summary>
+        public static void LoadPackageModules(IKernel kernel, string packagePath)
+        {
+            kernel.Load(new MelrotraFileBaseModule(), new ContentItemsModule());
+            switch (Path.GetExtension(packagePath).ToLowerInvariant())
+            {
+                case SmartObjectFile.SmartObjectFileExtension:
+                    kernel.Load(new SmartObjectModule());
+                    break;
+                case PowerPointSmartContentFile.PowerPointSmartContentFileExtension:
+                    kernel.Load(new FilePropertiesModule(), new PowerPointSmartContentModule());
+                    break;
+                case PowerPointMasterTemplateFile.PowerPointMasterTemplateFileExtension:
+                    kernel.Load(new ThemeDefinitionModule(), new ContentConfigurationModule(), new PowerPointMasterTemplateModule());
+                    break;
+                default:
+                    kernel.Load(new WordMasterTemplateModule());
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Opens the package through its type's loader, after the solution is loaded.
+        /// </summary>
+        public static IMelrotraFileSaver OpenPackage(IKernel kernel, string packagePath)
+        {
+            var file = kernel.Get<IContentItemsHolder>();
+            file.FilePath = packagePath;
+
+            var smartObjectFile = file as ISmartObjectFile;
+            var smartContentFile = file as IPowerPointSmartContentFile;
+            if (smartObjectFile != null)
+            {
+                kernel.Get<ISmartObjectLoader>().Load(smartObjectFile);
+            }
+            else if (smartContentFile != null)
+            {
+                kernel.Get<IPowerPointSmartContentLoader>().Load(smartContentFile);
+            }
+            else
+            {
+                kernel.Get<IMasterTemplateLoader>().Load(kernel.Get<IMasterTemplateFile<IOfficeFile>>());
+            }
+
+            return kernel.Get<IMelrotraFileSaver>();
         }
     }
 }

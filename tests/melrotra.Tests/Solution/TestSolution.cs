@@ -81,13 +81,21 @@ namespace Melrotra.Tests.Solution
             kernel.Load(new ContextPreservationModule(), new LocalizationModule(), new DeterminePathBySolutionSolutionModule());
             kernel.Bind<IEventBroker>().To<EventBroker>().InSingletonScope();
             kernel.Bind<IUserInterfaceThreadSynchronizer>().ToConstant(new UserInterfaceThreadSynchronizer(SynchronizationContext.Current));
-            kernel.Rebind<ITranslationsSource>().ToConstant(this.jetAndPowerPoint);
-            kernel.Rebind<ILanguagesSource>().ToConstant(this.jetAndPowerPoint);
+            this.AnswerForJet(kernel);
             kernel.Bind<IOfficeFacade>().ToConstant(this.jetAndPowerPoint).Named("OfficePowerPointFacade");
             kernel.Bind<ProductRibbon>().ToSelf().Named(Office2007WordSolutionModule.OfficeIntegrationWord2007);
             kernel.Bind<ProductRibbon>().ToSelf().Named(Office2007PowerPointSolutionModule.OfficeIntegrationPowerPoint2007);
             kernel.Load(modules);
             return kernel;
+        }
+
+        /// <summary>
+        /// The translations and languages databases answer through the test.
+        /// </summary>
+        public void AnswerForJet(IKernel kernel)
+        {
+            kernel.Rebind<ITranslationsSource>().ToConstant(this.jetAndPowerPoint);
+            kernel.Rebind<ILanguagesSource>().ToConstant(this.jetAndPowerPoint);
         }
 
         /// <summary>
