@@ -1,5 +1,6 @@
 namespace Melrotra.Designer
 {
+    using System.Collections.Generic;
     using System.IO;
     using System.Linq;
     using System.Threading;
@@ -24,6 +25,7 @@ namespace Melrotra.Designer
     using Ninject.Extensions.Factory;
     using Ninject.Extensions.Interception;
     using Ninject.Modules;
+    using Ninject.Parameters;
 
     /// <summary>
     ///   Composes the designer's kernel. The parts that bind no view are kept apart from the
@@ -75,9 +77,24 @@ namespace Melrotra.Designer
                         || typeof(ISolutionContentSaver).IsAssignableFrom(binding.Service)))
                 .ToList();
 
+            // The tree settings loader and saver of one name share one settings object, as the
+            // presenter that takes all three in one call shares it.
+            var treeSettings = new Dictionary<string, ITreeNavigatedViewModelSettings>();
             foreach (var binding in bindings)
             {
-                kernel.Get(binding.Service, metadata => metadata.Name == binding.Metadata.Name);
+                var name = binding.Metadata.Name;
+                if (binding.Service != typeof(ITreeNavigatedViewModelSettingsLoader) && binding.Service != typeof(ITreeNavigatedViewModelSettingsSaver))
+                {
+                    kernel.Get(binding.Service, metadata => metadata.Name == name);
+                    continue;
+                }
+
+                if (!treeSettings.ContainsKey(name))
+                {
+                    treeSettings[name] = kernel.Get<ITreeNavigatedViewModelSettings>();
+                }
+
+                kernel.Get(binding.Service, metadata => metadata.Name == name, new ConstructorArgument("treeNavigatedViewModelSettings", treeSettings[name]));
             }
 
             if (kernel.Get<ISolutionExistanceChecker>().ExistsSolution())

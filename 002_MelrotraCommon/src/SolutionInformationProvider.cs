@@ -28,12 +28,22 @@ namespace Melrotra.Common
 
         public string GetPrimarySolutionLocation()
         {
-            return this.legacyPathResolver.Resolve(this.GetProperty("Solution.Location"));
+            return this.ResolveLocation("Solution.Location");
         }
 
         public string GetAlternativeSolutionLocation()
         {
-            return this.legacyPathResolver.Resolve(this.GetProperty("Solution.AlternativeLocation"));
+            return this.ResolveLocation("Solution.AlternativeLocation");
+        }
+
+        /// <summary>
+        /// Without a location the %melrotra% folder stands in: it is no solution file, so the
+        /// program goes on without a solution.
+        /// </summary>
+        private string ResolveLocation(string propertyName)
+        {
+            var location = this.GetProperty(propertyName);
+            return this.legacyPathResolver.Resolve(string.IsNullOrWhiteSpace(location) ? "%melrotra%" : location);
         }
 
         private string GetProperty(string propertyName)

@@ -1,3 +1,7 @@
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Melrotra.ApplicationCommon.Localization;
 using Melrotra.Designer;
 using Melrotra.Solution;
 using Melrotra.Solution.MasterPropertyContainer;
@@ -27,6 +31,36 @@ namespace Melrotra.Tests.Designer
                 using (var kernel = Compose(solution))
                 {
                     Assert.Equal("2.0", kernel.Get<ISolutionSettings>().Version);
+                }
+            }
+        }
+
+        [Fact]
+        public void SavingKeepsTheTreeNavigationSettingsTheSolutionHolds()
+        {
+            using (var solution = new TestSolution())
+            using (var kernel = Compose(solution))
+            {
+                kernel.Get<ISolutionHandler>().Save();
+
+                var settings = XDocument.Load(solution.FilePath).Root.Element("TreeNavigatedViewModelSettings");
+                Assert.Equal("R2", (string)settings.Element("RootConnectors").Element("SelectedItem"));
+                Assert.Equal(new[] { "PT1", "PG1" }, settings.Element("Office2007PowerPointRibbon").Descendants("ExpandedItem").Select(item => item.Value));
+            }
+        }
+
+        [Fact]
+        public void AFirstStartWithoutUserPropertiesGoesOnWithoutASolution()
+        {
+            using (var solution = new TestSolution())
+            {
+                File.Delete(Path.Combine(solution.Folder, "UserProperties.xml"));
+                new TranslationBootstrapper().LoadLocalization();
+
+                using (var kernel = Compose(solution))
+                {
+                    Assert.False(kernel.Get<ISolutionExistanceChecker>().ExistsSolution());
+                    Assert.Null(kernel.Get<ISolutionFile>().File);
                 }
             }
         }

@@ -11,7 +11,7 @@ namespace Melrotra.CustomDialog.TreeListViewControl
     public class TreeListView : TreeView
     {
         internal static readonly ResourceDictionary Templates = (ResourceDictionary)Application.LoadComponent(
-            new Uri("/melrotra.Solution;component/CustomDialog/TreeListViewControl/TreeListViewTemplates.xaml", UriKind.Relative));
+            new Uri("/melrotra.Solution;component/src/CustomDialog/TreeListViewControl/TreeListViewTemplates.xaml", UriKind.Relative));
 
         private readonly GridViewColumnCollection columns = new GridViewColumnCollection();
 
