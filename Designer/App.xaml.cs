@@ -10,7 +10,9 @@ namespace Melrotra.Designer
     using Melrotra.ApplicationCommon.Localization;
     using Melrotra.Components.EmptyWorkspaceModule;
     using Melrotra.Components.FileProperties;
+    using Melrotra.Components.Groups;
     using Melrotra.Components.TranslationSet;
+    using Melrotra.Components.Users;
     using Melrotra.CustomDialog;
     using Melrotra.CustomDialog.ContentChooser;
     using Melrotra.CustomDialog.ContentChooser.ContentChooserPreview;
@@ -37,6 +39,10 @@ namespace Melrotra.Designer
             {
                 RootModule.ModuleName,
                 new[] { LanguageSettingsModule.ModuleName, ThemesComponentModule.ModuleName, UserManagementComponentModule.ModuleName, Office2007ComponentModule.ModuleName }
+            },
+            {
+                UserManagementComponentModule.ModuleName,
+                new[] { UsersModule.ModuleName, GroupsModule.ModuleName }
             }
         };
 
@@ -85,7 +91,9 @@ namespace Melrotra.Designer
                     new LanguageSettingsModule(),
                     new ThemesComponentModule(),
                     new UserManagementComponentModule(),
-                    new Office2007ComponentModule());
+                    new Office2007ComponentModule(),
+                    new UsersModule(),
+                    new GroupsModule());
                 rootNames = new[] { RootModule.ModuleName };
                 DesignerComposition.LoadSolution(kernel);
                 save = kernel.Get<ISolutionHandler>().Save;

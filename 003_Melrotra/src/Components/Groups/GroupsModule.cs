@@ -4,7 +4,6 @@ using Ninject.Modules;
 using Melrotra.Common;
 using Melrotra.Components.ClipboardContainer;
 using Melrotra.PatternBase;
-using Melrotra.Solution.SettingsContainer;
 using Melrotra.Validation;
 
 namespace Melrotra.Components.Groups

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq.Expressions;
 using Melrotra.PatternBase;
@@ -38,11 +39,12 @@ namespace Melrotra.Components.Tree
       public abstract void EnsureUniqueness();
 
       /// <summary>
-      /// Id starts as an empty string, never null, and Children starts as an empty list.
+      /// Id starts as an empty string, never null, and Children starts as an empty list, an
+      /// observable one, so that the views bound to it follow the nodes added and removed.
       /// </summary>
       protected TreeNodeViewModel()
       {  Id = String.Empty;
-         Children = new List<ITreeNodeViewModel>();
+         Children = new ObservableCollection<ITreeNodeViewModel>();
       }
 
       public string Id
