@@ -11,6 +11,7 @@ namespace Melrotra.Designer
     using Melrotra.Components.EmptyWorkspaceModule;
     using Melrotra.Components.FileProperties;
     using Melrotra.Components.Groups;
+    using Melrotra.Components.Translations;
     using Melrotra.Components.TranslationSet;
     using Melrotra.Components.Users;
     using Melrotra.CustomDialog;
@@ -39,6 +40,10 @@ namespace Melrotra.Designer
             {
                 RootModule.ModuleName,
                 new[] { LanguageSettingsModule.ModuleName, ThemesComponentModule.ModuleName, UserManagementComponentModule.ModuleName, Office2007ComponentModule.ModuleName }
+            },
+            {
+                LanguageSettingsModule.ModuleName,
+                new[] { TranslationsComponentModule.ModuleName }
             },
             {
                 UserManagementComponentModule.ModuleName,
@@ -92,6 +97,7 @@ namespace Melrotra.Designer
                     new ThemesComponentModule(),
                     new UserManagementComponentModule(),
                     new Office2007ComponentModule(),
+                    new TranslationsComponentModule(),
                     new UsersModule(),
                     new GroupsModule());
                 rootNames = new[] { RootModule.ModuleName };

@@ -1,6 +1,7 @@
 // Plain stand-in for the DevExpress grid column: a DataGrid text column bound to one field.
 namespace DevExpress.Xpf.Grid
 {
+    using System.Runtime.CompilerServices;
     using System.Windows.Controls;
     using System.Windows.Data;
 
@@ -11,10 +12,12 @@ namespace DevExpress.Xpf.Grid
     {
         private string fieldName;
 
-        public GridColumn()
-        {
-            this.DataGridColumn = new DataGridTextColumn();
-        }
+        /// <summary>
+        ///   The DataGrid column, made when the grid first shows this one; held as an object, so
+        ///   that a column and its field name also work where WPF does not (the view model's
+        ///   tests under Mono).
+        /// </summary>
+        private object dataGridColumn;
 
         public string FieldName
         {
@@ -26,12 +29,33 @@ namespace DevExpress.Xpf.Grid
             set
             {
                 this.fieldName = value;
-                this.DataGridColumn.Header = value;
-                this.DataGridColumn.Binding = new Binding(value);
-                this.DataGridColumn.SortMemberPath = value;
+                if (this.dataGridColumn != null)
+                {
+                    this.BindDataGridColumn();
+                }
             }
         }
 
-        internal DataGridTextColumn DataGridColumn { get; private set; }
+        internal DataGridTextColumn DataGridColumn
+        {
+            get
+            {
+                if (this.dataGridColumn == null)
+                {
+                    this.dataGridColumn = new DataGridTextColumn();
+                    this.BindDataGridColumn();
+                }
+
+                return (DataGridTextColumn)this.dataGridColumn;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void BindDataGridColumn()
+        {
+            this.DataGridColumn.Header = this.fieldName;
+            this.DataGridColumn.Binding = new Binding(this.fieldName);
+            this.DataGridColumn.SortMemberPath = this.fieldName;
+        }
     }
 }
