@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Ninject;
 using Ninject.Syntax;
-using Melrotra.Common;
 using Melrotra.Components.Base;
 using Melrotra.PatternBase;
 
