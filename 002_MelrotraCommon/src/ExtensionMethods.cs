@@ -19,12 +19,13 @@ namespace Melrotra.Common
         }
 
         /// <summary>
-        /// Calls Marshal.ReleaseComObject on an objects if it is not null
+        /// Calls Marshal.ReleaseComObject on an object if it is not null and is a COM object; a
+        /// managed object is left alone.
         /// </summary>
         /// <param name="obj">The object</param>
         public static void ReleaseComObjectIfNotNull(this object obj)
         {
-            if (obj != null)
+            if (obj != null && System.Runtime.InteropServices.Marshal.IsComObject(obj))
             {
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
                 GC.Collect(0);

@@ -7,7 +7,6 @@ namespace Microsoft.Office.Core
 	/// read-only.
 	/// </summary>
 	[Guid("000C0395-0000-0000-C000-000000000046")]
-	[TypeIdentifier]
 	[ComImport]
 	public interface IRibbonControl
 	{
@@ -18,7 +17,10 @@ namespace Microsoft.Office.Core
 			get;
 		}
 
-		object Context
+		/// <summary>
+		/// The window the control belongs to, read late bound (Context.Presentation).
+		/// </summary>
+		dynamic Context
 		{
 			[return: MarshalAs(UnmanagedType.IDispatch)]
 			[DispId(2)]

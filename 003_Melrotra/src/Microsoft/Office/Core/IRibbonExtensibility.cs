@@ -7,7 +7,6 @@ namespace Microsoft.Office.Core
 	/// markup.
 	/// </summary>
 	[Guid("000C0396-0000-0000-C000-000000000046")]
-	[TypeIdentifier]
 	[ComImport]
 	public interface IRibbonExtensibility
 	{

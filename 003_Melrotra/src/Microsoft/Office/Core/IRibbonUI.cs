@@ -7,7 +7,6 @@ namespace Microsoft.Office.Core
 	/// given ID.
 	/// </summary>
 	[Guid("000C03A7-0000-0000-C000-000000000046")]
-	[TypeIdentifier]
 	[ComImport]
 	public interface IRibbonUI
 	{

@@ -7,7 +7,6 @@ namespace Microsoft.Office.Core
 	/// Kyrgyz 1088, Macedonian and MacedonianFYROM 1071, Sesotho and Sutu 1072, FrenchZaire and
 	/// FrenchCongoDRC 9228, so converting a value back to a name can give either alias.
 	/// </summary>
-	[TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoLanguageID")]
 	public enum MsoLanguageID
 	{
 		/// <summary>

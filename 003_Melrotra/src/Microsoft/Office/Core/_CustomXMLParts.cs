@@ -9,7 +9,6 @@ namespace Microsoft.Office.Core
 	/// </summary>
 	[ComImport]
 	[DefaultMember("Item")]
-	[TypeIdentifier]
 	[Guid("000CDB09-0000-0000-C000-000000000046")]
 	public interface _CustomXMLParts : _IMsoDispObj, IEnumerable
 	{

@@ -9,7 +9,7 @@ namespace Melrotra.Solution.PowerPoint.Facade
     using Melrotra.Office.Interface;
     using Melrotra.Solution.PowerPoint.Interface;
     using Melrotra.Solution.PowerPoint.Interface.EventArguments;
-    using Melrotra.Solution.PowerPoint.Interface.EventDelegates;
+    using static Melrotra.Solution.PowerPoint.Interface.EventDelegates;
 
     using PowerPointInterop = Microsoft.Office.Interop.PowerPoint;
 

@@ -3,7 +3,7 @@ namespace Melrotra.Solution.PowerPoint.Facade
    using Melrotra.Common;
    using Melrotra.Solution.PowerPoint.Interface;
    using Melrotra.Solution.PowerPoint.Interface.EventArguments;
-   using Melrotra.Solution.PowerPoint.Interface.EventDelegates;
+   using static Melrotra.Solution.PowerPoint.Interface.EventDelegates;
    using PowerPoint = Microsoft.Office.Interop.PowerPoint;
 
    public class PowerPointApplicationRibbonHolder : PowerPointApplication, IPowerPointApplicationRibbonHolder

@@ -18,8 +18,8 @@ namespace Melrotra.Solution.PowerPoint.Facade
 
         public override void Load()
         {
-            // Singleton, so every CreateApplication call returns the same application object and
-            // initializes it again.
+            // Singleton, so every CreateApplication call returns the same application object, which
+            // is initialized on the first.
             this.Bind<IApplication>().To<PowerPointApplication>().InSingletonScope();
             this.Bind<IPowerPointFactory>().To<PowerPointFactory>().InTransientScope();
             this.Bind<IOfficeFacade>().To<PowerPointFacade>().InTransientScope().Named(OfficePowerPointFacade);

@@ -19,10 +19,15 @@ namespace Melrotra.Solution.PowerPoint.Facade
 
         public IApplication CreateApplication()
         {
-            // The application is bound as a singleton, so this yields the shared instance;
-            // Initialize runs on it on every call.
+            // The application is bound as a singleton, so this yields the shared instance. It is
+            // initialized once, so its events are subscribed once, and not at all when the host
+            // handed its application in through Initialize(object).
             var application = this.resolutionRoot.Get<IApplication>();
-            application.Initialize();
+            if (((IPowerPointApplication)application).ApplicationObject == null)
+            {
+                application.Initialize();
+            }
+
             return application;
         }
 

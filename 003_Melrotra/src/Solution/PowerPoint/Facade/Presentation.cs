@@ -5,12 +5,10 @@ using System.Runtime.InteropServices;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.PowerPoint;
 using Melrotra.Common;
+using Melrotra.Common.StringExtensions;
 using Melrotra.Solution.PowerPoint.Interface;
 using Application = Microsoft.Office.Interop.PowerPoint.Application;
-using CustomLayout = Microsoft.Office.Interop.PowerPoint.CustomLayout;
-using Shape = Microsoft.Office.Interop.PowerPoint.Shape;
 using ShapeRange = Microsoft.Office.Interop.PowerPoint.ShapeRange;
-using Slide = Microsoft.Office.Interop.PowerPoint.Slide;
 
 namespace Melrotra.Solution.PowerPoint.Facade {
     using PowerPoint = Microsoft.Office.Interop.PowerPoint;
@@ -80,7 +78,7 @@ namespace Melrotra.Solution.PowerPoint.Facade {
                 // presentation.
                 var slides = new List<ISlide>();
                  
-                foreach (Slide s in powerPointPresentation.Slides)
+                foreach (PowerPoint.Slide s in powerPointPresentation.Slides)
                 {
                     slides.Add(powerPointFactory.CreateSlide(s));
                 }
@@ -194,7 +192,7 @@ namespace Melrotra.Solution.PowerPoint.Facade {
         /// <exception cref="COMException">If the automation object has been already released.</exception>
         public ISlide AddSlide(int index)
         {
-            Slide slide = powerPointPresentation.Slides.Add(index, PowerPoint.PpSlideLayout.ppLayoutCustom);
+            PowerPoint.Slide slide = powerPointPresentation.Slides.Add(index, PowerPoint.PpSlideLayout.ppLayoutCustom);
             logger.ComOperation("Added slide to presentation.");
 
             return powerPointFactory.CreateSlide(slide);
@@ -206,7 +204,7 @@ namespace Melrotra.Solution.PowerPoint.Facade {
             // Looks only in the first slide master's custom layouts and takes the first exact,
             // case-sensitive name match. With no match, the slide is added with the generic custom
             // layout.
-            CustomLayout resultLayout = powerPointPresentation.SlideMaster.CustomLayouts.Cast<CustomLayout>().FirstOrDefault(l => l.Name == customLayout);
+            PowerPoint.CustomLayout resultLayout = powerPointPresentation.SlideMaster.CustomLayouts.Cast<PowerPoint.CustomLayout>().FirstOrDefault(l => l.Name == customLayout);
             ISlide newSlide = resultLayout == null ? AddSlide(index) : AddSlide(index, resultLayout);
 
             return newSlide;
@@ -429,11 +427,11 @@ namespace Melrotra.Solution.PowerPoint.Facade {
             Slides slides = sourcePresentation.Slides;
             if (slides.Count > 0) {
                 Shapes slideShapes = slides[slideIndex].Shapes;
-                var shapes = slideShapes.Cast<Shape>().Where(shape => powerPointFactory.CreateShape(shape).IsGroupable()).ToList();
+                var shapes = slideShapes.Cast<PowerPoint.Shape>().Where(shape => powerPointFactory.CreateShape(shape).IsGroupable()).ToList();
                 bool shapesFound = shapes.Any();
 
                 if (shapesFound) {
-                    Shape groupedShape = this.GroupShapes(sourcePresentation, shapes);
+                    PowerPoint.Shape groupedShape = this.GroupShapes(sourcePresentation, shapes);
                     // The copy must happen before the source is closed. Only the clipboard carries
                     // the shapes into the target.
                     groupedShape.Copy();
@@ -519,16 +517,16 @@ namespace Melrotra.Solution.PowerPoint.Facade {
         }
 
         /// <exception cref="COMException">If the automation object has been already released.</exception>
-        private ISlide AddSlide(int index, CustomLayout customLayout)
+        private ISlide AddSlide(int index, PowerPoint.CustomLayout customLayout)
         {
-            Slide slide = powerPointPresentation.Slides.AddSlide(index, customLayout);
+            PowerPoint.Slide slide = powerPointPresentation.Slides.AddSlide(index, customLayout);
             logger.ComOperation("Added slide to presentation.");
 
             return powerPointFactory.CreateSlide(slide);
         }
 
         /// <exception cref="COMException">If the automation object has been already released.</exception>
-        private Shape GroupShapes(_Presentation presentation, ICollection<Shape> shapesToGroup)
+        private PowerPoint.Shape GroupShapes(_Presentation presentation, ICollection<PowerPoint.Shape> shapesToGroup)
         {
             // A single shape is returned ungrouped, because a group needs at least two shapes.
             if (shapesToGroup.Count == 1) {
@@ -618,7 +616,7 @@ namespace Melrotra.Solution.PowerPoint.Facade {
 
         // resizes a pasted shape to its replaced placeholders size keeping its aspect ratio
         /// <exception cref="COMException">If the automation object has been already released.</exception>
-        private void ReplaceAndResizeShape(Shape existingShape, ShapeRange replacingShapeRange)
+        private void ReplaceAndResizeShape(PowerPoint.Shape existingShape, ShapeRange replacingShapeRange)
         {
             // The aspect ratio is locked so that setting one dimension scales the other. The
             // caller's original lock setting is restored afterwards.

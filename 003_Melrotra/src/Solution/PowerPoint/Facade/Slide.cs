@@ -189,7 +189,7 @@ namespace Melrotra.Solution.PowerPoint.Facade
 
         public void ApplyCustomLayout(string customLayout)
         {
-            foreach (CustomLayout layout in powerPointSlide.Master.CustomLayouts)
+            foreach (PowerPoint.CustomLayout layout in powerPointSlide.Master.CustomLayouts)
             {
                 if (layout.Name == customLayout)
                 {
@@ -318,7 +318,7 @@ namespace Melrotra.Solution.PowerPoint.Facade
                    ReferenceEquals(shape, powerPointSlide.Shapes.Title);
         }
 
-        private void ApplyCustomLayout(CustomLayout layout)
+        private void ApplyCustomLayout(PowerPoint.CustomLayout layout)
         {
             powerPointSlide.CustomLayout = layout;
             logger.ComOperation("Applied custom layout.");

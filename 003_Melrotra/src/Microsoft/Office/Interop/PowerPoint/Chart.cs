@@ -8,7 +8,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 	/// type library.
 	/// </summary>
 	[Guid("92D41A55-F07E-4CA4-AF6F-BEF486AA4E6F")]
-	[TypeIdentifier]
 	[ComImport]
 	public interface Chart
 	{
@@ -23,11 +22,11 @@ namespace Microsoft.Office.Interop.PowerPoint
 
 		/// <summary>
 		/// LCIDConversion(1) makes the runtime pass the locale ID as the second argument; Index may
-		/// be left out.
+		/// be left out. Its series are enumerated late bound.
 		/// </summary>
 		[LCIDConversion(1)]
 		[return: MarshalAs(UnmanagedType.IDispatch)]
 		[DispId(2043)]
-		object SeriesCollection([In, Optional, MarshalAs(UnmanagedType.Struct)] object Index);
+		dynamic SeriesCollection([In, Optional, MarshalAs(UnmanagedType.Struct)] object Index);
 	}
 }

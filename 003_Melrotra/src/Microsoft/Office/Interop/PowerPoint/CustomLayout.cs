@@ -7,7 +7,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 	/// have to match the COM type library.
 	/// </summary>
 	[Guid("914934F3-5A91-11CF-8700-00AA0060263B")]
-	[TypeIdentifier]
 	[ComImport]
 	public interface CustomLayout
 	{

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 namespace Microsoft.Office.Interop.PowerPoint
 {
 	[Guid("914934F2-5A91-11CF-8700-00AA0060263B")]
-	[TypeIdentifier]
 	[ComImport]
 	public interface CustomLayouts : Collection, IEnumerable
 	{

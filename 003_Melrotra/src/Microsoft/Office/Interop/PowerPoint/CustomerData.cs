@@ -11,7 +11,6 @@ namespace Microsoft.Office.Interop.PowerPoint
 	/// </summary>
 	[DefaultMember("Item")]
 	[Guid("914934F6-5A91-11CF-8700-00AA0060263B")]
-	[TypeIdentifier]
 	[ComImport]
 	public interface CustomerData : Collection, IEnumerable
 	{

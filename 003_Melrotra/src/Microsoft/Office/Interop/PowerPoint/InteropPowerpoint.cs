@@ -10,17 +10,17 @@ namespace Microsoft.Office.Interop.PowerPoint
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// The Guid and TypeIdentifier attributes make this interface type-equivalent to the interop
-    /// type of the same Guid. If either attribute changes, objects returned from the host no longer
-    /// cast to this interface.
+    /// The Guid lets objects returned from the host cast to this interface. There is no
+    /// TypeIdentifier: a compiler hides such types from other assemblies, and the Office stand-in
+    /// implements them.
     /// </summary>
-    [ComImport, Guid("914934D7-5A91-11CF-8700-00AA0060263B"), TypeIdentifier]
+    [ComImport, Guid("914934D7-5A91-11CF-8700-00AA0060263B")]
     public interface Design
     {
         Master SlideMaster { [DispId(0x7d3)] [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 
-    [ComImport, TypeIdentifier, Guid("914934D6-5A91-11CF-8700-00AA0060263B"), DefaultMember("Item")]
+    [ComImport, Guid("914934D6-5A91-11CF-8700-00AA0060263B"), DefaultMember("Item")]
     public interface Designs : Collection, IEnumerable
     {
         /// <summary>
@@ -36,7 +36,7 @@ namespace Microsoft.Office.Interop.PowerPoint
     /// DefaultMember makes Caption the value used when the window is read as a plain value. It is
     /// read-only here.
     /// </summary>
-    [ComImport, DefaultMember("Caption"), TypeIdentifier, Guid("91493457-5A91-11CF-8700-00AA0060263B")]
+    [ComImport, DefaultMember("Caption"), Guid("91493457-5A91-11CF-8700-00AA0060263B")]
     public interface DocumentWindow
     {
         Selection Selection { [DispId(0x7d3)] [return: MarshalAs(UnmanagedType.Interface)] get; }
@@ -50,19 +50,17 @@ namespace Microsoft.Office.Interop.PowerPoint
         Panes Panes { [DispId(0x7e6)] [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 
-    [ComImport, TypeIdentifier, Guid("91493455-5A91-11CF-8700-00AA0060263B")]
+    [ComImport, Guid("91493455-5A91-11CF-8700-00AA0060263B")]
     public interface DocumentWindows : Collection, IEnumerable
     {
         DocumentWindow this[[In] int Index] { [DispId(0)] [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 
-    [TypeIdentifier("91493440-5a91-11cf-8700-00aa0060263b", "Microsoft.Office.Interop.PowerPoint.EApplication_PresentationNewSlideEventHandler")]
     public delegate void EApplication_PresentationNewSlideEventHandler([In, MarshalAs(UnmanagedType.Interface)] Slide Sld);
 
-    [TypeIdentifier("91493440-5a91-11cf-8700-00aa0060263b", "Microsoft.Office.Interop.PowerPoint.EApplication_PresentationOpenEventHandler")]
     public delegate void EApplication_PresentationOpenEventHandler([In, MarshalAs(UnmanagedType.Interface)] Presentation Pres);
 
-    [ComImport, Guid("91493466-5A91-11CF-8700-00AA0060263B"), TypeIdentifier]
+    [ComImport, Guid("91493466-5A91-11CF-8700-00AA0060263B")]
     public interface PageSetup
     {
         /// <summary>
@@ -72,33 +70,33 @@ namespace Microsoft.Office.Interop.PowerPoint
         float SlideWidth { [DispId(0x7d5)] get; [param: In] [DispId(0x7d5)] set; }
     }
 
-    [ComImport, TypeIdentifier, Guid("914934CC-5A91-11CF-8700-00AA0060263B")]
+    [ComImport, Guid("914934CC-5A91-11CF-8700-00AA0060263B")]
     public interface Pane
     {
         PpViewType ViewType { [DispId(0x7d4)] get; }
     }
 
-    [ComImport, TypeIdentifier, Guid("914934CB-5A91-11CF-8700-00AA0060263B")]
+    [ComImport, Guid("914934CB-5A91-11CF-8700-00AA0060263B")]
     public interface Panes : Collection, IEnumerable
     {
         Pane this[[In] int Index] { [DispId(0)] [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 
-    [ComImport, TypeIdentifier, Guid("91493477-5A91-11CF-8700-00AA0060263B")]
+    [ComImport, Guid("91493477-5A91-11CF-8700-00AA0060263B")]
     public interface PlaceholderFormat
     {
         PpPlaceholderType Type { [DispId(0x7d3)] get; }
         Microsoft.Office.Core.MsoShapeType ContainedType { [DispId(0x7d5)] get; }
     }
 
-    [TypeIdentifier("91493440-5a91-11cf-8700-00aa0060263b", "Microsoft.Office.Interop.PowerPoint.PpAlertLevel"), Guid("14876707-AF12-41EE-983D-E7366840A4DF")]
+    [Guid("14876707-AF12-41EE-983D-E7366840A4DF")]
     public enum PpAlertLevel
     {
         ppAlertsNone = 1,
         ppAlertsAll = 2
     }
 
-    [TypeIdentifier("91493440-5a91-11cf-8700-00aa0060263b", "Microsoft.Office.Interop.PowerPoint.PpPlaceholderType"), Guid("ADEADB7E-F268-4574-90FE-BC0BF4B28B3C")]
+    [Guid("ADEADB7E-F268-4574-90FE-BC0BF4B28B3C")]
     public enum PpPlaceholderType
     {
         /// <summary>
@@ -126,7 +124,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         ppPlaceholderPicture = 0x12
     }
 
-    [TypeIdentifier("91493440-5a91-11cf-8700-00aa0060263b", "Microsoft.Office.Interop.PowerPoint.PpSelectionType"), Guid("68CF3B66-38FC-4CC7-88CA-07C394CC6A4A")]
+    [Guid("68CF3B66-38FC-4CC7-88CA-07C394CC6A4A")]
     public enum PpSelectionType
     {
         /// <summary>
@@ -139,7 +137,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         ppSelectionText
     }
 
-    [ComImport, DefaultMember("Item"), TypeIdentifier, Guid("91493462-5A91-11CF-8700-00AA0060263B")]
+    [ComImport, DefaultMember("Item"), Guid("91493462-5A91-11CF-8700-00AA0060263B")]
     public interface Presentations : Collection, IEnumerable
     {
         int Count { [DispId(11)] get; }
@@ -151,7 +149,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         Presentation Open([In, MarshalAs(UnmanagedType.BStr)] string FileName, [In] MsoTriState ReadOnly = 0, [In] MsoTriState Untitled = 0, [In] MsoTriState WithWindow = MsoTriState.msoTrue);
     }
 
-    [ComImport, Guid("91493454-5A91-11CF-8700-00AA0060263B"), TypeIdentifier]
+    [ComImport, Guid("91493454-5A91-11CF-8700-00AA0060263B")]
     public interface Selection
     {
         PpSelectionType Type { [DispId(0x7d7)] get; }
@@ -163,7 +161,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         ShapeRange ShapeRange { [DispId(0x7d9)] [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 
-    [ComImport, TypeIdentifier, Guid("91493479-5A91-11CF-8700-00AA0060263B")]
+    [ComImport, Guid("91493479-5A91-11CF-8700-00AA0060263B")]
     public interface Shape
     {
         [DispId(11)]
@@ -205,7 +203,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         Chart Chart { [DispId(0x7e5)] [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 
-    [ComImport, Guid("9149347A-5A91-11CF-8700-00AA0060263B"), TypeIdentifier]
+    [ComImport, Guid("9149347A-5A91-11CF-8700-00AA0060263B")]
     public interface ShapeRange : IEnumerable
     {
         float Height { [DispId(0x6d)] get; [param: In] [DispId(0x6d)] set; }
@@ -232,7 +230,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         Shape Group();
     }
 
-    [ComImport, Guid("91493475-5A91-11CF-8700-00AA0060263B"), TypeIdentifier, DefaultMember("Item")]
+    [ComImport, Guid("91493475-5A91-11CF-8700-00AA0060263B"), DefaultMember("Item")]
     public interface Shapes : IEnumerable
     {
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
@@ -251,7 +249,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         ShapeRange Paste();
     }
 
-    [ComImport, Guid("9149346B-5A91-11CF-8700-00AA0060263B"), DefaultMember("Item"), TypeIdentifier]
+    [ComImport, Guid("9149346B-5A91-11CF-8700-00AA0060263B"), DefaultMember("Item")]
     public interface SlideRange : IEnumerable
     {
         Shapes Shapes { [DispId(0x7d3)] [return: MarshalAs(UnmanagedType.Interface)] get; }
@@ -261,7 +259,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         new IEnumerator GetEnumerator();
     }
 
-    [ComImport, TypeIdentifier, Guid("91493484-5A91-11CF-8700-00AA0060263B")]
+    [ComImport, Guid("91493484-5A91-11CF-8700-00AA0060263B")]
     public interface TextFrame
     {
         Microsoft.Office.Core.MsoTriState HasText { [DispId(0x7d3)] get; }

@@ -1,0 +1,13 @@
+namespace Microsoft.Office.Core
+{
+	/// <summary>
+	/// The kinds of shape that the code tells apart.
+	/// </summary>
+	public enum MsoShapeType
+	{
+		msoAutoShape,
+		msoChart,
+		msoPicture,
+		msoPlaceholder
+	}
+}
