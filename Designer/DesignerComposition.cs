@@ -18,6 +18,7 @@ namespace Melrotra.Designer
     using Melrotra.Solution.ContentConfiguration;
     using Melrotra.Solution.ContentItems;
     using Melrotra.Solution.FileProperties;
+    using Melrotra.Solution.PowerPoint.Facade;
     using Melrotra.Solution.ThemeDefinitionContainer;
     using Melrotra.WordMasterTemplate;
     using Ninject;
@@ -26,6 +27,7 @@ namespace Melrotra.Designer
     using Ninject.Extensions.Interception;
     using Ninject.Modules;
     using Ninject.Parameters;
+    using OfficeStandIn.Word;
 
     /// <summary>
     ///   Composes the designer's kernel. The parts that bind no view are kept apart from the
@@ -105,7 +107,9 @@ namespace Melrotra.Designer
 
         /// <summary>
         /// Loads the modules of the package's type, by its extension; any other path is a Word
-        /// master template. One package type per kernel, since they bind the same services.
+        /// master template. One package type per kernel, since they bind the same services. The
+        /// PowerPoint packages open their presentations through the PowerPoint facade, the Word
+        /// master template its document through the Word stand-in.
         /// </summary>
         public static void LoadPackageModules(IKernel kernel, string packagePath)
         {
@@ -113,16 +117,16 @@ namespace Melrotra.Designer
             switch (Path.GetExtension(packagePath).ToLowerInvariant())
             {
                 case SmartObjectFile.SmartObjectFileExtension:
-                    kernel.Load(new SmartObjectModule());
+                    kernel.Load(new PowerPointFacadeModule(), new SmartObjectModule());
                     break;
                 case PowerPointSmartContentFile.PowerPointSmartContentFileExtension:
-                    kernel.Load(new FilePropertiesModule(), new PowerPointSmartContentModule());
+                    kernel.Load(new PowerPointFacadeModule(), new FilePropertiesModule(), new PowerPointSmartContentModule());
                     break;
                 case PowerPointMasterTemplateFile.PowerPointMasterTemplateFileExtension:
-                    kernel.Load(new ThemeDefinitionModule(), new ContentConfigurationModule(), new PowerPointMasterTemplateModule());
+                    kernel.Load(new PowerPointFacadeModule(), new ThemeDefinitionModule(), new ContentConfigurationModule(), new PowerPointMasterTemplateModule());
                     break;
                 default:
-                    kernel.Load(new WordMasterTemplateModule());
+                    kernel.Load(new WordModule(), new WordMasterTemplateModule());
                     break;
             }
         }

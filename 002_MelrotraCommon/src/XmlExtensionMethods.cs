@@ -59,6 +59,14 @@ namespace Melrotra
             return ParseBoolean(element.GetChildElementValueAsString(childElementName), defaultValue);
         }
 
+        /// <summary>
+        /// Reads the element's text as a number such as "1" or "0"; any number but 0 is true.
+        /// </summary>
+        public static bool GetChildElementValueNumberAsBooleanDefaultFalse(this XElement element, string childElementName)
+        {
+            return element.GetChildElementValueAsIntDefaultZero(childElementName) != 0;
+        }
+
         public static T GetChildElementValueAsEnum<T>(this XElement element, string childElementName, T defaultValue) where T : struct
         {
             return element.GetChildElementValueAsString(childElementName).ToEnum(defaultValue);

@@ -9,7 +9,6 @@ using Appccelerate.EventBroker;
 using Melrotra.ApplicationCommon.Localization;
 using Melrotra.Common;
 using Melrotra.Localization.TranslationsBase;
-using Melrotra.Office.Facade;
 using Melrotra.Office.Interface;
 using Melrotra.Solution;
 using Melrotra.Solution.ApplicationBranding;
@@ -18,6 +17,7 @@ using Melrotra.Solution.LanguageContainer;
 using Melrotra.Solution.OfficeIntegrationContainer;
 using Melrotra.Solution.OfficeIntegrationContainer.Office2007;
 using Melrotra.Solution.OutputManagementContainer;
+using Melrotra.Solution.PowerPoint.Facade;
 using Melrotra.Solution.RootConnectorContainer;
 using Melrotra.Solution.SolutionSettingsContainer;
 using Melrotra.Solution.ThemeDefinitionContainer;
@@ -36,7 +36,7 @@ namespace Melrotra.Tests.Solution
     /// </summary>
     public sealed class TestSolution : IDisposable
     {
-        private readonly JetAndPowerPoint jetAndPowerPoint = new JetAndPowerPoint();
+        private readonly Jet jet = new Jet();
 
         public TestSolution()
         {
@@ -53,9 +53,14 @@ namespace Melrotra.Tests.Solution
 
         public RecordingLogger Logger { get; } = new RecordingLogger();
 
-        public IList<ITranslation> Translations => this.jetAndPowerPoint.Translations;
+        public IList<ITranslation> Translations => this.jet.Translations;
 
-        public List<string> DatabasePaths => this.jetAndPowerPoint.DatabasePaths;
+        public List<string> DatabasePaths => this.jet.DatabasePaths;
+
+        /// <summary>
+        /// PowerPoint, played by the stand-in, handed to the facade as the add-in's host hands its own.
+        /// </summary>
+        public OfficeStandIn.PowerPoint.Application PowerPoint { get; } = new OfficeStandIn.PowerPoint.Application();
 
         public static string Data(params string[] path)
         {
@@ -82,7 +87,8 @@ namespace Melrotra.Tests.Solution
             kernel.Bind<IEventBroker>().To<EventBroker>().InSingletonScope();
             kernel.Bind<IUserInterfaceThreadSynchronizer>().ToConstant(new UserInterfaceThreadSynchronizer(SynchronizationContext.Current));
             this.AnswerForJet(kernel);
-            kernel.Bind<IOfficeFacade>().ToConstant(this.jetAndPowerPoint).Named("OfficePowerPointFacade");
+            kernel.Load(new PowerPointFacadeModule());
+            ((PowerPointApplication)kernel.Get<IApplication>()).Initialize(this.PowerPoint);
             kernel.Bind<ProductRibbon>().ToSelf().Named(Office2007WordSolutionModule.OfficeIntegrationWord2007);
             kernel.Bind<ProductRibbon>().ToSelf().Named(Office2007PowerPointSolutionModule.OfficeIntegrationPowerPoint2007);
             kernel.Load(modules);
@@ -94,8 +100,8 @@ namespace Melrotra.Tests.Solution
         /// </summary>
         public void AnswerForJet(IKernel kernel)
         {
-            kernel.Rebind<ITranslationsSource>().ToConstant(this.jetAndPowerPoint);
-            kernel.Rebind<ILanguagesSource>().ToConstant(this.jetAndPowerPoint);
+            kernel.Rebind<ITranslationsSource>().ToConstant(this.jet);
+            kernel.Rebind<ILanguagesSource>().ToConstant(this.jet);
         }
 
         /// <summary>
@@ -151,11 +157,10 @@ namespace Melrotra.Tests.Solution
         }
 
         /// <summary>
-        /// Jet (the .mdb translations and languages) and PowerPoint do not run here, so the test
-        /// answers for them: its translations database keeps what is saved to it, and PowerPoint
-        /// is never there.
+        /// Jet (the .mdb translations and languages) does not run here, so the test answers for it:
+        /// its translations database keeps what is saved to it.
         /// </summary>
-        private sealed class JetAndPowerPoint : ITranslationsSource, ILanguagesSource, IOfficeFacade
+        private sealed class Jet : ITranslationsSource, ILanguagesSource
         {
             public IList<ITranslation> Translations { get; private set; } = new List<ITranslation>();
 
@@ -182,11 +187,6 @@ namespace Melrotra.Tests.Solution
             IList<CultureInfo> ILanguagesSource.LoadUsedDocumentLanguages(string path)
             {
                 return new List<CultureInfo> { new CultureInfo(1033), new CultureInfo(1031) };
-            }
-
-            IApplication IOfficeFacade.GetApplication()
-            {
-                throw new NotSupportedException("PowerPoint does not run here.");
             }
         }
     }

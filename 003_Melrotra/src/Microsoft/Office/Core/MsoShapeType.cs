@@ -7,6 +7,7 @@ namespace Microsoft.Office.Core
 	{
 		msoAutoShape,
 		msoChart,
+		msoGroup,
 		msoPicture,
 		msoPlaceholder
 	}

@@ -1,3 +1,4 @@
+using Melrotra.Parser;
 using Ninject.Modules;
 
 namespace Melrotra.Office.Controller.Expressions
@@ -9,6 +10,8 @@ namespace Melrotra.Office.Controller.Expressions
             // Singleton, so the cached translations XML and the shared parser context exist once
             // per kernel.
             Bind<IExpressionResolver>().To<ExpressionResolver>().InSingletonScope();
+            Bind<IExpressionParser>().To<ExpressionParser>().InTransientScope();
+            Bind<IParserContext>().To<ParserContext>().InTransientScope();
         }
     }
 }

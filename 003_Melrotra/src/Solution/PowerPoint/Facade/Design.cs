@@ -108,20 +108,17 @@ namespace Melrotra.Solution.PowerPoint.Facade
         {
             // The value lives in the slide master's customer data, so it is saved with the
             // presentation and seen by every wrapper of the same design.
-            var customXmlPart = this.GetCustomXmlPartElementByName(customXmlPartElementName, this.powerPointDesign.SlideMaster.CustomerData);
+            var customXmlPart = this.GetCustomXmlPartByName(customXmlPartElementName, this.powerPointDesign.SlideMaster.CustomerData);
             if (customXmlPart != null)
             {
-                customXmlPart.Value = value;
+                // A part that holds XML takes no other, so the part with this root is replaced.
+                customXmlPart.Delete();
             }
-            else
-            {
-                // A new part is added only when no part with this root exists, so the first write
-                // creates it.
-                var newCustomXmlPart = this.powerPointDesign.SlideMaster.CustomerData.Add();
-                // The value becomes the element text. A null value gives an empty element such as
-                // <DesignTheme></DesignTheme>.
-                newCustomXmlPart.LoadXML(string.Format("<{0}>{1}</{0}>", customXmlPartElementName, value));
-            }
+
+            var newCustomXmlPart = this.powerPointDesign.SlideMaster.CustomerData.Add();
+            // The value becomes the element text. A null value gives an empty element such as
+            // <DesignTheme></DesignTheme>.
+            newCustomXmlPart.LoadXML(string.Format("<{0}>{1}</{0}>", customXmlPartElementName, value));
         }
 
         private string GetCustomXmlPartValue(string customXmlPartElementName)
@@ -137,6 +134,12 @@ namespace Melrotra.Solution.PowerPoint.Facade
 
         private XElement GetCustomXmlPartElementByName(string elementName, PowerPointInterop.CustomerData customerData)
         {
+            var part = this.GetCustomXmlPartByName(elementName, customerData);
+            return part == null ? null : XElement.Parse(part.XML);
+        }
+
+        private CustomXMLPart GetCustomXmlPartByName(string elementName, PowerPointInterop.CustomerData customerData)
+        {
             foreach (CustomXMLPart part in customerData)
             {
                 // The string converts to an XName with no namespace, so only a root of that local
@@ -145,7 +148,7 @@ namespace Melrotra.Solution.PowerPoint.Facade
                 // and ends the lookup.
                 if (XElement.Parse(part.XML).Name == elementName)
                 {
-                    return XElement.Parse(part.XML);
+                    return part;
                 }
             }
 

@@ -32,6 +32,7 @@ namespace Melrotra.Solution.PowerPoint.Facade
             this.Bind<IMaster>().To<Master>().InTransientScope();
             this.Bind<ICustomLayout>().To<CustomLayout>().InTransientScope();
             this.Bind<IShape>().To<Shape>().InTransientScope();
+            this.Bind<IPowerPointApplicationRibbonHolder>().To<PowerPointApplicationRibbonHolder>().InTransientScope();
         }
 
         #endregion NinjectModule Members

@@ -33,8 +33,6 @@ namespace Melrotra.Solution.PowerPoint.Facade
 
         public IPowerPointApplicationRibbonHolder CreateApplicationRibbonHolder(Microsoft.Office.Interop.PowerPoint.Application powerPointApplication, Ribbon ribbon)
         {
-            // IPowerPointApplicationRibbonHolder has no binding in PowerPointFacadeModule, so this
-            // resolve depends on a binding made elsewhere or on Ninject resolving it directly.
             var applicationRibbonHolder = this.resolutionRoot.Get<IPowerPointApplicationRibbonHolder>();
             applicationRibbonHolder.Initialize(powerPointApplication, ribbon);
             return applicationRibbonHolder;

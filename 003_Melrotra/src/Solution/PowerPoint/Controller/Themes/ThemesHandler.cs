@@ -77,12 +77,14 @@ namespace Melrotra.Solution.PowerPoint.Controller.Themes
 			var themeColors = themeColorsHandler.GetThemeColors(this.themesList.GetList(themeDefinitionType, presentation).Values.ElementAt(themeIndex));
 
 			var themeId = themesList.GetThemeId(presentation, themeDefinitionType, themeIndex);
+			// The tag is the concatenated file names of the theme id, e.g. "a.thmx|b.thmx" gives
+			// "a.thmxb.thmx". The design is stored under it too, since reapplying looks the design
+			// up by the slide's tag.
+			var themeTag = GetThemeTagFromThemeDefinition(themeId.Split(ThemeSeparator));
 			foreach (var slide in slides)
 			{
-				slide.ApplyTheme(themeId, firstPath, presentation);
-				// The tag is the concatenated file names of the theme id, e.g. "a.thmx|b.thmx"
-				// gives "a.thmxb.thmx".
-				slide.ThemeTag = GetThemeTagFromThemeDefinition(themeId.Split(ThemeSeparator));
+				slide.ApplyTheme(themeTag, firstPath, presentation);
+				slide.ThemeTag = themeTag;
 				if (applyToShapes)
 				{
 					ApplyThemeToShapes(slide.Shapes, presentation, themeColors, themeId);

@@ -1,3 +1,4 @@
+using Melrotra.Theme.Facade;
 using Ninject.Modules;
 
 namespace Melrotra.Solution.PowerPoint.Controller.Themes
@@ -12,6 +13,7 @@ namespace Melrotra.Solution.PowerPoint.Controller.Themes
             Bind<IThemeColorsHandler>().To<ThemeColorsHandler>().InSingletonScope();
             Bind<IThemesList>().To<ThemesList>().InSingletonScope();
             Bind<IThemesReader>().To<ThemesReader>().InTransientScope();
+            Bind<IOfficeThemeFacade>().To<OfficeThemeFacade>().InTransientScope();
         }
     }
 }
