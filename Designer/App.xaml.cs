@@ -8,6 +8,8 @@ namespace Melrotra.Designer
     using Melrotra.Common;
     using Melrotra.Components;
     using Melrotra.ApplicationCommon.Localization;
+    using Melrotra.Components.ContentItems;
+    using Melrotra.Components.CustomFields;
     using Melrotra.Components.EmptyWorkspaceModule;
     using Melrotra.Components.FileProperties;
     using Melrotra.Components.Groups;
@@ -22,9 +24,12 @@ namespace Melrotra.Designer
     using Melrotra.CustomDialog.ContentChooser.ContentChooserTarget;
     using Melrotra.CustomDialog.SelectSearch;
     using Melrotra.Localization;
+    using Melrotra.PowerPointMasterTemplate.CustomFieldsContainer;
     using Melrotra.Solution;
+    using Melrotra.Solution.Components.DataEndpointMapping;
     using Melrotra.Solution.FileProperties;
     using Ninject;
+    using Ninject.Modules;
 
     /// <summary>
     ///   Starts the designer: without arguments on the user's solution, with a package path on
@@ -52,9 +57,16 @@ namespace Melrotra.Designer
         };
 
         /// <summary>
-        /// The components that edit a package, shown side by side.
+        /// The components that edit a package, shown side by side, each with what it edits: a
+        /// package's kernel gets those whose part its type binds.
         /// </summary>
-        private static readonly string[] PackageComponents = { FilePropertiesComponentModule.ModuleName };
+        private static readonly Tuple<string, Type, Func<INinjectModule>>[] PackageComponents =
+        {
+            Tuple.Create(ContentComponentModule.ModuleName, typeof(IContentItemsHolder), (Func<INinjectModule>)(() => new ContentComponentModule())),
+            Tuple.Create(CustomFieldsComponentModule.ModuleName, typeof(ICustomFields), (Func<INinjectModule>)(() => new CustomFieldsComponentModule())),
+            Tuple.Create(FilePropertiesComponentModule.ModuleName, typeof(IFileProperties), (Func<INinjectModule>)(() => new FilePropertiesComponentModule())),
+            Tuple.Create(DataEndpointMappingComponentModule.ModuleName, typeof(IDataEndpointMappingConfiguration), (Func<INinjectModule>)(() => new DataEndpointMappingComponentModule()))
+        };
 
         protected override void OnStartup(StartupEventArgs e)
         {
@@ -80,11 +92,9 @@ namespace Melrotra.Designer
             {
                 var packagePath = e.Args[0];
                 DesignerComposition.LoadPackageModules(kernel, packagePath);
-                rootNames = PackageComponents;
-                if (kernel.GetBindings(typeof(IFileProperties)).Any())
-                {
-                    kernel.Load(new FilePropertiesComponentModule());
-                }
+                var components = PackageComponents.Where(component => kernel.GetBindings(component.Item2).Any()).ToList();
+                kernel.Load(components.Select(component => component.Item3()));
+                rootNames = components.Select(component => component.Item1).ToArray();
 
                 DesignerComposition.LoadSolution(kernel);
                 save = DesignerComposition.OpenPackage(kernel, packagePath).Save;

@@ -10,6 +10,7 @@ namespace Melrotra.Designer
     using Melrotra.Common.Compresssion;
     using Melrotra.Common.License;
     using Melrotra.MasterTemplate;
+    using Melrotra.Office.Controller.Expressions;
     using Melrotra.Office.Interface;
     using Melrotra.PowerPointMasterTemplate;
     using Melrotra.PowerPointSmartContent;
@@ -18,6 +19,7 @@ namespace Melrotra.Designer
     using Melrotra.Solution.ContentConfiguration;
     using Melrotra.Solution.ContentItems;
     using Melrotra.Solution.FileProperties;
+    using Melrotra.Solution.PowerPoint.Controller.Themes;
     using Melrotra.Solution.PowerPoint.Facade;
     using Melrotra.Solution.ThemeDefinitionContainer;
     using Melrotra.WordMasterTemplate;
@@ -108,8 +110,8 @@ namespace Melrotra.Designer
         /// <summary>
         /// Loads the modules of the package's type, by its extension; any other path is a Word
         /// master template. One package type per kernel, since they bind the same services. The
-        /// PowerPoint packages open their presentations through the PowerPoint facade, the Word
-        /// master template its document through the Word stand-in.
+        /// PowerPoint packages open their presentations through the PowerPoint facade, tagged and
+        /// themed as content, the Word master template its document through the Word stand-in.
         /// </summary>
         public static void LoadPackageModules(IKernel kernel, string packagePath)
         {
@@ -117,18 +119,21 @@ namespace Melrotra.Designer
             switch (Path.GetExtension(packagePath).ToLowerInvariant())
             {
                 case SmartObjectFile.SmartObjectFileExtension:
-                    kernel.Load(new PowerPointFacadeModule(), new SmartObjectModule());
+                    kernel.Load(new PowerPointFacadeModule(), new ThemeDefinitionModule(), new ContentConfigurationModule(), new SmartObjectModule());
                     break;
                 case PowerPointSmartContentFile.PowerPointSmartContentFileExtension:
-                    kernel.Load(new PowerPointFacadeModule(), new FilePropertiesModule(), new PowerPointSmartContentModule());
+                    kernel.Load(new PowerPointFacadeModule(), new ThemeDefinitionModule(), new ContentConfigurationModule(), new FilePropertiesModule(), new PowerPointSmartContentModule());
                     break;
                 case PowerPointMasterTemplateFile.PowerPointMasterTemplateFileExtension:
                     kernel.Load(new PowerPointFacadeModule(), new ThemeDefinitionModule(), new ContentConfigurationModule(), new PowerPointMasterTemplateModule());
                     break;
                 default:
                     kernel.Load(new WordModule(), new WordMasterTemplateModule());
-                    break;
+                    return;
             }
+
+            // What the content items editor opens and themes the content presentations with.
+            kernel.Load(new ExpressionResolverModule(), new ThemesModule());
         }
 
         /// <summary>
@@ -136,7 +141,7 @@ namespace Melrotra.Designer
         /// </summary>
         public static IMelrotraFileSaver OpenPackage(IKernel kernel, string packagePath)
         {
-            var file = kernel.Get<IContentItemsHolder>();
+            var file = kernel.Get<IMelrotraFileBase>();
             file.FilePath = packagePath;
 
             var smartObjectFile = file as ISmartObjectFile;

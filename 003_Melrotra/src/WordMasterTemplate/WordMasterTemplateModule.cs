@@ -52,6 +52,7 @@ namespace Melrotra.WordMasterTemplate
 			this.Kernel.Load(new WordMarginsModule());
 			this.Kernel.Load(new PicturesModule());
 			this.Kernel.Load(new PaperModule());
+			this.Kernel.Load(new DataEndpointMappingModule());
 		}
 	}
 }

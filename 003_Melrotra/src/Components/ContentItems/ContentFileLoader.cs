@@ -70,7 +70,9 @@ namespace Melrotra.Components.ContentItems
         this.themesHandler.ApplyThemeToPresentation(
           result.Slides, 
           result,
-          defaultThemeDefinition);
+          defaultThemeDefinition,
+          0,
+          false);
 
         // The theme is applied to the presentation before this slide exists and to the slides
         // after, so the new slide is themed too.
@@ -79,7 +81,9 @@ namespace Melrotra.Components.ContentItems
         this.themesHandler.ApplyThemeToSlides(
           result.Slides, 
           result,
-          defaultThemeDefinition);
+          defaultThemeDefinition,
+          0,
+          false);
 
         // The default layout is applied last, after the slide themes are in place.
         slide.ApplyDefaultLayout();

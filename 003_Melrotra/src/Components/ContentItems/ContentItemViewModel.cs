@@ -9,6 +9,7 @@ using Appccelerate.EventBroker.Handlers;
 
 using Melrotra.Components.OfficeFileHolderBase;
 using Melrotra.Office.Interface;
+using Melrotra.Common.StringExtensions;
 using Melrotra.PatternBase;
 using Melrotra.Solution;
 

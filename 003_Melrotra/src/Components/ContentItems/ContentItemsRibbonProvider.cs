@@ -104,8 +104,8 @@ namespace Melrotra.Components.ContentItems
       // The translation key serves as both label and tooltip key.
       var button = this.factory.CreateRibbonButton(
         translationString,
-        new Uri(smallIcon, UriKind.Relative),
         new Uri(largeIcon, UriKind.Relative),
+        new Uri(smallIcon, UriKind.Relative),
         translationString,
         relayCommand,
         automationId);

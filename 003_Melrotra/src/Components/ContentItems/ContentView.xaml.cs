@@ -74,7 +74,7 @@ namespace Melrotra.Components.ContentItems
         {
             if (e.AddedItems.Count == 0)
                 return;
-            if (e.AddedItems[0].GetType() == typeof(IContentItemViewModel))
+            if (!(e.AddedItems[0] is IContentItemViewModel))
                 return;
             var selectedViewModel = e.AddedItems[0].CastTo<IContentItemViewModel>();
             // The content is opened and embedded before the detail view is built for it.

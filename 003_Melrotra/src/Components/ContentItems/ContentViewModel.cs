@@ -6,6 +6,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using Melrotra.Localization;
 using Melrotra.Localization.Engine;
+using Melrotra.Common.StringExtensions;
 using Melrotra.PatternBase;
 
 namespace Melrotra.Components.ContentItems

@@ -4,6 +4,7 @@ using System.Linq.Expressions;
 using Appccelerate.EventBroker;
 using Appccelerate.EventBroker.Handlers;
 using Melrotra.Localization;
+using Melrotra.Common.StringExtensions;
 using Melrotra.PatternBase;
 
 namespace Melrotra.Components.ContentItems

@@ -1,8 +1,6 @@
 using Melrotra.Common;
 using Melrotra.Localization;
 using Melrotra.PowerPointMasterTemplate.CustomFieldsContainer;
-using Melrotra.PowerPointMasterTemplate.Solution;
-using Melrotra.Solution.Components.PowerPointMasterTemplateComponent;
 using Melrotra.Solution.MasterPropertyContainer;
 using Ninject;
 using Ninject.Modules;

@@ -1,7 +1,6 @@
 using System.Linq;
 using Melrotra.Localization;
 using Melrotra.PowerPointMasterTemplate.CustomFieldsContainer;
-using Melrotra.Solution.Components.PowerPointMasterTemplateComponent;
 
 namespace Melrotra.Components.CustomFields
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Melrotra.Solution.WordMasterTemplate.Pictures;
-using Melrotra.Solution.WordMasterTemplate.Pictures.OutputProfileSpecific;
+using static Melrotra.Solution.WordMasterTemplate.Pictures.OutputProfileSpecific;
 
 namespace Melrotra.Components.PictureConfiguration
 {

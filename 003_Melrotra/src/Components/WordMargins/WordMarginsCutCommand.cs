@@ -1,7 +1,6 @@
 using Ninject;
 using Melrotra.Components.Base;
 using Melrotra.Components.ClipboardContainer;
-using Melrotra.Office.Interface.ElementCommands;
 using Melrotra.PatternBase;
 
 namespace Melrotra.Components.WordMargins

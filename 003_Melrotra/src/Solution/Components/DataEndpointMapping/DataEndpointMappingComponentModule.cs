@@ -1,9 +1,11 @@
+using Ninject;
 using Ninject.Activation;
 using Ninject.Extensions.Factory;
 using Ninject.Modules;
 using Melrotra.Components;
 using Melrotra.Common;
 using Melrotra.Localization;
+using Melrotra.PatternBase;
 using Melrotra.Solution.Components.DataEndpointMapping.Editing;
 using Melrotra.Solution.Components.DataEndpointMapping.Editing.Commands;
 
@@ -12,6 +14,42 @@ namespace Melrotra.Solution.Components.DataEndpointMapping
     public class DataEndpointMappingComponentModule : NinjectModule
     {
         public const string ModuleName = "dataendpointmapping";
+
+        /// <summary>
+        /// The component with its list, ribbon, commands and edit dialogs. The configuration it
+        /// edits, with its loader and saver, comes with the Word master template's module.
+        /// </summary>
+        public override void Load()
+        {
+            Bind<IComponent>().To<Component>().InSingletonScope().Named(ModuleName)
+                .OnActivation(EventBrokerRegistrar.RegisterOnEventBrokerSynchronized)
+                .OnDeactivation(EventBrokerRegistrar.UnregisterFromEventBroker);
+            Bind<IComponentView>().To<DataEndpointMappingView>().WhenAnyAncestorNamed(ModuleName).InSingletonScope();
+            Bind<IComponentSetting>().ToMethod(CreateSetting).WhenAnyAncestorNamed(ModuleName).InSingletonScope();
+            Bind<IRibbonProvider>().To<DataEndpointMappingRibbonProvider>().WhenAnyAncestorNamed(ModuleName).InSingletonScope()
+                .OnActivation(EventBrokerRegistrar.RegisterOnEventBrokerSynchronized)
+                .OnDeactivation(EventBrokerRegistrar.UnregisterFromEventBroker);
+
+            // The component shows and saves through the presenter the commands edit and insert
+            // with.
+            Bind<IDataEndpointMappingPresenter>().To<DataEndpointMappingPresenter>().InSingletonScope();
+            Bind<IComponentPresenter>().ToMethod(context => (IComponentPresenter)context.Kernel.Get<IDataEndpointMappingPresenter>()).WhenAnyAncestorNamed(ModuleName);
+            Bind<IDataEndpointMappingViewModel>().To<DataEndpointMappingViewModel>().InSingletonScope();
+            Bind<IMappingViewModel>().To<MappingViewModel>().InTransientScope();
+            Bind<IMappingViewModelFactory>().ToFactory();
+            Bind<IMappingViewModelCreator>().To<MappingViewModelCreator>().InTransientScope();
+            Bind<IDataEndpointMappingCreator>().To<DataEndpointMappingCreator>().InTransientScope();
+
+            Bind<IRibbonCommand>().To<EditMappingCommand>().InTransientScope().Named(DataEndpointMappingCommandNames.EditMapping);
+            Bind<IRibbonCommand>().To<MoveMappingUpCommand>().InTransientScope().Named(DataEndpointMappingCommandNames.MoveUp);
+            Bind<IRibbonCommand>().To<MoveMappingDownCommand>().InTransientScope().Named(DataEndpointMappingCommandNames.MoveDown);
+            Bind<IRibbonCommand>().To<DeleteMappingCommand>().InTransientScope().Named(DataEndpointMappingCommandNames.DeleteMapping);
+            Bind<IInsertMappingCommand>().To<InsertMappingCommand>().InTransientScope();
+            Bind<IInsertMappingCommandFactory>().ToFactory();
+
+            BindEditingFeature();
+            BindClipBoard();
+        }
 
         /// <summary>
         /// Display text comes from the localization key "Components.DataEndPointMappings", with

@@ -1,6 +1,5 @@
 using System.Xml.Linq;
 using Melrotra.Solution.Components.DataEndpointMapping.Mapping.Compatibility;
-using Melrotra.Documents.DataEndpoints.CustomDocumentProperties.Mapping;
 
 namespace Melrotra.Solution.Components.DataEndpointMapping.CustomDocumentProperties
 {

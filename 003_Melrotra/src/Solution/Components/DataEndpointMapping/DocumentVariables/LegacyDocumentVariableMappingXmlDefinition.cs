@@ -1,5 +1,4 @@
 using System.Xml.Linq;
-using Melrotra.Documents.DataEndpoints.DocumentVariables.Mapping;
 using Melrotra.Solution.Components.DataEndpointMapping.Mapping.Compatibility;
 
 namespace Melrotra.Solution.Components.DataEndpointMapping.DocumentVariables {

@@ -164,14 +164,14 @@ namespace Melrotra.Solution.Components.DataEndpointMapping.Editing
         }
 
         /// <summary>
-        /// Without a selection the new item goes last with number Count; with numbers 0,1,2 it gets
-        /// 3. With gaps Count may equal an existing number, and ties keep list order.
+        /// Without a selection the new item goes last, after the highest number: with numbers
+        /// 0,2,3 it gets 4.
         /// </summary>
         private int IdentifySequenceNumberAndRearrangeMappingsIfNeeded()
         {
             if (SelectedItem == null)
             {
-                return Mappings.Count;
+                return Mappings.Select(x => x.SequenceNumber + 1).DefaultIfEmpty(0).Max();
             }
 
             // The new item takes the selected item's number and everything from there moves down

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Linq;
-using Melrotra.Documents.DataEndpoints.Mappings;
+using Melrotra.Core;
 using Melrotra.Documents.DocumentStorage;
 
 namespace Melrotra.Solution.Components.DataEndpointMapping.Mapping

@@ -1,5 +1,4 @@
 using System.Xml.Linq;
-using Melrotra.Documents.DataEndpoints.MasterProperties.Mapping;
 
 namespace Melrotra.Solution.Components.DataEndpointMapping.MasterProperties
 {

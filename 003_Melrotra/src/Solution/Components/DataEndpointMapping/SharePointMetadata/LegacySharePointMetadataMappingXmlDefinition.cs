@@ -1,5 +1,4 @@
 using System.Xml.Linq;
-using Melrotra.Documents.DataEndpoints.SharePointMetadata.Mapping;
 
 namespace Melrotra.Solution.Components.DataEndpointMapping.SharePointMetadata
 {

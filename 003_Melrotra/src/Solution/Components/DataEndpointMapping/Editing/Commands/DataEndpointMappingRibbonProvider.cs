@@ -177,6 +177,8 @@ namespace Melrotra.Solution.Components.DataEndpointMapping.Editing.Commands
         {
             { "Bookmark", "Bookmark" },
             { "ContentControlTitle", "Content-Control plain text (Title)" },
+            { "PictureContentControl", "Content-Control picture" },
+            { "RichTextContentControl", "Content-Control rich text" },
             { "BuiltInDocumentProperty", "Document property (Built-in)" },
             { "CustomDocumentProperty", "Document property (Custom)" },
             { "DocumentVariable", "Document variable" },

@@ -59,6 +59,7 @@ namespace Melrotra.Solution.Components.DataEndpointMapping.Editing.Commands
             {
                 Source = clipboardDataEndpointMapping.Source,
                 TargetName = UniqueElementGenerator.GetUniqueValue(targetNames, clipboardDataEndpointMapping.TargetName),
+                TargetField = clipboardDataEndpointMapping.TargetField,
                 TargetType = clipboardDataEndpointMapping.TargetType,
                 Condition = clipboardDataEndpointMapping.Condition
             };

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Xml.Linq;
-using Melrotra.Documents.DataEndpoints.Mappings;
 
 namespace Melrotra.Solution.Components.DataEndpointMapping.Mapping.Compatibility
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Melrotra.Documents;
-using Melrotra.Documents.DataEndpoints.Mappings;
+using Melrotra.Core;
 
 namespace Melrotra.Solution.Components.DataEndpointMapping.Mapping.Compatibility
 {
