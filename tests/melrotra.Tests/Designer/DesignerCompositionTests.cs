@@ -78,7 +78,7 @@ namespace Melrotra.Tests.Designer
             return kernel;
         }
 
-        private class MasterPropertiesWithoutJet : IMasterPropertyLoader
+        internal class MasterPropertiesWithoutJet : IMasterPropertyLoader
         {
             public void Load()
             {

@@ -196,7 +196,7 @@ namespace Melrotra.Tests.Packages
             }
         }
 
-        private static string Pack(TestSolution solution, string data, string name)
+        internal static string Pack(TestSolution solution, string data, string name)
         {
             var package = Path.Combine(solution.Folder, name);
             using (var kernel = solution.CreateKernel())
@@ -218,7 +218,7 @@ namespace Melrotra.Tests.Packages
         ///   The master properties come from Jet: here the test gives the solution's custom fields
         ///   data item its master property, as the master property loader would.
         /// </summary>
-        private static IKernel OpenMasterTemplate(TestSolution solution, string package)
+        internal static IKernel OpenMasterTemplate(TestSolution solution, string package)
         {
             var kernel = Compose(solution, new ThemeDefinitionModule(), new ContentConfigurationModule(), new PowerPointMasterTemplateModule());
             var customFields = kernel.Get<IDataItemHandler>().GetDataItemById("9");
@@ -260,7 +260,7 @@ namespace Melrotra.Tests.Packages
         /// <summary>
         ///   The content presentations are open, as in the editor, so the savers find them.
         /// </summary>
-        private static void Save(IKernel kernel)
+        internal static void Save(IKernel kernel)
         {
             foreach (var item in kernel.Get<IContentItemsHolder>().ContentItems)
             {
