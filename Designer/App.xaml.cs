@@ -10,6 +10,7 @@ namespace Melrotra.Designer
     using Melrotra.ApplicationCommon.Localization;
     using Melrotra.Components.EmptyWorkspaceModule;
     using Melrotra.Components.FileProperties;
+    using Melrotra.Components.OfficeIntegration.Office2007;
     using Melrotra.Components.TranslationSet;
     using Melrotra.CustomDialog;
     using Melrotra.CustomDialog.ContentChooser;
@@ -21,6 +22,7 @@ namespace Melrotra.Designer
     using Melrotra.Localization;
     using Melrotra.Solution;
     using Melrotra.Solution.FileProperties;
+    using Melrotra.Solution.OfficeIntegrationContainer.Office2007;
     using Ninject;
 
     /// <summary>
@@ -37,6 +39,10 @@ namespace Melrotra.Designer
             {
                 RootModule.ModuleName,
                 new[] { LanguageSettingsModule.ModuleName, ThemesComponentModule.ModuleName, UserManagementComponentModule.ModuleName, Office2007ComponentModule.ModuleName }
+            },
+            {
+                Office2007ComponentModule.ModuleName,
+                new[] { Office2007PowerPointSolutionModule.OfficeIntegrationPowerPoint2007, Office2007WordSolutionModule.OfficeIntegrationWord2007 }
             }
         };
 
@@ -85,7 +91,9 @@ namespace Melrotra.Designer
                     new LanguageSettingsModule(),
                     new ThemesComponentModule(),
                     new UserManagementComponentModule(),
-                    new Office2007ComponentModule());
+                    new Office2007ComponentModule(),
+                    new Office2007PowerPointModule(),
+                    new Office2007WordModule());
                 rootNames = new[] { RootModule.ModuleName };
                 DesignerComposition.LoadSolution(kernel);
                 save = kernel.Get<ISolutionHandler>().Save;

@@ -1,6 +1,7 @@
 using Ninject;
 using Ninject.Modules;
 using Melrotra.Components.OfficeIntegration;
+using Melrotra.Components.OfficeIntegration.Office2007;
 using Melrotra.Components.Tree;
 
 namespace Melrotra.Components
@@ -15,6 +16,7 @@ namespace Melrotra.Components
 			Bind<IValidationPairsCreatorFactory>().To<ValidationPairsCreatorFactory>().InTransientScope();
 			// Loads the tree helper bindings together with this module.
 			Kernel.Load(new TreeHelperModule());
+			Kernel.Load(new Office2007EditingModule());
 		}
 	}
 }

@@ -114,7 +114,7 @@ namespace Melrotra.Tests.Components
             protected override ITreeNodeViewModel GetSelectedItem() => this.selection.Node;
         }
 
-        private class MemoryClipboard : IClipboardProvider
+        internal class MemoryClipboard : IClipboardProvider
         {
             private string format;
             private byte[] data;

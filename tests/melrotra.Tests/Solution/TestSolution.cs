@@ -176,7 +176,7 @@ namespace Melrotra.Tests.Solution
             IList<CultureInfo> ILanguagesSource.LoadUsedApplicationLanguages(string path)
             {
                 this.DatabasePaths.Add(path);
-                return new List<CultureInfo> { new CultureInfo(1033) };
+                return new List<CultureInfo> { new CultureInfo(1033), new CultureInfo(1031) };
             }
 
             IList<CultureInfo> ILanguagesSource.LoadUsedDocumentLanguages(string path)

@@ -9,7 +9,7 @@ namespace Melrotra.Components.OfficeIntegration
         /// <summary>
         /// Cut logic lives in the base; this only forwards both commands.
         /// </summary>
-        public OfficeIntegrationCutCommand(ICopyCommand copyCommand, IRibbonCommand deleteElementCommand) 
+        public OfficeIntegrationCutCommand(ICopyCommand copyCommand, DeleteOfficeIntegrationElementCommand deleteElementCommand)
             : base(copyCommand, deleteElementCommand) { }
     }
 }

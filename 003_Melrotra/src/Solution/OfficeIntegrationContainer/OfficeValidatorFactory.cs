@@ -15,18 +15,18 @@ namespace Melrotra.Solution.OfficeIntegrationContainer
         }
 
         /// <summary>
-        /// Tabs, groups and menus get a container validator that builds validators for their
-        /// children through this factory. Leaf commands get a rule-engine validator.
+        /// Tabs, groups, menus and galleries get a container validator that builds validators for
+        /// their children through this factory. Leaf commands get a rule-engine validator.
         /// </summary>
         public IValidator CreateValidator(IOfficeIntegrationCommand officeIntegrationCommand)
         {
-            if (officeIntegrationCommand is IOfficeIntegrationTab || officeIntegrationCommand is IOfficeIntegrationGroup || officeIntegrationCommand is IOfficeIntegrationMenu)
+            if (officeIntegrationCommand is IOfficeIntegrationTab || officeIntegrationCommand is IOfficeIntegrationGroup || officeIntegrationCommand is IOfficeIntegrationMenu
+                || officeIntegrationCommand is IOfficeIntegrationGallery)
             {
                 return new OfficeIntegrationCommandContainerValidator(this, officeIntegrationCommand as IOfficeIntegrationCommandContainer);
             }
             if (officeIntegrationCommand is IOfficeIntegrationDynamicMenu || officeIntegrationCommand is IOfficeIntegrationButton
-                || officeIntegrationCommand is IOfficeIntegrationOfficeControl || officeIntegrationCommand is IOfficeIntegrationOfficeGroup
-                || officeIntegrationCommand is IOfficeIntegrationGallery)
+                || officeIntegrationCommand is IOfficeIntegrationOfficeControl || officeIntegrationCommand is IOfficeIntegrationOfficeGroup)
             {
                 return new OfficeIntegrationCommandValidator(ruleEngine, officeIntegrationCommand);
             }

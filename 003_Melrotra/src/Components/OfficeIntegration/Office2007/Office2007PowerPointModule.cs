@@ -34,6 +34,7 @@ namespace Melrotra.Components.OfficeIntegration.Office2007
             // This saver is named but not ancestor-scoped. The separate name lets
             // CreateComponentDependencies fetch it with Get(Name).
             Bind<IOfficeRibbonAndToolbarSaver>().To<OfficeRibbonAndToolbarSaver>().InSingletonScope().Named(presenterName).OnActivation(RegisterRibbonSaver);
+            Kernel.Load(new Office2007PowerPointRibbonModule());
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using Melrotra.Components.Tree;
-using Melrotra.Documents.Models;
 using Melrotra.Office.Facade;
 using Melrotra.Solution.OfficeIntegrationContainer;
 using Melrotra.Solution.OfficeIntegrationContainer.Office2007;
