@@ -60,6 +60,7 @@ namespace Melrotra.Tests.Components
                 powerPoint.Clipboard.Paste();
                 powerPoint.Select("PB2");
                 powerPoint.Press("Delete");
+                powerPoint.Presenter.Show();
                 word.Presenter.Save();
                 powerPoint.Presenter.Save();
                 kernel.Get<ISolutionHandler>().Save();

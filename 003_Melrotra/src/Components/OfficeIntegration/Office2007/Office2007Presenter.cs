@@ -50,10 +50,16 @@ namespace Melrotra.Components.OfficeIntegration.Office2007
 
         /// <summary>
         /// Builds the tree anew from the ribbon, selects the node the settings name and validates
-        /// the labels.
+        /// the labels. The designer shows a component each time it is selected, so a tree shown
+        /// before first goes into the ribbon and keeps its changes.
         /// </summary>
         public override void Show()
         {
+            if (this.rootViewModel.Children.Count > 0)
+            {
+                this.Save();
+            }
+
             this.rootViewModel.SelectedItem = null;
             this.rootViewModel.Children.Clear();
             foreach (IOffice2007Tab tab in this.officeIntegration.Tabs)
