@@ -12,6 +12,7 @@ namespace Melrotra.Designer
     using Melrotra.Components.FileProperties;
     using Melrotra.Components.Groups;
     using Melrotra.Components.Translations;
+    using Melrotra.Components.OfficeIntegration.Office2007;
     using Melrotra.Components.TranslationSet;
     using Melrotra.Components.Users;
     using Melrotra.CustomDialog;
@@ -24,6 +25,7 @@ namespace Melrotra.Designer
     using Melrotra.Localization;
     using Melrotra.Solution;
     using Melrotra.Solution.FileProperties;
+    using Melrotra.Solution.OfficeIntegrationContainer.Office2007;
     using Ninject;
 
     /// <summary>
@@ -48,6 +50,10 @@ namespace Melrotra.Designer
             {
                 UserManagementComponentModule.ModuleName,
                 new[] { UsersModule.ModuleName, GroupsModule.ModuleName }
+            },
+            {
+                Office2007ComponentModule.ModuleName,
+                new[] { Office2007PowerPointSolutionModule.OfficeIntegrationPowerPoint2007, Office2007WordSolutionModule.OfficeIntegrationWord2007 }
             }
         };
 
@@ -99,7 +105,9 @@ namespace Melrotra.Designer
                     new Office2007ComponentModule(),
                     new TranslationsComponentModule(),
                     new UsersModule(),
-                    new GroupsModule());
+                    new GroupsModule(),
+                    new Office2007PowerPointModule(),
+                    new Office2007WordModule());
                 rootNames = new[] { RootModule.ModuleName };
                 DesignerComposition.LoadSolution(kernel);
                 save = kernel.Get<ISolutionHandler>().Save;
