@@ -73,8 +73,9 @@ namespace Melrotra.Parser
             var call = FunctionCall.Match(expression);
             if (!call.Success)
             {
-                // Plain text is its own value; a bracket outside a call is malformed.
-                return expression.IndexOfAny(new[] { '(', ')', '[', ']' }) < 0 ? expression : null;
+                // Plain text is its own value; nothing at all, or a bracket outside a call, is
+                // malformed.
+                return expression.Length > 0 && expression.IndexOfAny(new[] { '(', ')', '[', ']' }) < 0 ? expression : null;
             }
 
             var arguments = new List<string>();

@@ -1,11 +1,18 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Melrotra.ApplicationCommon.Localization;
 using Melrotra.Designer;
+using Melrotra.MasterTemplate;
+using Melrotra.Office.Facade;
+using Melrotra.PowerPointSmartContent;
+using Melrotra.SmartObject;
 using Melrotra.Solution;
 using Melrotra.Solution.MasterPropertyContainer;
 using Melrotra.Solution.SolutionSettingsContainer;
+using Melrotra.Solution.Word.Api;
 using Melrotra.Tests.Solution;
 using Ninject;
 using Xunit;
@@ -61,6 +68,42 @@ namespace Melrotra.Tests.Designer
                 {
                     Assert.False(kernel.Get<ISolutionExistanceChecker>().ExistsSolution());
                     Assert.Null(kernel.Get<ISolutionFile>().File);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Each PowerPoint package type's kernel gives its loader and saver, which open their
+        /// presentations through the PowerPoint facade; the Word master template's (whose loader
+        /// waits for the data endpoint mapping) gives the Word stand-in under the facade's name.
+        /// </summary>
+        [Fact]
+        public void EachPackageKernelGivesWhatItsLoaderOpensDocumentsWith()
+        {
+            using (var solution = new TestSolution())
+            {
+                var loaders = new Dictionary<string, Type>
+                {
+                    ["Report.optp"] = typeof(IMasterTemplateLoader),
+                    ["Logo.oso"] = typeof(ISmartObjectLoader),
+                    ["Agenda.opct"] = typeof(IPowerPointSmartContentLoader)
+                };
+                foreach (var package in loaders)
+                {
+                    using (var kernel = Compose(solution))
+                    {
+                        DesignerComposition.LoadPackageModules(kernel, package.Key);
+
+                        Assert.NotNull(kernel.Get(package.Value));
+                        Assert.NotNull(kernel.Get<IMelrotraFileSaver>());
+                    }
+                }
+
+                using (var kernel = Compose(solution))
+                {
+                    DesignerComposition.LoadPackageModules(kernel, "Letter.dot");
+
+                    Assert.IsAssignableFrom<IWordApplication>(kernel.Get<IOfficeFacade>("OfficeWordFacade").GetApplication());
                 }
             }
         }
