@@ -376,6 +376,11 @@ namespace OfficeStandIn.PowerPoint
 
         Interop.Selection Interop.DocumentWindow.Selection => this.Selection;
 
+        /// <summary>
+        /// The window's presentation, which a ribbon control's context is read for.
+        /// </summary>
+        public Presentation Presentation => this.presentation;
+
         public Interop.PpViewType ViewType { get; set; } = Interop.PpViewType.ppViewNormal;
 
         public string Caption => this.presentation.Name;
