@@ -19,17 +19,20 @@ namespace Melrotra.Solution.PowerPoint.Facade
 
         public IApplication CreateApplication()
         {
-            // The application is bound as a singleton, so this yields the shared instance;
-            // Initialize runs on it on every call.
+            // The application is bound as a singleton, so this yields the shared instance. It is
+            // initialized once, so its events are subscribed once, and not at all when the host
+            // handed its application in through Initialize(object).
             var application = this.resolutionRoot.Get<IApplication>();
-            application.Initialize();
+            if (((IPowerPointApplication)application).ApplicationObject == null)
+            {
+                application.Initialize();
+            }
+
             return application;
         }
 
         public IPowerPointApplicationRibbonHolder CreateApplicationRibbonHolder(Microsoft.Office.Interop.PowerPoint.Application powerPointApplication, Ribbon ribbon)
         {
-            // IPowerPointApplicationRibbonHolder has no binding in PowerPointFacadeModule, so this
-            // resolve depends on a binding made elsewhere or on Ninject resolving it directly.
             var applicationRibbonHolder = this.resolutionRoot.Get<IPowerPointApplicationRibbonHolder>();
             applicationRibbonHolder.Initialize(powerPointApplication, ribbon);
             return applicationRibbonHolder;
