@@ -10,8 +10,10 @@ using Melrotra.Common;
 using Melrotra.Common.Clipboard;
 using Melrotra.Common.Compresssion;
 using Melrotra.Components;
+using Melrotra.Components.Base;
 using Melrotra.Components.ContentItems;
 using Melrotra.Components.CustomFields;
+using Melrotra.Components.EmptyWorkspaceModule;
 using Melrotra.Components.OfficeFileHolderBase;
 using Melrotra.Designer;
 using Melrotra.MasterTemplate;
@@ -20,6 +22,7 @@ using Melrotra.Office.Interface;
 using Melrotra.PatternBase;
 using Melrotra.PowerPointMasterTemplate.CustomFieldsContainer;
 using Melrotra.Solution;
+using Melrotra.Solution.Components.DataEndpointMapping;
 using Melrotra.Solution.Components.DataEndpointMapping.Editing;
 using Melrotra.Solution.Components.DataEndpointMapping.Editing.Commands;
 using Melrotra.Solution.MasterPropertyContainer;
@@ -138,31 +141,35 @@ namespace Melrotra.Tests.Packages
                 var dialog = new EditDialog();
                 using (var kernel = OpenPackage(solution, WordTemplate(solution, null), k => BindMappings(k, dialog, new CustomXmlParts())))
                 {
-                    ((IComponentPresenter)kernel.Get<IDataEndpointMappingPresenter>()).Show();
+                    var component = kernel.Get<MappingComponent>(DataEndpointMappingComponentModule.ModuleName);
+                    component.Presenter.Show();
                     var list = kernel.Get<IDataEndpointMappingViewModel>();
-                    var insert = kernel.Get<IInsertMappingCommandFactory>();
                     dialog.Edit = mapping => { mapping.Source = "[[Translation(Title)]]"; mapping.TargetName = "Title"; };
-                    insert.Create("Bookmark").Execute();
+                    component.Ribbon("AutomationIdRibbonButtonInsertBookmarkMenuItem").Execute(null);
                     list.SelectedItem = null;
                     dialog.Edit = mapping => { mapping.Source = "[[Profile(Address, Street)]]"; mapping.TargetName = "Address"; mapping.TargetField = "Street"; };
-                    insert.Create("MasterProperty").Execute();
+                    component.Ribbon("AutomationIdRibbonButtonInsertMasterPropertyMenuItem").Execute(null);
                     list.SelectedItem = null;
                     dialog.Edit = mapping => mapping.Condition = "[[OnReceiveData()]]";
-                    insert.Create("View").Execute();
+                    component.Ribbon("AutomationIdRibbonButtonInsertViewMenuItem").Execute(null);
+                    list.SelectedItem = null;
+                    dialog.Edit = mapping => mapping.TargetName = "Logo";
+                    component.Ribbon("AutomationIdRibbonButtonInsertPictureContentControlMenuItem").Execute(null);
                     dialog.Edit = null;
-                    insert.Create("Bookmark").Execute();
-                    Assert.Equal(new[] { "Bookmark Title 0", "MasterProperty Address.Street 1", "View  2" }, Rows(list));
+                    component.Ribbon("AutomationIdRibbonButtonInsertRichTextContentControlMenuItem").Execute(null);
+                    Assert.Equal(new[] { "Bookmark Title 0", "MasterProperty Address.Street 1", "View  2", "PictureContentControl Logo 3" }, Rows(list));
 
-                    var edit = kernel.Get<EditMappingCommand>();
                     list.SelectedItem = list.Mappings[0];
                     dialog.Edit = mapping => mapping.TargetName = "Subject";
-                    edit.Execute();
-                    kernel.Get<MoveMappingDownCommand>().Execute();
-                    kernel.Get<MoveMappingDownCommand>().Execute();
-                    kernel.Get<MoveMappingDownCommand>().Execute();
+                    component.Ribbon("AutomationIdRibbonButtonEditDataEndPointMapping").Execute(null);
+                    for (var move = 0; move < 4; move++)
+                    {
+                        component.Ribbon("AutomationIdRibbonButtonMoveDataEndPointMappingDown").Execute(null);
+                    }
+
                     list.SelectedItem = list.Mappings[2];
-                    kernel.Get<MoveMappingUpCommand>().Execute();
-                    Assert.Equal(new[] { "View  0", "MasterProperty Address.Street 1", "Bookmark Subject 2" }, Rows(list));
+                    component.Ribbon("AutomationIdRibbonButtonMoveDataEndPointMappingUp").Execute(null);
+                    Assert.Equal(new[] { "View  0", "MasterProperty Address.Street 1", "PictureContentControl Logo 2", "Bookmark Subject 3" }, Rows(list));
 
                     // A pasted mapping goes before the selection, under a target name of its own.
                     list.SelectedItem = list.Mappings[1];
@@ -170,14 +177,15 @@ namespace Melrotra.Tests.Packages
                     Assert.True(list.PasteDataEndpointMappingCommand.CanExecute(null));
                     list.PasteDataEndpointMappingCommand.Execute(null);
                     list.CutDataEndpointMappingCommand.Execute(list.Mappings.Single(mapping => mapping.TargetType == "View"));
-                    Assert.Equal(new[] { "MasterProperty Address2.Street 1", "MasterProperty Address.Street 2", "Bookmark Subject 3" }, Rows(list));
+                    Assert.Equal(new[] { "MasterProperty Address2.Street 1", "MasterProperty Address.Street 2", "PictureContentControl Logo 3", "Bookmark Subject 4" }, Rows(list));
 
-                    var delete = kernel.Get<DeleteMappingCommand>();
-                    list.SelectedItem = list.Mappings.Single(mapping => mapping.TargetName == "Address");
-                    delete.Execute();
-                    Assert.False(delete.CanExecute());
+                    // Without a selection a mapping goes last, after the highest number.
+                    var delete = component.Ribbon("AutomationIdRibbonButtonDelete");
+                    list.SelectedItem = list.Mappings.Single(mapping => mapping.TargetName == "Subject");
+                    delete.Execute(null);
+                    Assert.False(delete.CanExecute(null));
                     list.PasteDataEndpointMappingCommand.Execute(null);
-                    Assert.Equal(new[] { "MasterProperty Address2.Street 1", "Bookmark Subject 3", "View  4" }, Rows(list));
+                    Assert.Equal(new[] { "MasterProperty Address2.Street 1", "MasterProperty Address.Street 2", "PictureContentControl Logo 3", "View  4" }, Rows(list));
                 }
             }
         }
@@ -199,15 +207,15 @@ namespace Melrotra.Tests.Packages
                     new XElement("BookmarkDataEndPointMapping", new XAttribute("TargetName", "Title"), new XElement("Source", "Title"))));
                 using (var kernel = OpenPackage(solution, package, k => BindMappings(k, dialog, parts)))
                 {
-                    ((IComponentPresenter)kernel.Get<IDataEndpointMappingPresenter>()).Show();
+                    var component = kernel.Get<MappingComponent>(DataEndpointMappingComponentModule.ModuleName);
+                    component.Presenter.Show();
                     var list = kernel.Get<IDataEndpointMappingViewModel>();
                     Assert.Equal(new[] { "Bookmark Title 0", "MasterProperty Address.Street 1" }, Rows(list));
                     Assert.All(list.Mappings, mapping => Assert.Equal("[[OnReceiveData()]]", mapping.Condition));
 
-                    list.SelectedItem = null;
                     dialog.Edit = mapping => { mapping.Source = "Client & Co"; mapping.TargetName = "Client"; };
-                    kernel.Get<IInsertMappingCommandFactory>().Create("melrotraCustomXmlPartProperty").Execute();
-                    ((IComponentPresenter)kernel.Get<IDataEndpointMappingPresenter>()).Save();
+                    component.Ribbon("AutomationIdRibbonButtonInsertmelrotraCustomXmlPartPropertyMenuItem").Execute(null);
+                    component.Presenter.Save();
                     kernel.Get<IMelrotraFileSaver>().Save();
                 }
 
@@ -215,7 +223,7 @@ namespace Melrotra.Tests.Packages
                 Assert.Equal(new[] { "Bookmark", "CustomXmlPart", "MasterProperty" }, formulas.Elements().Select(element => element.Name.ToString()));
                 using (var kernel = OpenPackage(solution, package, k => BindMappings(k, dialog, parts)))
                 {
-                    ((IComponentPresenter)kernel.Get<IDataEndpointMappingPresenter>()).Show();
+                    kernel.Get<MappingComponent>(DataEndpointMappingComponentModule.ModuleName).Presenter.Show();
                     var list = kernel.Get<IDataEndpointMappingViewModel>();
                     Assert.Equal(new[] { "Bookmark Title 0", "MasterProperty Address.Street 1", "melrotraCustomXmlPartProperty Client 2" }, Rows(list));
                     Assert.Equal("Client & Co", list.Mappings.Single(mapping => mapping.TargetName == "Client").Source);
@@ -265,25 +273,36 @@ namespace Melrotra.Tests.Packages
         }
 
         /// <summary>
-        ///   DataEndpointMappingComponentModule's bindings that need no view, the dialogs played by
-        ///   the test; Word's custom XML parts of the template are kept by the test.
+        ///   DataEndpointMappingComponentModule's bindings that need no view, below the component
+        ///   played by the test, and the dialogs played by the test; Word's custom XML parts of the
+        ///   template are kept by the test.
         /// </summary>
         private static void BindMappings(IKernel kernel, EditDialog dialog, CustomXmlParts parts)
         {
+            const string Name = DataEndpointMappingComponentModule.ModuleName;
             kernel.Rebind<IOfficeFacade>().ToMethod(context => new WordWithCustomXmlParts(context.Kernel.Get<IWordApplication>(), parts)).Named(WordModule.OfficeWordFacade);
             kernel.Rebind<IClipboardProvider>().To<TreeClipboardTests.MemoryClipboard>().InSingletonScope();
-            kernel.Bind<IDataEndpointMappingPresenter>().To<DataEndpointMappingPresenter>().InSingletonScope();
+            kernel.Load(new ComponentModule());
+            kernel.Bind<MappingComponent>().ToSelf().InSingletonScope().Named(Name);
+            kernel.Bind<IRibbonProvider>().To<DataEndpointMappingRibbonProvider>().WhenAnyAncestorNamed(Name).InSingletonScope();
+            kernel.Bind<IComponentPresenter, IDataEndpointMappingPresenter>().To<DataEndpointMappingPresenter>().WhenAnyAncestorNamed(Name).InSingletonScope();
             kernel.Bind<IDataEndpointMappingViewModel>().To<DataEndpointMappingViewModel>().InSingletonScope();
             kernel.Bind<IMappingViewModel>().To<MappingViewModel>();
             kernel.Bind<IMappingViewModelFactory>().ToFactory();
             kernel.Bind<IMappingViewModelCreator>().To<MappingViewModelCreator>();
             kernel.Bind<IDataEndpointMappingCreator>().To<DataEndpointMappingCreator>();
             kernel.Bind<IRibbonCommand>().To<EditMappingCommand>().Named(DataEndpointMappingCommandNames.EditMapping);
+            kernel.Bind<IRibbonCommand>().To<MoveMappingUpCommand>().Named(DataEndpointMappingCommandNames.MoveUp);
+            kernel.Bind<IRibbonCommand>().To<MoveMappingDownCommand>().Named(DataEndpointMappingCommandNames.MoveDown);
+            kernel.Bind<IRibbonCommand>().To<DeleteMappingCommand>().Named(DataEndpointMappingCommandNames.DeleteMapping);
             kernel.Bind<IInsertMappingCommand>().To<InsertMappingCommand>();
             kernel.Bind<IInsertMappingCommandFactory>().ToFactory();
-            kernel.Bind<ICopyDataEndpointMappingCommand>().To<CopyDataEndpointMappingCommand>();
-            kernel.Bind<ICutDataEndpointMappingCommand>().To<CutDataEndpointMappingCommand>();
-            kernel.Bind<IPasteDataEndpointMappingCommand>().To<PasteDataEndpointMappingCommand>();
+            kernel.Bind<IRibbonCommand>().To<CutCommand>().WhenAnyAncestorNamed(Name).Named(RootModule.CutCommand);
+            kernel.Bind<IRibbonCommand>().To<CopyCommand>().WhenAnyAncestorNamed(Name).Named(RootModule.CopyCommand);
+            kernel.Bind<IRibbonCommand>().To<PasteCommand>().WhenAnyAncestorNamed(Name).Named(RootModule.PasteCommand);
+            kernel.Bind<ICopyDataEndpointMappingCommand>().To<CopyDataEndpointMappingCommand>().WhenAnyAncestorNamed(Name);
+            kernel.Bind<ICutDataEndpointMappingCommand>().To<CutDataEndpointMappingCommand>().WhenAnyAncestorNamed(Name);
+            kernel.Bind<IPasteDataEndpointMappingCommand>().To<PasteDataEndpointMappingCommand>().WhenAnyAncestorNamed(Name);
             kernel.Bind<ICutDataEndpointMappingCommandFactory>().ToFactory();
             kernel.Bind<IPasteDataEndpointMappingCommandFactory>().ToFactory();
             kernel.Bind<IEditRibbonViewModel>().To<EditRibbonViewModel>();
@@ -326,6 +345,30 @@ namespace Melrotra.Tests.Packages
             }
 
             return package;
+        }
+
+        /// <summary>
+        ///   What the mapping component, a WPF view's holder, gets below its name: its presenter
+        ///   and its ribbon, whose mapping tab's buttons and insert menu items are found by their
+        ///   automation ids.
+        /// </summary>
+        public class MappingComponent
+        {
+            private readonly IRibbonProvider ribbonProvider;
+
+            public MappingComponent(IComponentPresenter presenter, IRibbonProvider ribbonProvider)
+            {
+                this.Presenter = presenter;
+                this.ribbonProvider = ribbonProvider;
+            }
+
+            public IComponentPresenter Presenter { get; }
+
+            public System.Windows.Input.ICommand Ribbon(string automationId)
+            {
+                var items = this.ribbonProvider.GetRibbonTabs(null)[1].Groups.SelectMany(group => group.Items).ToList();
+                return items.OfType<IRibbonMenuViewModel>().SelectMany(menu => menu.Items).Concat(items.OfType<IRibbonButtonViewModel>()).Single(item => item.AutomationId == automationId).Command;
+            }
         }
 
         /// <summary>

@@ -1,8 +1,9 @@
-using Ninject;
 using Ninject.Activation;
 using Ninject.Extensions.Factory;
 using Ninject.Modules;
 using Melrotra.Components;
+using Melrotra.Components.Base;
+using Melrotra.Components.EmptyWorkspaceModule;
 using Melrotra.Common;
 using Melrotra.Localization;
 using Melrotra.PatternBase;
@@ -31,9 +32,8 @@ namespace Melrotra.Solution.Components.DataEndpointMapping
                 .OnDeactivation(EventBrokerRegistrar.UnregisterFromEventBroker);
 
             // The component shows and saves through the presenter the commands edit and insert
-            // with.
-            Bind<IDataEndpointMappingPresenter>().To<DataEndpointMappingPresenter>().InSingletonScope();
-            Bind<IComponentPresenter>().ToMethod(context => (IComponentPresenter)context.Kernel.Get<IDataEndpointMappingPresenter>()).WhenAnyAncestorNamed(ModuleName);
+            // with; it is made below the component, where the clipboard commands are bound.
+            Bind<IComponentPresenter, IDataEndpointMappingPresenter>().To<DataEndpointMappingPresenter>().WhenAnyAncestorNamed(ModuleName).InSingletonScope();
             Bind<IDataEndpointMappingViewModel>().To<DataEndpointMappingViewModel>().InSingletonScope();
             Bind<IMappingViewModel>().To<MappingViewModel>().InTransientScope();
             Bind<IMappingViewModelFactory>().ToFactory();
@@ -46,6 +46,12 @@ namespace Melrotra.Solution.Components.DataEndpointMapping
             Bind<IRibbonCommand>().To<DeleteMappingCommand>().InTransientScope().Named(DataEndpointMappingCommandNames.DeleteMapping);
             Bind<IInsertMappingCommand>().To<InsertMappingCommand>().InTransientScope();
             Bind<IInsertMappingCommandFactory>().ToFactory();
+
+            // The ribbon's cut, copy and paste buttons hand on to the list view's clipboard
+            // command bindings, as the solution's root binds them; a package has no root.
+            Bind<IRibbonCommand>().To<CutCommand>().WhenAnyAncestorNamed(ModuleName).Named(RootModule.CutCommand);
+            Bind<IRibbonCommand>().To<CopyCommand>().WhenAnyAncestorNamed(ModuleName).Named(RootModule.CopyCommand);
+            Bind<IRibbonCommand>().To<PasteCommand>().WhenAnyAncestorNamed(ModuleName).Named(RootModule.PasteCommand);
 
             BindEditingFeature();
             BindClipBoard();
