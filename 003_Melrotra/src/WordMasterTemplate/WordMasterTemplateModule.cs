@@ -19,7 +19,7 @@ namespace Melrotra.WordMasterTemplate
 
 	/// <summary>
 	/// Registers one file object for all the file interfaces and loads the modules for margins,
-	/// pictures and paper.
+	/// pictures, paper and the data endpoint mappings.
 	/// </summary>
 	public class WordMasterTemplateModule : NinjectModule
 	{

@@ -74,8 +74,8 @@ namespace Melrotra.Tests.Designer
 
         /// <summary>
         /// Each PowerPoint package type's kernel gives its loader and saver, which open their
-        /// presentations through the PowerPoint facade; the Word master template's (whose loader
-        /// waits for the data endpoint mapping) gives the Word stand-in under the facade's name.
+        /// presentations through the PowerPoint facade; the Word master template's gives its
+        /// loader and the Word stand-in under the facade's name.
         /// </summary>
         [Fact]
         public void EachPackageKernelGivesWhatItsLoaderOpensDocumentsWith()
@@ -103,6 +103,7 @@ namespace Melrotra.Tests.Designer
                 {
                     DesignerComposition.LoadPackageModules(kernel, "Letter.dot");
 
+                    Assert.NotNull(kernel.Get<IMasterTemplateLoader>());
                     Assert.IsAssignableFrom<IWordApplication>(kernel.Get<IOfficeFacade>("OfficeWordFacade").GetApplication());
                 }
             }
