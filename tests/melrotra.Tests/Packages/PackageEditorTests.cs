@@ -1,11 +1,9 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using LinFu.DynamicProxy;
 using Melrotra.Common;
 using Melrotra.Common.Clipboard;
 using Melrotra.Common.Compresssion;
@@ -17,7 +15,6 @@ using Melrotra.Components.EmptyWorkspaceModule;
 using Melrotra.Components.OfficeFileHolderBase;
 using Melrotra.Designer;
 using Melrotra.MasterTemplate;
-using Melrotra.Office.Facade;
 using Melrotra.Office.Interface;
 using Melrotra.PatternBase;
 using Melrotra.PowerPointMasterTemplate.CustomFieldsContainer;
@@ -139,7 +136,7 @@ namespace Melrotra.Tests.Packages
             using (var solution = new TestSolution())
             {
                 var dialog = new EditDialog();
-                using (var kernel = OpenPackage(solution, WordTemplate(solution, null), k => BindMappings(k, dialog, new CustomXmlParts())))
+                using (var kernel = OpenPackage(solution, WordTemplate(solution, null), k => BindMappings(k, dialog)))
                 {
                     var component = kernel.Get<MappingComponent>(DataEndpointMappingComponentModule.ModuleName);
                     component.Presenter.Show();
@@ -199,13 +196,12 @@ namespace Melrotra.Tests.Packages
         {
             using (var solution = new TestSolution())
             {
-                var parts = new CustomXmlParts();
                 var dialog = new EditDialog();
                 var package = WordTemplate(solution, new XElement(
                     "DataEndPointMappings",
                     new XElement("MasterPropertyDataEndPointMapping", new XAttribute("TargetName", "Address"), new XAttribute("TargetField", "Street"), new XElement("Source", "[[Profile(Address, Street)]]")),
                     new XElement("BookmarkDataEndPointMapping", new XAttribute("TargetName", "Title"), new XElement("Source", "Title"))));
-                using (var kernel = OpenPackage(solution, package, k => BindMappings(k, dialog, parts)))
+                using (var kernel = OpenPackage(solution, package, k => BindMappings(k, dialog)))
                 {
                     var component = kernel.Get<MappingComponent>(DataEndpointMappingComponentModule.ModuleName);
                     component.Presenter.Show();
@@ -217,11 +213,13 @@ namespace Melrotra.Tests.Packages
                     component.Ribbon("AutomationIdRibbonButtonInsertmelrotraCustomXmlPartPropertyMenuItem").Execute(null);
                     component.Presenter.Save();
                     kernel.Get<IMelrotraFileSaver>().Save();
+
+                    var parts = ((WordApplication)kernel.Get<IWordApplication>()).Documents.Single().CustomXMLParts;
+                    var formulas = parts.Cast<CustomXMLPart>().Select(part => XElement.Parse(part.XML)).Single(part => part.Name.NamespaceName == "http://schemas.melrotra.com/Formulas");
+                    Assert.Equal(new[] { "Bookmark", "CustomXmlPart", "MasterProperty" }, formulas.Elements().Select(element => element.Name.ToString()));
                 }
 
-                var formulas = parts.Cast<CustomXMLPart>().Select(part => XElement.Parse(part.XML)).Single(part => part.Name.NamespaceName == "http://schemas.melrotra.com/Formulas");
-                Assert.Equal(new[] { "Bookmark", "CustomXmlPart", "MasterProperty" }, formulas.Elements().Select(element => element.Name.ToString()));
-                using (var kernel = OpenPackage(solution, package, k => BindMappings(k, dialog, parts)))
+                using (var kernel = OpenPackage(solution, package, k => BindMappings(k, dialog)))
                 {
                     kernel.Get<MappingComponent>(DataEndpointMappingComponentModule.ModuleName).Presenter.Show();
                     var list = kernel.Get<IDataEndpointMappingViewModel>();
@@ -229,7 +227,7 @@ namespace Melrotra.Tests.Packages
                     Assert.Equal("Client & Co", list.Mappings.Single(mapping => mapping.TargetName == "Client").Source);
 
                     // The plain text content controls' part gets an element for the mapping.
-                    Assert.Equal(new[] { "Client" }, ((WordApplication)kernel.Get<IWordApplication>()).Documents.Single().CustomXmlParts);
+                    Assert.Equal(new[] { "Client" }, ((WordApplication)kernel.Get<IWordApplication>()).Documents.Single().MelrotraCustomXmlPartElements);
                 }
             }
         }
@@ -274,13 +272,11 @@ namespace Melrotra.Tests.Packages
 
         /// <summary>
         ///   DataEndpointMappingComponentModule's bindings that need no view, below the component
-        ///   played by the test, and the dialogs played by the test; Word's custom XML parts of the
-        ///   template are kept by the test.
+        ///   played by the test, and the dialogs played by the test.
         /// </summary>
-        private static void BindMappings(IKernel kernel, EditDialog dialog, CustomXmlParts parts)
+        private static void BindMappings(IKernel kernel, EditDialog dialog)
         {
             const string Name = DataEndpointMappingComponentModule.ModuleName;
-            kernel.Rebind<IOfficeFacade>().ToMethod(context => new WordWithCustomXmlParts(context.Kernel.Get<IWordApplication>(), parts)).Named(WordModule.OfficeWordFacade);
             kernel.Rebind<IClipboardProvider>().To<TreeClipboardTests.MemoryClipboard>().InSingletonScope();
             kernel.Load(new ComponentModule());
             kernel.Bind<MappingComponent>().ToSelf().InSingletonScope().Named(Name);
@@ -419,89 +415,6 @@ namespace Melrotra.Tests.Packages
             {
                 this.Edit?.Invoke(this.viewModel);
                 return this.Edit != null;
-            }
-        }
-
-        /// <summary>
-        ///   Word's custom XML parts of one document, which the Word stand-in doesn't keep; each part
-        ///   is known by the namespace of its root.
-        /// </summary>
-        public class CustomXmlParts : CustomXMLParts
-        {
-            private readonly List<CustomXMLPart> parts = new List<CustomXMLPart>();
-
-            public int Count => this.parts.Count;
-
-            public CustomXMLPart Add(string XML = "", object SchemaCollection = null)
-            {
-                var part = new Part(this) { XML = XML };
-                this.parts.Add(part);
-                return part;
-            }
-
-            public CustomXMLParts SelectByNamespace(string NamespaceURI)
-            {
-                var selected = new CustomXmlParts();
-                selected.parts.AddRange(this.parts.Where(part => XElement.Parse(part.XML).Name.NamespaceName == NamespaceURI));
-                return selected;
-            }
-
-            public IEnumerator GetEnumerator() => this.parts.ToList().GetEnumerator();
-
-            private class Part : CustomXMLPart
-            {
-                private readonly CustomXmlParts owner;
-
-                public Part(CustomXmlParts owner)
-                {
-                    this.owner = owner;
-                }
-
-                public string XML { get; set; }
-
-                public bool LoadXML(string XML)
-                {
-                    this.XML = XML;
-                    return true;
-                }
-
-                public void Delete() => this.owner.parts.Remove(this);
-            }
-        }
-
-        /// <summary>
-        ///   Word as the stand-in plays it, its documents handed out with a document object that
-        ///   holds the test's custom XML parts.
-        /// </summary>
-        public class WordWithCustomXmlParts : IOfficeFacade, IApplication, IInterceptor
-        {
-            private static readonly ProxyFactory Factory = new ProxyFactory();
-            private readonly IWordApplication word;
-            private object document;
-
-            public WordWithCustomXmlParts(IWordApplication word, CustomXmlParts parts)
-            {
-                this.word = word;
-                this.CustomXMLParts = parts;
-            }
-
-            public CustomXMLParts CustomXMLParts { get; }
-
-            public IApplication GetApplication() => this;
-
-            public void Initialize() => this.word.Initialize();
-
-            public IOfficeFile OpenFile(string filePath)
-            {
-                this.document = this.word.OpenFile(filePath);
-                return Factory.CreateProxy<IApiDocument>(this);
-            }
-
-            public void QuitIfNoFilesOpen() => this.word.QuitIfNoFilesOpen();
-
-            public object Intercept(InvocationInfo info)
-            {
-                return info.TargetMethod.Name == "get_DocumentObject" ? this : info.TargetMethod.Invoke(this.document, info.Arguments);
             }
         }
     }

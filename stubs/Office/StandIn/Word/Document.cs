@@ -77,7 +77,12 @@ namespace OfficeStandIn.Word
         /// </summary>
         public List<KeyValuePair<string, string>> ContentControls { get; } = new List<KeyValuePair<string, string>>();
 
-        public List<string> CustomXmlParts { get; } = new List<string>();
+        /// <summary>
+        /// The elements of the part that the plain text content controls are linked with.
+        /// </summary>
+        public List<string> MelrotraCustomXmlPartElements { get; } = new List<string>();
+
+        public DocumentXmlParts CustomXMLParts { get; } = new DocumentXmlParts();
 
         /// <summary>
         /// The command bars of the document and, apart, those of its template.
@@ -273,8 +278,8 @@ namespace OfficeStandIn.Word
         public void AddMelrotraCustomXmlPartAndRemoveUnused(IEnumerable<string> customXmlPartElements)
         {
             var elements = customXmlPartElements.Distinct().ToList();
-            this.CustomXmlParts.Clear();
-            this.CustomXmlParts.AddRange(elements);
+            this.MelrotraCustomXmlPartElements.Clear();
+            this.MelrotraCustomXmlPartElements.AddRange(elements);
         }
 
         public void InsertPlainTextContentControlLinkedWithCustomXmlPart(string targetName)

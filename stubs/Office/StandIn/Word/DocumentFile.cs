@@ -8,6 +8,7 @@ using System.Runtime.InteropServices;
 using System.Xml;
 using System.Xml.Linq;
 using Melrotra.Solution.Word;
+using Microsoft.Office.Core;
 
 namespace OfficeStandIn.Word
 {
@@ -32,7 +33,8 @@ namespace OfficeStandIn.Word
                 Pairs("Shape", document.Shapes),
                 Pairs("ContentControl", document.ContentControls),
                 document.Bookmarks.Select(name => new XElement("Bookmark", new XAttribute("Name", name))),
-                document.CustomXmlParts.Select(part => new XElement("CustomXmlPart", part)),
+                document.MelrotraCustomXmlPartElements.Select(part => new XElement("CustomXmlPart", part)),
+                document.CustomXMLParts.Cast<CustomXMLPart>().Select(part => new XElement("CustomXMLPart", part.XML)),
                 document.CommandBars.Select(bar => WriteCommandBar("CommandBar", bar)),
                 document.TemplateCommandBars.Select(bar => WriteCommandBar("TemplateCommandBar", bar)))).Save(fileName);
         }
@@ -75,7 +77,12 @@ namespace OfficeStandIn.Word
             Read(root, "Shape", document.Shapes);
             document.ContentControls.AddRange(root.Elements("ContentControl").Select(control => new KeyValuePair<string, string>((string)control.Attribute("Name"), (string)control.Attribute("Value"))));
             document.Bookmarks.AddRange(root.Elements("Bookmark").Select(bookmark => (string)bookmark.Attribute("Name")));
-            document.CustomXmlParts.AddRange(root.Elements("CustomXmlPart").Select(part => part.Value));
+            document.MelrotraCustomXmlPartElements.AddRange(root.Elements("CustomXmlPart").Select(part => part.Value));
+            foreach (var part in root.Elements("CustomXMLPart"))
+            {
+                document.CustomXMLParts.Add(part.Value);
+            }
+
             document.CommandBars.AddRange(root.Elements("CommandBar").Select(ReadCommandBar));
             document.TemplateCommandBars.AddRange(root.Elements("TemplateCommandBar").Select(ReadCommandBar));
             return document;
