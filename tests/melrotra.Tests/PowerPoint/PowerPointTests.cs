@@ -343,7 +343,7 @@ namespace Melrotra.Tests.PowerPoint
         /// <summary>
         ///   A presentation made and saved with a PowerPoint of its own.
         /// </summary>
-        private static string Presentation(TestSolution solution, string name, Action<StandIn.Presentation> fill)
+        internal static string Presentation(TestSolution solution, string name, Action<StandIn.Presentation> fill)
         {
             var path = Path.Combine(solution.Folder, name);
             var presentation = new StandIn.Application().Presentations.Add();
@@ -356,7 +356,7 @@ namespace Melrotra.Tests.PowerPoint
         /// <summary>
         ///   A theme package with its colour scheme and the slide size of its presentation part.
         /// </summary>
-        private static string Theme(TestSolution solution, string name, int width, int height)
+        internal static string Theme(TestSolution solution, string name, int width, int height)
         {
             XNamespace a = "http://schemas.openxmlformats.org/drawingml/2006/main";
             XNamespace p = "http://schemas.openxmlformats.org/presentationml/2006/main";
@@ -385,7 +385,7 @@ namespace Melrotra.Tests.PowerPoint
         /// <summary>
         ///   A smart object package: its label, content in English only, and 500x250 thumbnails.
         /// </summary>
-        private static void SmartObject(string path, string labelItem, int thumbnails, string content)
+        internal static void SmartObject(string path, string labelItem, int thumbnails, string content)
         {
             using (var zip = new ZipFile())
             {
@@ -409,7 +409,7 @@ namespace Melrotra.Tests.PowerPoint
         /// <summary>
         ///   The WPF dialog the picture handler browses for pictures in.
         /// </summary>
-        private class Dialog : ISimpleDialogPresenter
+        internal class Dialog : ISimpleDialogPresenter
         {
             public void Show()
             {
@@ -427,7 +427,7 @@ namespace Melrotra.Tests.PowerPoint
         /// <summary>
         ///   The system clipboard, which is WPF's.
         /// </summary>
-        private class Clipboard : IClipboardProvider
+        internal class Clipboard : IClipboardProvider
         {
             public static int Cleared { get; set; }
 

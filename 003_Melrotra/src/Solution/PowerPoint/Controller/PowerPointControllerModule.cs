@@ -20,6 +20,8 @@ namespace Melrotra.Solution.PowerPoint.Controller
             // Singleton: its constructor registers the content file readers by extension, which
             // takes each extension once.
             this.Bind<IContentItemsHandler>().To<ContentItemsHandler>().InSingletonScope();
+            // One per add-in, subscribed to the ribbon holder the add-in creates.
+            this.Bind<IPowerPointRibbonController>().To<PowerPointRibbonController>().InSingletonScope();
         }
     }
 }

@@ -557,14 +557,18 @@ namespace Melrotra.Solution.PowerPoint.Facade
         /// <summary>
         /// Clears the flag before invalidating, so that when the host re-queries each control's
         /// enabled state, IsRibbonControlEnabled already answers false for all of them. Only
-        /// Initialize sets the flag back to true.
+        /// Initialize sets the flag back to true. Before OawRibbonLoad there is no ribbon to
+        /// invalidate yet.
         /// </summary>
         private void HandleException(Exception e)
         {
             UnhandledExceptionHandler.Handle(e, logger);
 
             ribbonEnabled = false;
-            ribbon.Invalidate();
+            if (ribbon != null)
+            {
+                ribbon.Invalidate();
+            }
         }
 
         /// <summary>

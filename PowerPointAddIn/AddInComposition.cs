@@ -1,0 +1,127 @@
+namespace Melrotra.PowerPointAddIn
+{
+    using System.Linq;
+    using System.Threading;
+    using Appccelerate.EventBroker;
+    using Melrotra.ApplicationCommon.Localization;
+    using Melrotra.Common;
+    using Melrotra.Common.Compresssion;
+    using Melrotra.Common.License;
+    using Melrotra.Connectors;
+    using Melrotra.Office.Controller.Expressions;
+    using Melrotra.Office.Interface;
+    using Melrotra.PowerPointMasterTemplate;
+    using Melrotra.Solution;
+    using Melrotra.Solution.ContentConfiguration;
+    using Melrotra.Solution.ContentItems;
+    using Melrotra.Solution.ContentReader;
+    using Melrotra.Solution.FileProperties;
+    using Melrotra.Solution.PowerPoint.Controller;
+    using Melrotra.Solution.PowerPoint.Controller.SmartObject;
+    using Melrotra.Solution.PowerPoint.Controller.Themes;
+    using Melrotra.Solution.PowerPoint.Facade;
+    using Melrotra.Solution.PowerPoint.Interface;
+    using Melrotra.Solution.PowerPointContainer;
+    using Melrotra.Solution.Shortcut;
+    using Melrotra.Solution.ThemeDefinitionContainer;
+    using Ninject;
+    using Ninject.Extensions.ContextPreservation;
+    using Ninject.Extensions.Factory;
+    using Ninject.Extensions.Interception;
+    using Ninject.Modules;
+
+    /// <summary>
+    ///   Composes the add-in's kernel. The parts that bind no view are kept apart from the dialogs,
+    ///   so they can also run where WPF doesn't.
+    /// </summary>
+    public static class AddInComposition
+    {
+        /// <summary>
+        /// Must run on PowerPoint's user interface thread, whose synchronization context is captured.
+        /// </summary>
+        public static IKernel CreateKernel()
+        {
+            var kernel = new StandardKernel(
+                new NinjectSettings { LoadExtensions = false },
+                new FuncModule(),
+                new ContextPreservationModule(),
+                new LinFuModule());
+            kernel.Bind<IEventBroker>().To<EventBroker>().InSingletonScope();
+            kernel.Bind<IUserInterfaceThreadSynchronizer>().ToConstant(new UserInterfaceThreadSynchronizer(SynchronizationContext.Current));
+            kernel.Load(new LocalizationModule());
+            return kernel;
+        }
+
+        /// <summary>
+        /// The infrastructure and solution modules, and those of the add-in's handlers that bind
+        /// no view; the content items they load take their properties file from the master
+        /// template's module, which the presentations are made from.
+        /// </summary>
+        public static void LoadModules(IKernel kernel)
+        {
+            kernel.Load(
+                new LoggerModule(),
+                new CommonModule(),
+                new LicenseModule(),
+                new FileHandlingModule(),
+                new CompressionModule(),
+                new DeterminePathBySolutionSolutionModule(),
+                new MelrotraFileBaseModule(),
+                new ContentItemsModule(),
+                new ContentReaderModule(),
+                new FilePropertiesModule(),
+                new ShortcutModule(),
+                new ConnectorModule(),
+                new ThemeDefinitionModule(),
+                new ContentConfigurationModule(),
+                new PowerPointMasterTemplateModule(),
+                new PowerPointFacadeModule(),
+                new ThemesModule(),
+                new SmartObjectHandlerModule(),
+                new ExpressionResolverModule(),
+                new PowerPointControllerModule(),
+                new PowerPointRibbonModule());
+        }
+
+        /// <summary>
+        /// Resolves every loader the loaded modules bind, since they join the solution handler
+        /// only when resolved, then loads the solution if there is one.
+        /// </summary>
+        public static void LoadSolution(IKernel kernel)
+        {
+            var loaders = kernel.GetModules().OfType<NinjectModule>().SelectMany(module => module.Bindings)
+                .Where(binding => !binding.IsConditional && typeof(ISolutionContentLoader).IsAssignableFrom(binding.Service))
+                .ToList();
+            foreach (var binding in loaders)
+            {
+                var name = binding.Metadata.Name;
+                kernel.Get(binding.Service, metadata => metadata.Name == name);
+            }
+
+            if (kernel.Get<ISolutionExistanceChecker>().ExistsSolution())
+            {
+                kernel.Get<ISolutionHandler>().Load();
+            }
+        }
+
+        /// <summary>
+        /// Readies the ribbon for PowerPoint's callbacks: the solution's ribbon, the expressions,
+        /// the ribbon's factory and logger, the holder that turns its callbacks and PowerPoint's
+        /// document events into events, and the controller that answers them.
+        /// </summary>
+        public static IPowerPointApplicationRibbonHolder Start(IKernel kernel, object application, Ribbon ribbon)
+        {
+            kernel.Get<IPowerPointRibbonLoader>().Load();
+            kernel.Get<IExpressionResolver>().Initialize();
+
+            // The handlers reach PowerPoint through the facade's application, so it is this one.
+            ((PowerPointApplication)kernel.Get<IApplication>()).Initialize(application);
+
+            var factory = kernel.Get<IPowerPointFactory>();
+            ribbon.Initialize(factory, kernel.Get<ILegacyLogger>());
+            var ribbonHolder = factory.CreateApplicationRibbonHolder((Microsoft.Office.Interop.PowerPoint.Application)application, ribbon);
+            kernel.Get<IPowerPointRibbonController>().Subscribe(ribbonHolder);
+            return ribbonHolder;
+        }
+    }
+}
