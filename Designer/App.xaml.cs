@@ -78,7 +78,7 @@ namespace Melrotra.Designer
         {
             base.OnStartup(e);
 
-            var kernel = DesignerComposition.CreateKernel();
+            var kernel = StartComposition.CreateKernel();
             kernel.Get<ITranslationBootstrapper>().LoadLocalization();
             DesignerComposition.LoadInfrastructure(kernel);
             kernel.Load(
@@ -102,7 +102,7 @@ namespace Melrotra.Designer
                 kernel.Load(components.Select(component => component.Item3()));
                 rootNames = components.Select(component => component.Item1).ToArray();
 
-                DesignerComposition.LoadSolution(kernel);
+                StartComposition.LoadSolution(kernel);
                 save = DesignerComposition.OpenPackage(kernel, packagePath).Save;
             }
             else
@@ -119,7 +119,7 @@ namespace Melrotra.Designer
                     new Office2007PowerPointModule(),
                     new Office2007WordModule());
                 rootNames = new[] { RootModule.ModuleName };
-                DesignerComposition.LoadSolution(kernel);
+                StartComposition.LoadSolution(kernel);
                 save = kernel.Get<ISolutionHandler>().Save;
             }
 

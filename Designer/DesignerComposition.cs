@@ -1,11 +1,6 @@
 namespace Melrotra.Designer
 {
-    using System.Collections.Generic;
     using System.IO;
-    using System.Linq;
-    using System.Threading;
-    using Appccelerate.EventBroker;
-    using Melrotra.ApplicationCommon.Localization;
     using Melrotra.Common;
     using Melrotra.Common.Compresssion;
     using Melrotra.Common.License;
@@ -24,11 +19,6 @@ namespace Melrotra.Designer
     using Melrotra.Solution.ThemeDefinitionContainer;
     using Melrotra.WordMasterTemplate;
     using Ninject;
-    using Ninject.Extensions.ContextPreservation;
-    using Ninject.Extensions.Factory;
-    using Ninject.Extensions.Interception;
-    using Ninject.Modules;
-    using Ninject.Parameters;
     using OfficeStandIn.Word;
 
     /// <summary>
@@ -37,22 +27,6 @@ namespace Melrotra.Designer
     /// </summary>
     public static class DesignerComposition
     {
-        /// <summary>
-        /// Must run on the user interface thread, whose synchronization context is captured.
-        /// </summary>
-        public static IKernel CreateKernel()
-        {
-            var kernel = new StandardKernel(
-                new NinjectSettings { LoadExtensions = false },
-                new FuncModule(),
-                new ContextPreservationModule(),
-                new LinFuModule());
-            kernel.Bind<IEventBroker>().To<EventBroker>().InSingletonScope();
-            kernel.Bind<IUserInterfaceThreadSynchronizer>().ToConstant(new UserInterfaceThreadSynchronizer(SynchronizationContext.Current));
-            kernel.Load(new LocalizationModule());
-            return kernel;
-        }
-
         /// <summary>
         /// The infrastructure and the solution modules.
         /// </summary>
@@ -66,45 +40,6 @@ namespace Melrotra.Designer
                 new FileDialogModule(),
                 new CompressionModule(),
                 new DeterminePathBySolutionSolutionModule());
-        }
-
-        /// <summary>
-        /// Resolves every component and every loader and saver the loaded modules bind, since they
-        /// join the solution handler only when resolved, then loads the solution if there is one.
-        /// </summary>
-        public static void LoadSolution(IKernel kernel)
-        {
-            var bindings = kernel.GetModules().OfType<NinjectModule>().SelectMany(module => module.Bindings)
-                .Where(binding => !binding.IsConditional
-                    && (binding.Service == typeof(Components.IComponent)
-                        || typeof(ISolutionContentLoader).IsAssignableFrom(binding.Service)
-                        || typeof(ISolutionContentSaver).IsAssignableFrom(binding.Service)))
-                .ToList();
-
-            // The tree settings loader and saver of one name share one settings object, as the
-            // presenter that takes all three in one call shares it.
-            var treeSettings = new Dictionary<string, ITreeNavigatedViewModelSettings>();
-            foreach (var binding in bindings)
-            {
-                var name = binding.Metadata.Name;
-                if (binding.Service != typeof(ITreeNavigatedViewModelSettingsLoader) && binding.Service != typeof(ITreeNavigatedViewModelSettingsSaver))
-                {
-                    kernel.Get(binding.Service, metadata => metadata.Name == name);
-                    continue;
-                }
-
-                if (!treeSettings.ContainsKey(name))
-                {
-                    treeSettings[name] = kernel.Get<ITreeNavigatedViewModelSettings>();
-                }
-
-                kernel.Get(binding.Service, metadata => metadata.Name == name, new ConstructorArgument("treeNavigatedViewModelSettings", treeSettings[name]));
-            }
-
-            if (kernel.Get<ISolutionExistanceChecker>().ExistsSolution())
-            {
-                kernel.Get<ISolutionHandler>().Load();
-            }
         }
 
         /// <summary>

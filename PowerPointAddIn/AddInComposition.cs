@@ -1,9 +1,5 @@
 namespace Melrotra.PowerPointAddIn
 {
-    using System.Linq;
-    using System.Threading;
-    using Appccelerate.EventBroker;
-    using Melrotra.ApplicationCommon.Localization;
     using Melrotra.Common;
     using Melrotra.Common.Compresssion;
     using Melrotra.Common.License;
@@ -25,10 +21,6 @@ namespace Melrotra.PowerPointAddIn
     using Melrotra.Solution.Shortcut;
     using Melrotra.Solution.ThemeDefinitionContainer;
     using Ninject;
-    using Ninject.Extensions.ContextPreservation;
-    using Ninject.Extensions.Factory;
-    using Ninject.Extensions.Interception;
-    using Ninject.Modules;
 
     /// <summary>
     ///   Composes the add-in's kernel. The parts that bind no view are kept apart from the dialogs,
@@ -36,22 +28,6 @@ namespace Melrotra.PowerPointAddIn
     /// </summary>
     public static class AddInComposition
     {
-        /// <summary>
-        /// Must run on PowerPoint's user interface thread, whose synchronization context is captured.
-        /// </summary>
-        public static IKernel CreateKernel()
-        {
-            var kernel = new StandardKernel(
-                new NinjectSettings { LoadExtensions = false },
-                new FuncModule(),
-                new ContextPreservationModule(),
-                new LinFuModule());
-            kernel.Bind<IEventBroker>().To<EventBroker>().InSingletonScope();
-            kernel.Bind<IUserInterfaceThreadSynchronizer>().ToConstant(new UserInterfaceThreadSynchronizer(SynchronizationContext.Current));
-            kernel.Load(new LocalizationModule());
-            return kernel;
-        }
-
         /// <summary>
         /// The infrastructure and solution modules, and those of the add-in's handlers that bind
         /// no view; the content items they load take their properties file from the master
@@ -81,27 +57,6 @@ namespace Melrotra.PowerPointAddIn
                 new ExpressionResolverModule(),
                 new PowerPointControllerModule(),
                 new PowerPointRibbonModule());
-        }
-
-        /// <summary>
-        /// Resolves every loader the loaded modules bind, since they join the solution handler
-        /// only when resolved, then loads the solution if there is one.
-        /// </summary>
-        public static void LoadSolution(IKernel kernel)
-        {
-            var loaders = kernel.GetModules().OfType<NinjectModule>().SelectMany(module => module.Bindings)
-                .Where(binding => !binding.IsConditional && typeof(ISolutionContentLoader).IsAssignableFrom(binding.Service))
-                .ToList();
-            foreach (var binding in loaders)
-            {
-                var name = binding.Metadata.Name;
-                kernel.Get(binding.Service, metadata => metadata.Name == name);
-            }
-
-            if (kernel.Get<ISolutionExistanceChecker>().ExistsSolution())
-            {
-                kernel.Get<ISolutionHandler>().Load();
-            }
         }
 
         /// <summary>

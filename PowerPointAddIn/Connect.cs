@@ -27,7 +27,7 @@ namespace Melrotra.PowerPointAddIn
 
         public void OnConnection(object Application, ext_ConnectMode ConnectMode, object AddInInst, ref Array custom)
         {
-            this.kernel = AddInComposition.CreateKernel();
+            this.kernel = StartComposition.CreateKernel();
             this.kernel.Get<ITranslationBootstrapper>().LoadLocalization();
             AddInComposition.LoadModules(this.kernel);
             this.kernel.Load(
@@ -37,7 +37,7 @@ namespace Melrotra.PowerPointAddIn
                 new ContentChooserSearchModule(),
                 new ContentChooserPreviewModule(),
                 new ContentChooserTargetModule());
-            AddInComposition.LoadSolution(this.kernel);
+            StartComposition.LoadSolution(this.kernel);
             this.ribbonHolder = AddInComposition.Start(this.kernel, Application, this);
         }
 

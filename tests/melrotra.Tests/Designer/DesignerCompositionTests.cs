@@ -114,11 +114,11 @@ namespace Melrotra.Tests.Designer
         /// </summary>
         private static IKernel Compose(TestSolution solution)
         {
-            var kernel = DesignerComposition.CreateKernel();
+            var kernel = StartComposition.CreateKernel();
             DesignerComposition.LoadInfrastructure(kernel);
             solution.AnswerForJet(kernel);
             kernel.Rebind<IMasterPropertyLoader>().ToConstant(new MasterPropertiesWithoutJet());
-            DesignerComposition.LoadSolution(kernel);
+            StartComposition.LoadSolution(kernel);
             return kernel;
         }
 

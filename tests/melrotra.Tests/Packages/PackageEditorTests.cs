@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using Melrotra.ApplicationCommon.Localization;
 using Melrotra.Common;
 using Melrotra.Common.Clipboard;
 using Melrotra.Common.Compresssion;
@@ -239,7 +240,7 @@ namespace Melrotra.Tests.Packages
         /// </summary>
         private static IKernel OpenPackage(TestSolution solution, string package, Action<IKernel> bindComponent)
         {
-            var kernel = DesignerComposition.CreateKernel();
+            var kernel = StartComposition.CreateKernel();
             DesignerComposition.LoadInfrastructure(kernel);
             solution.AnswerForJet(kernel);
             kernel.Rebind<IMasterPropertyLoader>().ToConstant(new DesignerCompositionTests.MasterPropertiesWithoutJet());
@@ -250,7 +251,7 @@ namespace Melrotra.Tests.Packages
             }
 
             bindComponent(kernel);
-            DesignerComposition.LoadSolution(kernel);
+            StartComposition.LoadSolution(kernel);
             DesignerComposition.OpenPackage(kernel, package);
             return kernel;
         }

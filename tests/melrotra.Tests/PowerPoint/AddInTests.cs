@@ -3,6 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using Melrotra.ApplicationCommon.Localization;
 using Melrotra.Common.Clipboard;
 using Melrotra.CustomDialog;
 using Melrotra.CustomDialog.ContentChooser;
@@ -155,7 +156,7 @@ namespace Melrotra.Tests.PowerPoint
                 XElement.Parse("<Gallery Id=\"PY1\" IdName=\"SmartObjects\" Label=\"Smart objects\" Visible=\"true\" Enabled=\"true\" CommandName=\"InsertSmartObject\" Size=\"large\" />"));
             solutionFile.Save(solution.FilePath);
 
-            var kernel = AddInComposition.CreateKernel();
+            var kernel = StartComposition.CreateKernel();
             AddInComposition.LoadModules(kernel);
             solution.AnswerForJet(kernel);
             kernel.Rebind<IMasterPropertyLoader>().ToConstant(new MasterPropertiesWithoutJet());
@@ -164,7 +165,7 @@ namespace Melrotra.Tests.PowerPoint
             kernel.Bind<IContentChooserFactory>().To<ContentChooserFactory>();
             kernel.Bind<ISimpleDialogPresenter>().To<PowerPointTests.Dialog>();
             kernel.Rebind<IPictureHandler>().To<PictureHandler>().WithConstructorArgument("itemBrowserDialogPresenter", (object)null);
-            AddInComposition.LoadSolution(kernel);
+            StartComposition.LoadSolution(kernel);
             LocalizationDictionary.Instance.RegisterTranslator(new StringTranslator(new Dictionary<string, IDictionary<CultureInfo, string>>
             {
                 ["Greeting"] = new Dictionary<CultureInfo, string> { [new CultureInfo(1031)] = "Guten Tag" }
