@@ -120,7 +120,9 @@ namespace Melrotra.Designer
                     new Office2007WordModule());
                 rootNames = new[] { RootModule.ModuleName };
                 StartComposition.LoadSolution(kernel);
-                save = kernel.Get<ISolutionHandler>().Save;
+
+                // With no solution there is nothing of it to save.
+                save = kernel.Get<ISolutionExistanceChecker>().ExistsSolution() ? kernel.Get<ISolutionHandler>().Save : new Action(() => { });
             }
 
             var resolver = kernel.Get<IMultisegmentStringResolver>();

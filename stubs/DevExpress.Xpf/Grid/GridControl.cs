@@ -66,6 +66,11 @@ namespace DevExpress.Xpf.Grid
 
             set
             {
+                if (this.view != null)
+                {
+                    this.view.Detach();
+                }
+
                 this.view = value;
                 if (value != null)
                 {

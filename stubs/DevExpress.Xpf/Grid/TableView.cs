@@ -109,6 +109,15 @@ namespace DevExpress.Xpf.Grid
             this.grid.DataGrid.PreviewMouseRightButtonUp += this.HandleRightButtonUp;
         }
 
+        /// <summary>
+        ///   A view that is replaced lets go of the grid's right-click.
+        /// </summary>
+        internal void Detach()
+        {
+            this.grid.DataGrid.PreviewMouseRightButtonUp -= this.HandleRightButtonUp;
+            this.grid = null;
+        }
+
         private static DependencyObject GetParent(DependencyObject element)
         {
             return element is Visual ? VisualTreeHelper.GetParent(element) : LogicalTreeHelper.GetParent(element);

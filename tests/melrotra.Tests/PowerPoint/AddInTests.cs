@@ -61,6 +61,29 @@ namespace Melrotra.Tests.PowerPoint
             }
         }
 
+        /// <summary>
+        ///   A licence file that is not XML stops the licence check with another exception than
+        ///   the licence's own: the controls stay disabled all the same.
+        /// </summary>
+        [Fact]
+        public void WithALicenceFileThatIsNotXmlNoControlIsEnabled()
+        {
+            using (var solution = new TestSolution())
+            using (var kernel = Compose(solution))
+            {
+                Directory.CreateDirectory(Path.Combine(solution.Folder, "Licenses"));
+                File.WriteAllText(Path.Combine(solution.Folder, "Licenses", "plain.lcf"), "no licence");
+                var addIn = ConnectAddIn(kernel, solution);
+
+                var customUI = addIn.GetCustomUI("Microsoft.PowerPoint.Presentation");
+
+                foreach (var id in new[] { "PB1", "PB1", "PB3" })
+                {
+                    Assert.False(addIn.IsRibbonControlEnabled(StandIn.RibbonControl.FromCustomUI(customUI, id, null)));
+                }
+            }
+        }
+
         [Fact]
         public void AThemeButtonAppliesTheFirstThemeOfItsDefinitionToThePresentation()
         {

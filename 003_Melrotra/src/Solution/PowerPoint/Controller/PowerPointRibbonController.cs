@@ -1,10 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Melrotra.Common;
-using Melrotra.Common.License;
 using Melrotra.Solution.DataItemContainer;
 using Melrotra.Solution.PowerPoint.Controller.Content;
 using Melrotra.Solution.PowerPoint.Controller.ContentItems;
@@ -119,7 +119,8 @@ namespace Melrotra.Solution.PowerPoint.Controller
         /// <summary>
         /// A control runs its command's product function, one without a command belongs to the
         /// toolbar's. A command that is no product function is served by no handler. Without a
-        /// valid licence the licence check refuses every function, the first time by throwing.
+        /// valid licence the licence check refuses every function, the first time by throwing; a
+        /// check that fails in any other way (a licence file that is not XML) refuses it too.
         /// </summary>
         private void HandleGetEnabled(object sender, FacadeGetBoolEventArgs e)
         {
@@ -129,7 +130,7 @@ namespace Melrotra.Solution.PowerPoint.Controller
                 e.ReturnValue = this.productFunctionLoader.GetAvailableProductFunctionsAsExtendedList().Any(function => function.Id == commandName)
                     && this.userRightsHandler.IsFunctionEnabled(this.productFunctionLoader.ResolveProductFunctionIdToOldId(commandName));
             }
-            catch (LicenseException exception)
+            catch (Exception exception)
             {
                 this.logger.Warn(exception, "No valid licence: {0} stays disabled.", commandName);
                 e.ReturnValue = false;
