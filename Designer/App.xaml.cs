@@ -17,6 +17,7 @@ namespace Melrotra.Designer
     using Melrotra.Components.OfficeIntegration.Office2007;
     using Melrotra.Components.TranslationSet;
     using Melrotra.Components.Users;
+    using Melrotra.Components.WordMargins;
     using Melrotra.CustomDialog;
     using Melrotra.CustomDialog.ContentChooser;
     using Melrotra.CustomDialog.ContentChooser.ContentChooserPreview;
@@ -71,7 +72,8 @@ namespace Melrotra.Designer
             Tuple.Create(ContentComponentModule.ModuleName, typeof(IContentItemsHolder), (Func<INinjectModule>)(() => new ContentComponentModule())),
             Tuple.Create(CustomFieldsComponentModule.ModuleName, typeof(ICustomFields), (Func<INinjectModule>)(() => new CustomFieldsComponentModule())),
             Tuple.Create(FilePropertiesComponentModule.ModuleName, typeof(IFileProperties), (Func<INinjectModule>)(() => new FilePropertiesComponentModule())),
-            Tuple.Create(DataEndpointMappingComponentModule.ModuleName, typeof(IDataEndpointMappingConfiguration), (Func<INinjectModule>)(() => new DataEndpointMappingComponentModule()))
+            Tuple.Create(DataEndpointMappingComponentModule.ModuleName, typeof(IDataEndpointMappingConfiguration), (Func<INinjectModule>)(() => new DataEndpointMappingComponentModule())),
+            Tuple.Create(WordMarginsComponentModule.ModuleName, typeof(Melrotra.WordMasterTemplate.WordMargins.IConfiguration), (Func<INinjectModule>)(() => new WordMarginsComponentModule()))
         };
 
         protected override void OnStartup(StartupEventArgs e)
