@@ -15,8 +15,10 @@ namespace Melrotra.Designer
     using Melrotra.Components.Groups;
     using Melrotra.Components.Translations;
     using Melrotra.Components.OfficeIntegration.Office2007;
+    using Melrotra.Components.PaperConfiguration;
     using Melrotra.Components.TranslationSet;
     using Melrotra.Components.Users;
+    using Melrotra.Components.WizardSteps;
     using Melrotra.CustomDialog;
     using Melrotra.CustomDialog.ContentChooser;
     using Melrotra.CustomDialog.ContentChooser.ContentChooserPreview;
@@ -26,10 +28,12 @@ namespace Melrotra.Designer
     using Melrotra.CustomDialog.SelectSearch;
     using Melrotra.Localization;
     using Melrotra.PowerPointMasterTemplate.CustomFieldsContainer;
+    using Melrotra.PowerPointMasterTemplate.WizardStepsContainer;
     using Melrotra.Solution;
     using Melrotra.Solution.Components.DataEndpointMapping;
     using Melrotra.Solution.FileProperties;
     using Melrotra.Solution.OfficeIntegrationContainer.Office2007;
+    using Melrotra.WordMasterTemplate.PaperSettings;
     using Ninject;
     using Ninject.Modules;
 
@@ -71,6 +75,8 @@ namespace Melrotra.Designer
             Tuple.Create(ContentComponentModule.ModuleName, typeof(IContentItemsHolder), (Func<INinjectModule>)(() => new ContentComponentModule())),
             Tuple.Create(CustomFieldsComponentModule.ModuleName, typeof(ICustomFields), (Func<INinjectModule>)(() => new CustomFieldsComponentModule())),
             Tuple.Create(FilePropertiesComponentModule.ModuleName, typeof(IFileProperties), (Func<INinjectModule>)(() => new FilePropertiesComponentModule())),
+            Tuple.Create(PaperConfigurationComponentModule.ModuleName, typeof(IPaperConfiguration), (Func<INinjectModule>)(() => new PaperConfigurationComponentModule())),
+            Tuple.Create(WizardStepsComponentModule.ModuleName, typeof(IWizardSteps), (Func<INinjectModule>)(() => new WizardStepsComponentModule())),
             Tuple.Create(DataEndpointMappingComponentModule.ModuleName, typeof(IDataEndpointMappingConfiguration), (Func<INinjectModule>)(() => new DataEndpointMappingComponentModule()))
         };
 
