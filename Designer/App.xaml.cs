@@ -15,6 +15,7 @@ namespace Melrotra.Designer
     using Melrotra.Components.Groups;
     using Melrotra.Components.Translations;
     using Melrotra.Components.OfficeIntegration.Office2007;
+    using Melrotra.Components.PictureConfiguration;
     using Melrotra.Components.TranslationSet;
     using Melrotra.Components.Users;
     using Melrotra.CustomDialog;
@@ -30,6 +31,7 @@ namespace Melrotra.Designer
     using Melrotra.Solution.Components.DataEndpointMapping;
     using Melrotra.Solution.FileProperties;
     using Melrotra.Solution.OfficeIntegrationContainer.Office2007;
+    using Melrotra.Solution.WordMasterTemplate.Pictures;
     using Ninject;
     using Ninject.Modules;
 
@@ -70,6 +72,7 @@ namespace Melrotra.Designer
         {
             Tuple.Create(ContentComponentModule.ModuleName, typeof(IContentItemsHolder), (Func<INinjectModule>)(() => new ContentComponentModule())),
             Tuple.Create(CustomFieldsComponentModule.ModuleName, typeof(ICustomFields), (Func<INinjectModule>)(() => new CustomFieldsComponentModule())),
+            Tuple.Create(PictureConfigurationComponentModule.ModuleName, typeof(IPictureConfiguration), (Func<INinjectModule>)(() => new PictureConfigurationComponentModule())),
             Tuple.Create(FilePropertiesComponentModule.ModuleName, typeof(IFileProperties), (Func<INinjectModule>)(() => new FilePropertiesComponentModule())),
             Tuple.Create(DataEndpointMappingComponentModule.ModuleName, typeof(IDataEndpointMappingConfiguration), (Func<INinjectModule>)(() => new DataEndpointMappingComponentModule()))
         };

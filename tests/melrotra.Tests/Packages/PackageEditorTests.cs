@@ -238,7 +238,7 @@ namespace Melrotra.Tests.Packages
         ///   PowerPoint played by the stand-in; the component's bindings that need no view are made by
         ///   the test.
         /// </summary>
-        private static IKernel OpenPackage(TestSolution solution, string package, Action<IKernel> bindComponent)
+        internal static IKernel OpenPackage(TestSolution solution, string package, Action<IKernel> bindComponent)
         {
             var kernel = StartComposition.CreateKernel();
             DesignerComposition.LoadInfrastructure(kernel);
@@ -325,7 +325,7 @@ namespace Melrotra.Tests.Packages
         ///   A Word master template package made with the Word stand-in: its template and, when
         ///   given, a config.xml with these mappings.
         /// </summary>
-        private static string WordTemplate(TestSolution solution, XElement mappings)
+        internal static string WordTemplate(TestSolution solution, XElement mappings)
         {
             var folder = Path.Combine(solution.Folder, "WordTemplate");
             Directory.CreateDirectory(folder);
