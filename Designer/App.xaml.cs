@@ -16,6 +16,7 @@ namespace Melrotra.Designer
     using Melrotra.Components.Translations;
     using Melrotra.Components.OfficeIntegration.Office2007;
     using Melrotra.Components.PaperConfiguration;
+    using Melrotra.Components.PictureConfiguration;
     using Melrotra.Components.TranslationSet;
     using Melrotra.Components.Users;
     using Melrotra.Components.WizardSteps;
@@ -34,6 +35,7 @@ namespace Melrotra.Designer
     using Melrotra.Solution.Components.DataEndpointMapping;
     using Melrotra.Solution.FileProperties;
     using Melrotra.Solution.OfficeIntegrationContainer.Office2007;
+    using Melrotra.Solution.WordMasterTemplate.Pictures;
     using Melrotra.WordMasterTemplate.PaperSettings;
     using Ninject;
     using Ninject.Modules;
@@ -76,10 +78,11 @@ namespace Melrotra.Designer
             Tuple.Create(ContentComponentModule.ModuleName, typeof(IContentItemsHolder), (Func<INinjectModule>)(() => new ContentComponentModule())),
             Tuple.Create(CustomFieldsComponentModule.ModuleName, typeof(ICustomFields), (Func<INinjectModule>)(() => new CustomFieldsComponentModule())),
             Tuple.Create(FilePropertiesComponentModule.ModuleName, typeof(IFileProperties), (Func<INinjectModule>)(() => new FilePropertiesComponentModule())),
-            Tuple.Create(PaperConfigurationComponentModule.ModuleName, typeof(IPaperConfiguration), (Func<INinjectModule>)(() => new PaperConfigurationComponentModule())),
             Tuple.Create(WizardStepsComponentModule.ModuleName, typeof(IWizardSteps), (Func<INinjectModule>)(() => new WizardStepsComponentModule())),
             Tuple.Create(DataEndpointMappingComponentModule.ModuleName, typeof(IDataEndpointMappingConfiguration), (Func<INinjectModule>)(() => new DataEndpointMappingComponentModule())),
-            Tuple.Create(WordMarginsComponentModule.ModuleName, typeof(Melrotra.WordMasterTemplate.WordMargins.IConfiguration), (Func<INinjectModule>)(() => new WordMarginsComponentModule()))
+            Tuple.Create(WordMarginsComponentModule.ModuleName, typeof(Melrotra.WordMasterTemplate.WordMargins.IConfiguration), (Func<INinjectModule>)(() => new WordMarginsComponentModule())),
+            Tuple.Create(PictureConfigurationComponentModule.ModuleName, typeof(IPictureConfiguration), (Func<INinjectModule>)(() => new PictureConfigurationComponentModule())),
+            Tuple.Create(PaperConfigurationComponentModule.ModuleName, typeof(IPaperConfiguration), (Func<INinjectModule>)(() => new PaperConfigurationComponentModule()))
         };
 
         protected override void OnStartup(StartupEventArgs e)
