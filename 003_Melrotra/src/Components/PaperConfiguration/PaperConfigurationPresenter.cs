@@ -51,8 +51,7 @@ namespace Melrotra.Components.PaperConfiguration
                 paperSettingViewModel.PaperSize = paperSetting.PaperSize;
                 paperSettingViewModel.Orientation = paperSetting.Orientation;
                 paperSettingViewModel.PaperSizes.PopulateWithPaperSize(this.localizationDictionary);
-                paperSettingViewModel.Orientations.Add(Orientation.Portrait, this.localizationDictionary.GetLocalizedObject<string>("Orientation.Portrait", "Portrait", "Portrait"));
-                paperSettingViewModel.Orientations.Add(Orientation.Landscape, this.localizationDictionary.GetLocalizedObject<string>("Orientation.Landscape", "Landscape", "Landscape"));
+                paperSettingViewModel.Orientations.PopulateWithOrientation(this.localizationDictionary);
                 paperSettingViewModel.Parent = this.rootViewModel;
                 this.paperConfigurationViewModelFactory.CreateOutputProfilePresenter(paperSetting, paperSettingViewModel).Show();
                 this.rootViewModel.Children.Add(paperSettingViewModel);

@@ -30,8 +30,7 @@ namespace Melrotra.Components.PictureConfiguration
         {
             var viewModel = new PageSetupSpecificViewModel();
             viewModel.PaperSizes.PopulateWithPaperSize(this.localizationDictionary);
-            viewModel.Orientations.Add(Orientation.Portrait, this.localizationDictionary.GetLocalizedObject<string>("Orientation.Portrait", "Portrait", "Portrait"));
-            viewModel.Orientations.Add(Orientation.Landscape, this.localizationDictionary.GetLocalizedObject<string>("Orientation.Landscape", "Landscape", "Landscape"));
+            viewModel.Orientations.PopulateWithOrientation(this.localizationDictionary);
             return viewModel;
         }
 

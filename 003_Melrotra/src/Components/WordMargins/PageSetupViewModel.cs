@@ -20,11 +20,8 @@ namespace Melrotra.Components.WordMargins
         {
             this.PaperSizes = new Dictionary<PaperSize, string>();
             this.PaperSizes.PopulateWithPaperSize(localizationDictionary);
-            this.Orientations = new Dictionary<Orientation, string>
-            {
-                { Orientation.Portrait, localizationDictionary.GetLocalizedObject<string>("Orientation.Portrait", "Portrait", "Portrait") },
-                { Orientation.Landscape, localizationDictionary.GetLocalizedObject<string>("Orientation.Landscape", "Landscape", "Landscape") }
-            };
+            this.Orientations = new Dictionary<Orientation, string>();
+            this.Orientations.PopulateWithOrientation(localizationDictionary);
         }
 
         public IDictionary<PaperSize, string> PaperSizes { get; private set; }

@@ -31,5 +31,16 @@ namespace Melrotra.Solution.Components
             dictionaryToPopulate.Add(PaperSize.EnvelopeC5, localizationDictionary.GetLocalizedObject<string>("PaperSize.EnvelopeC5", "EnvelopeC5", "C5 envelope"));
             dictionaryToPopulate.Add(PaperSize.EnvelopeC6, localizationDictionary.GetLocalizedObject<string>("PaperSize.EnvelopeC6", "EnvelopeC6", "C6 envelope"));
         }
+
+        /// <summary>
+        /// Populates the dictionary with the orientations from the localization dictionary.
+        /// </summary>
+        /// <param name="dictionaryToPopulate">The dictionary to populate.</param>
+        /// <param name="localizationDictionary">The localization dictionary.</param>
+        public static void PopulateWithOrientation(this IDictionary<Orientation, string> dictionaryToPopulate, ILocalizationDictionary localizationDictionary)
+        {
+            dictionaryToPopulate.Add(Orientation.Portrait, localizationDictionary.GetLocalizedObject<string>("Orientation.Portrait", "Portrait", "Portrait"));
+            dictionaryToPopulate.Add(Orientation.Landscape, localizationDictionary.GetLocalizedObject<string>("Orientation.Landscape", "Landscape", "Landscape"));
+        }
     }
 }
