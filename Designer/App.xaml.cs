@@ -17,6 +17,7 @@ namespace Melrotra.Designer
     using Melrotra.Components.OfficeIntegration.Office2007;
     using Melrotra.Components.TranslationSet;
     using Melrotra.Components.Users;
+    using Melrotra.Components.WordStylesImport;
     using Melrotra.CustomDialog;
     using Melrotra.CustomDialog.ContentChooser;
     using Melrotra.CustomDialog.ContentChooser.ContentChooserPreview;
@@ -25,11 +26,13 @@ namespace Melrotra.Designer
     using Melrotra.CustomDialog.ContentChooser.ContentChooserTarget;
     using Melrotra.CustomDialog.SelectSearch;
     using Melrotra.Localization;
+    using Melrotra.MasterTemplate;
     using Melrotra.PowerPointMasterTemplate.CustomFieldsContainer;
     using Melrotra.Solution;
     using Melrotra.Solution.Components.DataEndpointMapping;
     using Melrotra.Solution.FileProperties;
     using Melrotra.Solution.OfficeIntegrationContainer.Office2007;
+    using Melrotra.Solution.Word.Api;
     using Ninject;
     using Ninject.Modules;
 
@@ -71,7 +74,8 @@ namespace Melrotra.Designer
             Tuple.Create(ContentComponentModule.ModuleName, typeof(IContentItemsHolder), (Func<INinjectModule>)(() => new ContentComponentModule())),
             Tuple.Create(CustomFieldsComponentModule.ModuleName, typeof(ICustomFields), (Func<INinjectModule>)(() => new CustomFieldsComponentModule())),
             Tuple.Create(FilePropertiesComponentModule.ModuleName, typeof(IFileProperties), (Func<INinjectModule>)(() => new FilePropertiesComponentModule())),
-            Tuple.Create(DataEndpointMappingComponentModule.ModuleName, typeof(IDataEndpointMappingConfiguration), (Func<INinjectModule>)(() => new DataEndpointMappingComponentModule()))
+            Tuple.Create(DataEndpointMappingComponentModule.ModuleName, typeof(IDataEndpointMappingConfiguration), (Func<INinjectModule>)(() => new DataEndpointMappingComponentModule())),
+            Tuple.Create(WordStylesImportComponentModule.ModuleName, typeof(IMasterTemplateFile<IApiDocument>), (Func<INinjectModule>)(() => new WordStylesImportComponentModule()))
         };
 
         protected override void OnStartup(StartupEventArgs e)

@@ -154,7 +154,7 @@ namespace Melrotra.Designer
                     var ribbonGroup = new RibbonGroup { Header = this.Resolve(group.Label) };
                     foreach (var item in group.Items)
                     {
-                        ribbonGroup.Items.Add(this.CreateRibbonItem(item));
+                        ribbonGroup.Items.Add(this.CreateRibbonItem(component, item));
                     }
 
                     ribbonTab.Items.Add(ribbonGroup);
@@ -164,18 +164,26 @@ namespace Melrotra.Designer
             }
         }
 
-        private FrameworkElement CreateRibbonItem(IRibbonGroupItemViewModel item)
+        /// <summary>
+        /// A dynamic menu's entries are asked for when it opens: its component's ribbon provider
+        /// fills it anew each time it gives its tabs.
+        /// </summary>
+        private FrameworkElement CreateRibbonItem(IComponent component, IRibbonGroupItemViewModel item)
         {
             var menu = item as IRibbonMenuViewModel;
             if (menu != null)
             {
                 var menuButton = new RibbonMenuButton { Label = this.Resolve(item.Label), ToolTipDescription = item.ToolTipDescription };
                 BindImages(menuButton, RibbonMenuButton.LargeImageSourceProperty, RibbonMenuButton.SmallImageSourceProperty, item);
-                foreach (var menuItem in menu.Items)
+                this.AddMenuItems(menuButton, menu);
+                if (menu is IRibbonDynamicMenuViewModel)
                 {
-                    var ribbonMenuItem = new RibbonMenuItem { Header = this.Resolve(menuItem.Label), Command = menuItem.Command, CommandParameter = menuItem.CommandParameter };
-                    BindImages(ribbonMenuItem, RibbonMenuItem.ImageSourceProperty, RibbonMenuItem.QuickAccessToolBarImageSourceProperty, menuItem);
-                    menuButton.Items.Add(ribbonMenuItem);
+                    menuButton.DropDownOpened += delegate
+                    {
+                        component.RibbonProvider.GetRibbonTabs(component);
+                        menuButton.Items.Clear();
+                        this.AddMenuItems(menuButton, menu);
+                    };
                 }
 
                 return menuButton;
@@ -184,6 +192,16 @@ namespace Melrotra.Designer
             var button = new RibbonButton { Label = this.Resolve(item.Label), ToolTipDescription = item.ToolTipDescription, Command = ((IRibbonButtonViewModel)item).Command };
             BindImages(button, RibbonButton.LargeImageSourceProperty, RibbonButton.SmallImageSourceProperty, item);
             return button;
+        }
+
+        private void AddMenuItems(RibbonMenuButton menuButton, IRibbonMenuViewModel menu)
+        {
+            foreach (var menuItem in menu.Items)
+            {
+                var ribbonMenuItem = new RibbonMenuItem { Header = this.Resolve(menuItem.Label), Command = menuItem.Command, CommandParameter = menuItem.CommandParameter };
+                BindImages(ribbonMenuItem, RibbonMenuItem.ImageSourceProperty, RibbonMenuItem.QuickAccessToolBarImageSourceProperty, menuItem);
+                menuButton.Items.Add(ribbonMenuItem);
+            }
         }
 
         /// <summary>

@@ -14,6 +14,7 @@ using Melrotra.Components.ContentItems;
 using Melrotra.Components.CustomFields;
 using Melrotra.Components.EmptyWorkspaceModule;
 using Melrotra.Components.OfficeFileHolderBase;
+using Melrotra.Components.WordMasterTemplate;
 using Melrotra.Designer;
 using Melrotra.MasterTemplate;
 using Melrotra.Office.Interface;
@@ -238,7 +239,7 @@ namespace Melrotra.Tests.Packages
         ///   PowerPoint played by the stand-in; the component's bindings that need no view are made by
         ///   the test.
         /// </summary>
-        private static IKernel OpenPackage(TestSolution solution, string package, Action<IKernel> bindComponent)
+        internal static IKernel OpenPackage(TestSolution solution, string package, Action<IKernel> bindComponent)
         {
             var kernel = StartComposition.CreateKernel();
             DesignerComposition.LoadInfrastructure(kernel);
@@ -273,15 +274,18 @@ namespace Melrotra.Tests.Packages
 
         /// <summary>
         ///   DataEndpointMappingComponentModule's bindings that need no view, below the component
-        ///   played by the test, and the dialogs played by the test.
+        ///   played by the test, and the edit dialogs played by the test.
         /// </summary>
-        private static void BindMappings(IKernel kernel, EditDialog dialog)
+        internal static void BindMappings(IKernel kernel, EditDialog dialog)
         {
             const string Name = DataEndpointMappingComponentModule.ModuleName;
             kernel.Rebind<IClipboardProvider>().To<TreeClipboardTests.MemoryClipboard>().InSingletonScope();
             kernel.Load(new ComponentModule());
             kernel.Bind<MappingComponent>().ToSelf().InSingletonScope().Named(Name);
-            kernel.Bind<IRibbonProvider>().To<DataEndpointMappingRibbonProvider>().WhenAnyAncestorNamed(Name).InSingletonScope();
+            kernel.Bind<IRibbonProvider>().To<DataEndpointMappingRibbonProvider>().WhenAnyAncestorNamed(Name).InSingletonScope()
+                .OnActivation(EventBrokerRegistrar.RegisterOnEventBrokerSynchronized)
+                .OnActivation((context, provider) => context.Kernel.Get<IPictureLinksLoaderHandler>());
+            kernel.Load(new WordMasterTemplateCommandsModule());
             kernel.Bind<IComponentPresenter, IDataEndpointMappingPresenter>().To<DataEndpointMappingPresenter>().WhenAnyAncestorNamed(Name).InSingletonScope();
             kernel.Bind<IDataEndpointMappingViewModel>().To<DataEndpointMappingViewModel>().InSingletonScope();
             kernel.Bind<IMappingViewModel>().To<MappingViewModel>();
@@ -323,9 +327,9 @@ namespace Melrotra.Tests.Packages
 
         /// <summary>
         ///   A Word master template package made with the Word stand-in: its template and, when
-        ///   given, a config.xml with these mappings.
+        ///   given, a config.xml with this element (mappings, pictures).
         /// </summary>
-        private static string WordTemplate(TestSolution solution, XElement mappings)
+        internal static string WordTemplate(TestSolution solution, XElement mappings)
         {
             var folder = Path.Combine(solution.Folder, "WordTemplate");
             Directory.CreateDirectory(folder);
@@ -351,19 +355,19 @@ namespace Melrotra.Tests.Packages
         /// </summary>
         public class MappingComponent
         {
-            private readonly IRibbonProvider ribbonProvider;
-
             public MappingComponent(IComponentPresenter presenter, IRibbonProvider ribbonProvider)
             {
                 this.Presenter = presenter;
-                this.ribbonProvider = ribbonProvider;
+                this.RibbonProvider = ribbonProvider;
             }
 
             public IComponentPresenter Presenter { get; }
 
+            public IRibbonProvider RibbonProvider { get; }
+
             public System.Windows.Input.ICommand Ribbon(string automationId)
             {
-                var items = this.ribbonProvider.GetRibbonTabs(null)[1].Groups.SelectMany(group => group.Items).ToList();
+                var items = this.RibbonProvider.GetRibbonTabs(null)[1].Groups.SelectMany(group => group.Items).ToList();
                 return items.OfType<IRibbonMenuViewModel>().SelectMany(menu => menu.Items).Concat(items.OfType<IRibbonButtonViewModel>()).Single(item => item.AutomationId == automationId).Command;
             }
         }

@@ -88,6 +88,16 @@ namespace Melrotra.Components.Base
 			return deleteButtonViewModel;
 		}
 
+		/// <summary>
+		/// A button without images for the command bound under the given name, labelled and
+		/// described by the label.
+		/// </summary>
+		protected IRibbonButtonViewModel CreateCommandButton(string label, string ribbonCommandKey, string automationId)
+		{
+			var command = resolutionRoot.Get<IRibbonCommand>(ribbonCommandKey);
+			return factory.CreateRibbonButton(label, null, null, label, new RelayCommand(command.Execute, command.CanExecute), automationId);
+		}
+
 		protected IRibbonTabViewModel CreateGeneralInsertTab()
 		{
 			var generalInsertTab = factory.CreateRibbonTab("Insert", "AutomationIdRibbonTabInsert");

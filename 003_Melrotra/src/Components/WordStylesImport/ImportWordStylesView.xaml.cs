@@ -41,6 +41,15 @@ namespace Melrotra.Components.WordStylesImport
             this.DataContext = importWordStylesViewModel;
         }
 
+        /// <summary>
+        /// The button beside the file's path selects the file, as the ribbon's select button does.
+        /// </summary>
+        [Inject]
+        public void InitializeSelectFileButton([Named(ImportWordStylesCommandNames.SelectSourceFile)] IRibbonCommand selectSourceFileCommand)
+        {
+            this.selectFileButton.Command = new RelayCommand(selectSourceFileCommand.Execute, selectSourceFileCommand.CanExecute);
+        }
+
         #endregion  
 
         #endregion

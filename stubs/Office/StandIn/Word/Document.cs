@@ -1,5 +1,6 @@
 // Plain stand-in for a Word document behind the project's Word facade, kept in memory: its text,
-// variables, properties, bookmarks, shapes, content controls, custom XML parts and command bars.
+// variables, properties, bookmarks, shapes, content controls, styles, custom XML parts and command
+// bars.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -76,6 +77,11 @@ namespace OfficeStandIn.Word
         /// RichText.
         /// </summary>
         public List<KeyValuePair<string, string>> ContentControls { get; } = new List<KeyValuePair<string, string>>();
+
+        /// <summary>
+        /// Named styles with their formatting.
+        /// </summary>
+        public Dictionary<string, string> Styles { get; } = new Dictionary<string, string>();
 
         /// <summary>
         /// The elements of the part that the plain text content controls are linked with.

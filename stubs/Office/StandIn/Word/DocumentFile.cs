@@ -32,6 +32,7 @@ namespace OfficeStandIn.Word
                 Pairs("TemplateProperty", document.TemplateProperties),
                 Pairs("Shape", document.Shapes),
                 Pairs("ContentControl", document.ContentControls),
+                Pairs("Style", document.Styles),
                 document.Bookmarks.Select(name => new XElement("Bookmark", new XAttribute("Name", name))),
                 document.MelrotraCustomXmlPartElements.Select(part => new XElement("CustomXmlPart", part)),
                 document.CustomXMLParts.Cast<CustomXMLPart>().Select(part => new XElement("CustomXMLPart", part.XML)),
@@ -75,6 +76,7 @@ namespace OfficeStandIn.Word
             Read(root, "BuiltInProperty", document.BuiltInDocumentProperties);
             Read(root, "TemplateProperty", document.TemplateProperties);
             Read(root, "Shape", document.Shapes);
+            Read(root, "Style", document.Styles);
             document.ContentControls.AddRange(root.Elements("ContentControl").Select(control => new KeyValuePair<string, string>((string)control.Attribute("Name"), (string)control.Attribute("Value"))));
             document.Bookmarks.AddRange(root.Elements("Bookmark").Select(bookmark => (string)bookmark.Attribute("Name")));
             document.MelrotraCustomXmlPartElements.AddRange(root.Elements("CustomXmlPart").Select(part => part.Value));

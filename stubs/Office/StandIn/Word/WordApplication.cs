@@ -2,6 +2,7 @@
 // events, and are read from and written to files in a format of its own.
 using System.Collections.Generic;
 using System.IO;
+using Melrotra.Components.WordStylesImport;
 using Melrotra.Office.Facade;
 using Melrotra.Office.Interface;
 using Melrotra.Solution.Word;
@@ -12,8 +13,8 @@ using Ninject.Modules;
 namespace OfficeStandIn.Word
 {
     /// <summary>
-    /// Binds the Word stand-in as the project's Word: the application, and the facade under the
-    /// name the loaders ask for.
+    /// Binds the Word stand-in as the project's Word: the application, the facade under the name
+    /// the loaders ask for, and the styles import.
     /// </summary>
     public class WordModule : NinjectModule
     {
@@ -23,6 +24,7 @@ namespace OfficeStandIn.Word
         {
             this.Bind<IWordApplication>().To<WordApplication>().InSingletonScope();
             this.Bind<IOfficeFacade>().To<WordFacade>().InTransientScope().Named(OfficeWordFacade);
+            this.Bind<IWordStylesImporter>().To<WordStylesImporter>().InTransientScope();
         }
     }
 

@@ -4,11 +4,14 @@ using Ninject.Modules;
 using Melrotra.Components;
 using Melrotra.Components.Base;
 using Melrotra.Components.EmptyWorkspaceModule;
+using Melrotra.Components.WordMasterTemplate;
 using Melrotra.Common;
 using Melrotra.Localization;
 using Melrotra.PatternBase;
 using Melrotra.Solution.Components.DataEndpointMapping.Editing;
 using Melrotra.Solution.Components.DataEndpointMapping.Editing.Commands;
+using Melrotra.Solution.Components.WordMasterTemplate.InsertRichTextContentControl;
+using Ninject;
 
 namespace Melrotra.Solution.Components.DataEndpointMapping
 {
@@ -17,8 +20,9 @@ namespace Melrotra.Solution.Components.DataEndpointMapping
         public const string ModuleName = "dataendpointmapping";
 
         /// <summary>
-        /// The component with its list, ribbon, commands and edit dialogs. The configuration it
-        /// edits, with its loader and saver, comes with the Word master template's module.
+        /// The component with its list, ribbon, commands and edit dialogs, and what its ribbon
+        /// inserts into the template with. The configuration it edits, with its loader and saver,
+        /// comes with the Word master template's module.
         /// </summary>
         public override void Load()
         {
@@ -27,8 +31,10 @@ namespace Melrotra.Solution.Components.DataEndpointMapping
                 .OnDeactivation(EventBrokerRegistrar.UnregisterFromEventBroker);
             Bind<IComponentView>().To<DataEndpointMappingView>().WhenAnyAncestorNamed(ModuleName).InSingletonScope();
             Bind<IComponentSetting>().ToMethod(CreateSetting).WhenAnyAncestorNamed(ModuleName).InSingletonScope();
+            // The picture links' handler is made with the ribbon whose menu it fills.
             Bind<IRibbonProvider>().To<DataEndpointMappingRibbonProvider>().WhenAnyAncestorNamed(ModuleName).InSingletonScope()
                 .OnActivation(EventBrokerRegistrar.RegisterOnEventBrokerSynchronized)
+                .OnActivation((context, provider) => context.Kernel.Get<IPictureLinksLoaderHandler>())
                 .OnDeactivation(EventBrokerRegistrar.UnregisterFromEventBroker);
 
             // The component shows and saves through the presenter the commands edit and insert
@@ -55,6 +61,13 @@ namespace Melrotra.Solution.Components.DataEndpointMapping
 
             BindEditingFeature();
             BindClipBoard();
+
+            // The content control dialogs; their commands and view models, and the picture links,
+            // come with the Word master template's commands module.
+            Bind<IInsertPlainTextContentControlView>().To<InsertPlainTextContentControlView>().InTransientScope();
+            Bind<IInsertPictureContentControlView>().To<InsertPictureContentControlView>().InTransientScope();
+            Bind<IInsertRichTextContentControlView>().To<InsertRichTextContentControlView>().InTransientScope();
+            Kernel.Load(new WordMasterTemplateCommandsModule());
         }
 
         /// <summary>

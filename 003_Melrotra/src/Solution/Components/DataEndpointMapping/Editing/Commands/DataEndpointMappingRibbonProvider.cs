@@ -1,19 +1,23 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Appccelerate.EventBroker;
+using Appccelerate.Events;
 using Melrotra.Common;
 using Melrotra.Components;
 using Melrotra.Components.Base;
+using Melrotra.Components.WordMasterTemplate;
 using Melrotra.PatternBase;
+using Melrotra.Solution.Components.WordMasterTemplate.InsertRichTextContentControl;
 using Ninject;
 using Ninject.Syntax;
 
 namespace Melrotra.Solution.Components.DataEndpointMapping.Editing.Commands
 {
     /// <summary>
-    /// Builds the general Insert tab and a DataEndPointMapping tab with edit and insert groups,
-    /// plus one contextual tab group. Tabs and groups are built on first request and the same lists
-    /// are returned afterwards.
+    /// Builds the general Insert tab and a DataEndPointMapping tab with edit and insert groups, the
+    /// template's content controls and its picture links, plus one contextual tab group. Tabs and
+    /// groups are built on first request and the same lists are returned afterwards.
     /// </summary>
     public class DataEndpointMappingRibbonProvider : RibbonProvider
     {
@@ -22,6 +26,7 @@ namespace Melrotra.Solution.Components.DataEndpointMapping.Editing.Commands
         private readonly IInsertMappingCommandFactory insertMappingCommandFactory;
         private readonly IList<IRibbonTabViewModel> tabs;
         private readonly IList<IRibbonContextualTabGroupViewModel> contextualTabGroups;
+        private IRibbonDynamicMenuViewModel pictureLinkMenu;
 
         public DataEndpointMappingRibbonProvider(IRibbonFactory factory, IResolutionRoot resolutionRoot, IInsertMappingCommandFactory insertMappingCommandFactory) : base(factory, resolutionRoot)
         {
@@ -31,6 +36,12 @@ namespace Melrotra.Solution.Components.DataEndpointMapping.Editing.Commands
             this.tabs = new List<IRibbonTabViewModel>();
             this.contextualTabGroups = new List<IRibbonContextualTabGroupViewModel>();
         }
+
+        /// <summary>
+        /// Asks for the picture link menu's entries: one per configured picture, with its command.
+        /// </summary>
+        [EventPublication(PictureLinksLoaderHandler.WordPictureInsertPictureLink)]
+        public event EventHandler<EventArgs<ICollection<IPictureCommandSet>>> PictureLinksRequested;
 
         public override IList<IRibbonContextualTabGroupViewModel> ContextualTabGroups
         {
@@ -46,8 +57,10 @@ namespace Melrotra.Solution.Components.DataEndpointMapping.Editing.Commands
         {
             // Tabs are built only on the first call. A later call with a different component gets
             // the tabs built for the first one, because that component is captured in the insert
-            // menu commands.
+            // menu commands. The picture link menu is filled anew on every call, with the pictures
+            // configured by then.
             if (!tabs.Any()) BuildRibbonTabs(component);
+            FillPictureLinkMenu();
             return tabs;
         }
 
@@ -106,6 +119,38 @@ namespace Melrotra.Solution.Components.DataEndpointMapping.Editing.Commands
             // showing the component first.
             IRibbonGroupItemViewModel insertDataEndpointMappingButton = CreateInsertDataEndpointMappingMenu();
             groupMappingInsert.Items.Add(insertDataEndpointMappingButton);
+
+            //Template
+            IRibbonGroupViewModel groupContentControls = factory.CreateRibbonGroup("ContentControls", "AutomationIdRibbonGroupContentControls");
+            groupContentControls.Items.Add(CreateCommandButton("PlainTextContentControl", OpenInsertPlainTextContentControlDialogCommand.CommandName, "AutomationIdRibbonButtonInsertPlainTextContentControl"));
+            groupContentControls.Items.Add(CreateCommandButton("PictureContentControl", OpenInsertPictureContentControlDialogCommand.CommandName, "AutomationIdRibbonButtonInsertPictureContentControl"));
+            groupContentControls.Items.Add(CreateCommandButton("RichTextContentControl", OpenInsertRichTextContentControlDialogCommand.CommandName, "AutomationIdRibbonButtonInsertRichTextContentControl"));
+            tabMapping.Groups.Add(groupContentControls);
+
+            IRibbonGroupViewModel groupPictures = factory.CreateRibbonGroup("Pictures", "AutomationIdRibbonGroupPictures");
+            pictureLinkMenu = factory.CreateRibbonDynamicMenu("PictureLink", null, null, "PictureLink", PictureLinksLoaderHandler.WordPictureInsertPictureLink, "AutomationIdRibbonMenuInsertPictureLink");
+            groupPictures.Items.Add(pictureLinkMenu);
+            tabMapping.Groups.Add(groupPictures);
+        }
+
+        /// <summary>
+        /// Each entry runs its picture's command with the pair of the picture's id and name.
+        /// </summary>
+        private void FillPictureLinkMenu()
+        {
+            var pictures = new List<IPictureCommandSet>();
+            if (PictureLinksRequested != null)
+            {
+                PictureLinksRequested(this, new EventArgs<ICollection<IPictureCommandSet>>(pictures));
+            }
+
+            pictureLinkMenu.Items.Clear();
+            foreach (IPictureCommandSet picture in pictures)
+            {
+                IRibbonMenuItemViewModel menuItem = factory.CreateRibbonMenuItem(picture.IdName, null, null, picture.IdName, picture.RibbonItemCommand, "AutomationIdRibbonButtonInsertPictureLink" + picture.Id);
+                menuItem.CommandParameter = new KeyValuePair<string, string>(picture.Id, picture.IdName);
+                pictureLinkMenu.Items.Add(menuItem);
+            }
         }
 
         private IRibbonGroupItemViewModel CreateInsertDataEndpointMappingMenu(IComponent component = null)
