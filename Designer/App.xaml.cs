@@ -21,6 +21,7 @@ namespace Melrotra.Designer
     using Melrotra.Components.Users;
     using Melrotra.Components.WizardSteps;
     using Melrotra.Components.WordMargins;
+    using Melrotra.Components.WordStylesImport;
     using Melrotra.CustomDialog;
     using Melrotra.CustomDialog.ContentChooser;
     using Melrotra.CustomDialog.ContentChooser.ContentChooserPreview;
@@ -29,12 +30,14 @@ namespace Melrotra.Designer
     using Melrotra.CustomDialog.ContentChooser.ContentChooserTarget;
     using Melrotra.CustomDialog.SelectSearch;
     using Melrotra.Localization;
+    using Melrotra.MasterTemplate;
     using Melrotra.PowerPointMasterTemplate.CustomFieldsContainer;
     using Melrotra.PowerPointMasterTemplate.WizardStepsContainer;
     using Melrotra.Solution;
     using Melrotra.Solution.Components.DataEndpointMapping;
     using Melrotra.Solution.FileProperties;
     using Melrotra.Solution.OfficeIntegrationContainer.Office2007;
+    using Melrotra.Solution.Word.Api;
     using Melrotra.Solution.WordMasterTemplate.Pictures;
     using Melrotra.WordMasterTemplate.PaperSettings;
     using Ninject;
@@ -82,7 +85,8 @@ namespace Melrotra.Designer
             Tuple.Create(DataEndpointMappingComponentModule.ModuleName, typeof(IDataEndpointMappingConfiguration), (Func<INinjectModule>)(() => new DataEndpointMappingComponentModule())),
             Tuple.Create(WordMarginsComponentModule.ModuleName, typeof(Melrotra.WordMasterTemplate.WordMargins.IConfiguration), (Func<INinjectModule>)(() => new WordMarginsComponentModule())),
             Tuple.Create(PictureConfigurationComponentModule.ModuleName, typeof(IPictureConfiguration), (Func<INinjectModule>)(() => new PictureConfigurationComponentModule())),
-            Tuple.Create(PaperConfigurationComponentModule.ModuleName, typeof(IPaperConfiguration), (Func<INinjectModule>)(() => new PaperConfigurationComponentModule()))
+            Tuple.Create(PaperConfigurationComponentModule.ModuleName, typeof(IPaperConfiguration), (Func<INinjectModule>)(() => new PaperConfigurationComponentModule())),
+            Tuple.Create(WordStylesImportComponentModule.ModuleName, typeof(IMasterTemplateFile<IApiDocument>), (Func<INinjectModule>)(() => new WordStylesImportComponentModule()))
         };
 
         protected override void OnStartup(StartupEventArgs e)
