@@ -26,11 +26,7 @@ namespace Melrotra.Components.WordMargins
         protected override void SetUiValuesUnique(ITreeNodeViewModel parentViewModel, IMarginItemViewModel copiedViewModel)
         {
             var idNames = parentViewModel.Children.Cast<IMarginItemViewModel>().Select(item => item.IdName).ToList();
-            var idName = copiedViewModel.IdName;
-            for (var number = 2; idNames.Contains(copiedViewModel.IdName); number++)
-            {
-                copiedViewModel.IdName = idName + number;
-            }
+            copiedViewModel.IdName = UniqueElementGenerator.GetUniqueValue(idNames, copiedViewModel.IdName);
         }
 
         protected override IMarginItemViewModel GetSelectedItem()
