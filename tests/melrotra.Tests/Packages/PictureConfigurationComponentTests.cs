@@ -56,6 +56,34 @@ namespace Melrotra.Tests.Packages
         }
 
         /// <summary>
+        ///   The designer shows the component again each time it is selected; a position changed
+        ///   before stays so, and is saved.
+        /// </summary>
+        [Fact]
+        public void APositionChangedBeforeTheComponentIsShownAgainIsKeptAndSaved()
+        {
+            using (var solution = new TestSolution())
+            {
+                var package = PackageEditorTests.WordTemplate(solution, Pictures());
+                using (var kernel = PackageEditorTests.OpenPackage(solution, package, BindPictures))
+                {
+                    var presenter = kernel.Get<PictureConfigurationPresenter>();
+                    presenter.Show();
+                    var root = kernel.Get<IPictureConfigurationViewModel>();
+                    ((IPageSetupSpecificViewModel)root.Children[0].Children[0]).HorizontalPositionValueAndUnit = "2 in";
+                    presenter.Show();
+                    presenter.Save();
+                    kernel.Get<IMelrotraFileSaver>().Save();
+                }
+
+                using (var kernel = PackageEditorTests.OpenPackage(solution, package, BindPictures))
+                {
+                    Assert.Equal("2 in", kernel.Get<IPictureConfiguration>().Pictures.First().PageSetupSpecifics.Single().HorizontalPosition.CreateString());
+                }
+            }
+        }
+
+        /// <summary>
         ///   A page setup cut from one picture and pasted onto another goes there last, with its
         ///   output profiles and under a name that its new siblings don't have.
         /// </summary>

@@ -62,6 +62,37 @@ namespace Melrotra.Tests.Packages
             }
         }
 
+        /// <summary>
+        ///   The designer shows the component again each time it is selected; a margin changed and
+        ///   a layout set deleted before stay so, and are saved.
+        /// </summary>
+        [Fact]
+        public void EditsMadeBeforeTheComponentIsShownAgainAreKeptAndSaved()
+        {
+            using (var solution = new TestSolution())
+            {
+                var package = PackageEditorTests.WordTemplate(solution, new XElement("LayoutSets", LayoutSet("Letter"), LayoutSet("Memo")));
+                using (var kernel = PackageEditorTests.OpenPackage(solution, package, BindMargins))
+                {
+                    var margins = kernel.Get<Margins>(WordMarginsComponentModule.ModuleName);
+                    margins.Presenter.Show();
+                    var root = kernel.Get<IMarginsRootViewModel>();
+                    ((IPageSetupViewModel)root.Children[0].Children[0]).TopMargin = "3 in";
+                    root.SelectedItem = (IMarginItemViewModel)root.Children[1];
+                    kernel.Get<IRibbonCommand>(WordMarginsComponentModule.DeleteWordMarginItemCommand).Execute();
+                    margins.Presenter.Show();
+                    margins.Presenter.Save();
+                    kernel.Get<IMelrotraFileSaver>().Save();
+                }
+
+                using (var kernel = PackageEditorTests.OpenPackage(solution, package, k => { }))
+                {
+                    var layoutSet = kernel.Get<IConfiguration>().LayoutSets.Single();
+                    Assert.Equal("Letter 3 in", layoutSet.IdName + " " + layoutSet.PageSetups.Single().TopMargin.CreateString());
+                }
+            }
+        }
+
         private static string[] IdNames(ITreeNodeViewModel root)
         {
             return root.Children.Cast<IMarginItemViewModel>().Select(item => item.IdName).ToArray();

@@ -13,6 +13,7 @@ namespace Melrotra.Components.PictureConfiguration
         private readonly IPictureConfigurationFactory pictureConfigurationFactory;
         private readonly IPictureConfigurationViewModel viewModel;
         private readonly IPictureConfigurationViewModelFactory viewModelFactory;
+        private bool shown;
 
         public PictureConfigurationPresenter(IPictureConfiguration pictureConfiguration, IPictureConfigurationFactory pictureConfigurationFactory, IPictureConfigurationViewModel viewModel, IPictureConfigurationViewModelFactory viewModelFactory)
         {
@@ -23,11 +24,18 @@ namespace Melrotra.Components.PictureConfiguration
         }
 
         /// <summary>
-        /// The tree is built anew from the configuration on every Show, so unsaved edits from an
-        /// earlier showing are dropped.
+        /// The tree is built anew from the configuration on every Show. The designer shows a
+        /// component each time it is selected, so a tree shown before first goes into the
+        /// configuration and keeps its changes.
         /// </summary>
         public override void Show()
         {
+            if (this.shown)
+            {
+                this.Save();
+            }
+
+            this.shown = true;
             this.viewModel.SelectedItem = null;
             this.viewModel.Children.Clear();
             foreach (var picture in this.pictureConfiguration.Pictures)

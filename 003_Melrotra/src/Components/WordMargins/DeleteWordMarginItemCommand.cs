@@ -20,13 +20,13 @@ namespace Melrotra.Components.WordMargins
         }
 
         /// <summary>
-        /// The selection is cleared once the item has left the tree.
+        /// The selection is cleared first, so no view holds a node that has left the tree.
         /// </summary>
         public void Execute()
         {
             var item = this.rootViewModel.SelectedItem;
-            item.Parent.Children.Remove(item);
             this.rootViewModel.SelectedItem = null;
+            item.Parent.Children.Remove(item);
         }
     }
 }

@@ -15,6 +15,7 @@ namespace Melrotra.Components.WordMargins
         private readonly IMarginsViewModelFactory marginsViewModelFactory;
         private readonly IConfigurationFactory configurationFactory;
         private readonly IElementAdder elementAdder;
+        private bool shown;
 
         public MarginsPresenter(IConfiguration configuration, IMarginsRootViewModel rootViewModel, IMarginsViewModelFactory marginsViewModelFactory, IConfigurationFactory configurationFactory, IElementAdder elementAdder)
         {
@@ -27,10 +28,17 @@ namespace Melrotra.Components.WordMargins
 
         /// <summary>
         /// The tree is built again on every Show; the selected node is the one the configuration
-        /// marks as selected.
+        /// marks as selected. The designer shows a component each time it is selected, so a tree
+        /// shown before first goes into the configuration and keeps its changes.
         /// </summary>
         public override void Show()
         {
+            if (this.shown)
+            {
+                this.Save();
+            }
+
+            this.shown = true;
             this.rootViewModel.SelectedItem = null;
             this.rootViewModel.Children.Clear();
             foreach (var layoutSet in this.configuration.LayoutSets)
