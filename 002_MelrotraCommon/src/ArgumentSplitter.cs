@@ -19,6 +19,7 @@ namespace Melrotra.Common
             //initialization
             int start = 0;
             bool insideQuote = false;
+            char quoteChar = '\0';
             int insideBracket = 0;
 
 
@@ -35,10 +36,18 @@ namespace Melrotra.Common
 
                     }
 
-                    //inverse insideQuote, if a ' or " occurs
+                    //open a quote, if a ' or " occurs, and close it only with the same quote char
                     if (argumentString[position] == '"' || argumentString[position] == '\'')
                     {
-                        insideQuote = !insideQuote;
+                        if (!insideQuote)
+                        {
+                            insideQuote = true;
+                            quoteChar = argumentString[position];
+                        }
+                        else if (argumentString[position] == quoteChar)
+                        {
+                            insideQuote = false;
+                        }
 
                     }
 
