@@ -73,7 +73,8 @@ namespace Melrotra.Common.DB
                 dataRow[currentPivotName] = dataValues[valueColumnIndex];
             }
 
-            dataTable.Rows.Add(dataRow);
+            if (!firstrow)
+                dataTable.Rows.Add(dataRow);
 
             return dataTable;
         }
