@@ -61,7 +61,7 @@ namespace Melrotra.Common.Images
             /// Must match the native display name buffer size or the struct layout passed to
             /// SHGetFileInfo is wrong.
             /// </summary>
-            private const int MaxPath = 256;
+            private const int MaxPath = 260;
 
             [DllImport("Shell32.dll")]
             public static extern IntPtr SHGetFileInfo(string pszPath, uint fileAttributes, ref ShFileInfo psfi, uint fileInfo, uint flags);
