@@ -41,9 +41,9 @@ namespace Melrotra.Components.Translations
 
         public bool CanExecute()
         {
-            // Adding is allowed when no table is loaded, or when no row has a blank column-0
+            // Adding is allowed when a table is loaded and no row has a blank column-0
             // value, so at most one unfilled row exists at a time.
-            return !TranslationsLoaded || !ExistsEmptyRow();
+            return TranslationsLoaded && !ExistsEmptyRow();
         }
 
         private static void InitializeCells(DataRow dataRow)
