@@ -135,9 +135,10 @@ namespace Melrotra.CustomDialog
         isClosingField.SetValue(this, false);
       }
 
-      // Closing through the title bar or Alt+F4 hides nothing and leaves HasOkBeenClicked
+      // Closing through the title bar or Alt+F4 hides the window and leaves HasOkBeenClicked
       // unchanged.
       e.Cancel = true;
+      this.Hide();
     }
   }
 }
