@@ -128,11 +128,18 @@ namespace Melrotra.CustomDialog
         /// </summary>
         private static void SaveWindowSettings(Window window, XElement dialogSettingElement)
         {
-            dialogSettingElement.SetElementValue(WidthElementName, Convert.ToInt32(window.Width).ToString());
-            dialogSettingElement.SetElementValue(HeightElementName, Convert.ToInt32(window.Height).ToString());
-            dialogSettingElement.SetElementValue(TopElementName, Convert.ToInt32(window.Top).ToString());
-            dialogSettingElement.SetElementValue(LeftElementName, Convert.ToInt32(window.Left).ToString());
+            SetRoundedElementValue(dialogSettingElement, WidthElementName, double.IsNaN(window.Width) ? window.ActualWidth : window.Width);
+            SetRoundedElementValue(dialogSettingElement, HeightElementName, double.IsNaN(window.Height) ? window.ActualHeight : window.Height);
+            SetRoundedElementValue(dialogSettingElement, TopElementName, window.Top);
+            SetRoundedElementValue(dialogSettingElement, LeftElementName, window.Left);
             dialogSettingElement.SetElementValue(WindowStateElementName, window.WindowState.ToString());
+        }
+
+        private static void SetRoundedElementValue(XElement element, string elementName, double value)
+        {
+            if (double.IsNaN(value))
+                return;
+            element.SetElementValue(elementName, Convert.ToInt32(value).ToString());
         }
 
         /// <summary>
