@@ -134,7 +134,7 @@ namespace Melrotra.Solution.ContentReader
                                                        .GetAttributeValueAsString("LinkToLanguage");
 
                 // The next element is looked up before the checks. If a link names a language with
-                // no ContentItem, it is null, and the while condition then throws.
+                // no ContentItem, it is null, and the default item is used as for an empty link.
                 var nextContentItemElement = contentItemsElement.XPathSelectElement(string.Format("ContentItem[@Language='{0}']", linkToLanguage));
 
 
@@ -144,7 +144,7 @@ namespace Melrotra.Solution.ContentReader
                     break;
                 }
 
-                if (string.IsNullOrEmpty(linkToLanguage))
+                if (string.IsNullOrEmpty(linkToLanguage) || nextContentItemElement == null)
                 {
                     result = GetDefaultLanguageFromContentItems(contentItemsElement);
                     break;
