@@ -18,7 +18,7 @@ namespace Melrotra.Solution.LanguageContainer
         }
 
         /// <summary>
-        /// The loader appends without clearing first, so running it twice duplicates every language
+        /// The loader clears the lists before filling them, so running it again replaces the languages
         /// in the lists.
         /// </summary>
         public void Load()
