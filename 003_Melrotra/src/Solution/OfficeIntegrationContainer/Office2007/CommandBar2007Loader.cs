@@ -347,7 +347,7 @@ namespace Melrotra.Solution.OfficeIntegrationContainer.Office2007
             }
 
             var command = GetCommandName(control.Attribute("Command").Value);
-            return dynamicMenuAttributes.ContainsKey(command.ToLower());
+            return dynamicMenuAttributes.ContainsKey(command.ToLowerInvariant());
         }
 	}
 }

@@ -339,7 +339,7 @@ namespace Melrotra.Solution.OfficeIntegrationContainer.Office2007
             {
                 AddCommand(dynamicMenuNode, dynamicMenu);
 
-                string commandName = dynamicMenu.CommandName.ToLower();
+                string commandName = dynamicMenu.CommandName.ToLowerInvariant();
 
                 string getContentValue;
                 // For documentdistribute the argument picks the submenu: "1" is Send, "2" is
