@@ -66,7 +66,7 @@ namespace Melrotra.Solution.PowerPoint.Controller.Picture
             catch (Exception exception)
             {
                 logger.Warn(exception, "The picture could not be inserted: {0}", picturePath);
-                picture = shape;
+                return shape;
             }
 
             if (picture != null)
