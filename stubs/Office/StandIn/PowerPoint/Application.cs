@@ -48,6 +48,23 @@ namespace OfficeStandIn.PowerPoint
             }
         }
 
+        /// <summary>
+        /// The windows of all open presentations.
+        /// </summary>
+        public Interop.DocumentWindows Windows
+        {
+            get
+            {
+                var windows = new DocumentWindows();
+                foreach (var presentation in this.Presentations.Items)
+                {
+                    windows.Items.AddRange(presentation.Windows.Items);
+                }
+
+                return windows;
+            }
+        }
+
         public MsoTriState Visible { get; set; }
 
         public Interop.PpAlertLevel DisplayAlerts { get; set; } = Interop.PpAlertLevel.ppAlertsAll;

@@ -162,7 +162,7 @@ namespace Melrotra.Solution.PowerPoint.Facade
 
             // When nothing is selected or no presentation is active, an empty list is returned,
             // never null.
-            if (this.Application.ActiveWindow.Selection.Type != PowerPointInterop.PpSelectionType.ppSelectionNone && this.Application.ActivePresentation != null)
+            if (this.Application.Windows.Count > 0 && this.Application.ActiveWindow.Selection.Type != PowerPointInterop.PpSelectionType.ppSelectionNone && this.Application.ActivePresentation != null)
             {
                 foreach (PowerPointInterop.Slide slide in this.Application.ActiveWindow.Selection.SlideRange)
                 {
@@ -182,7 +182,7 @@ namespace Melrotra.Solution.PowerPoint.Facade
             var shapes = new List<IShape>();
 
             // Only a shape selection yields results; slide or text selections give an empty list.
-            if (this.Application.ActiveWindow.Selection.Type == PowerPointInterop.PpSelectionType.ppSelectionShapes)
+            if (this.Application.Windows.Count > 0 && this.Application.ActiveWindow.Selection.Type == PowerPointInterop.PpSelectionType.ppSelectionShapes)
             {
                 foreach (PowerPointInterop.Shape shape in this.Application.ActiveWindow.Selection.ShapeRange)
                 {

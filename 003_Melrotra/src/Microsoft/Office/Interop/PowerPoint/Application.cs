@@ -17,6 +17,8 @@ namespace Microsoft.Office.Interop.PowerPoint
 
 		DocumentWindow ActiveWindow { get; }
 
+		DocumentWindows Windows { get; }
+
 		MsoTriState Visible { get; set; }
 
 		PpAlertLevel DisplayAlerts { get; set; }

@@ -53,6 +53,7 @@ namespace Microsoft.Office.Interop.PowerPoint
     [ComImport, Guid("91493455-5A91-11CF-8700-00AA0060263B")]
     public interface DocumentWindows : Collection, IEnumerable
     {
+        int Count { [DispId(11)] get; }
         DocumentWindow this[[In] int Index] { [DispId(0)] [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 
