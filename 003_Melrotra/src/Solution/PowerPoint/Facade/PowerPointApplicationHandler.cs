@@ -51,14 +51,14 @@ namespace Melrotra.Solution.PowerPoint.Facade
                     if (ex is RuntimeBinderException || ex is InvalidComObjectException || ex is COMException || ex is InvalidCastException)
                     {
                         this.Logger.ComOperation("Com-Object could not be closed, presumably already quit: " + activeApplication.Key);
-                        return;
+                        continue;
                     }
 
                     throw;
                 }
                 finally
                 {
-                    // Runs on every path, including the rethrow and the return above, so the
+                    // Runs on every path, including the rethrow and the continue above, so the
                     // visited instance's reference is always released and logged.
                     activeApplication.Value.ReleaseComObjectIfNotNull();
                     this.Logger.ComOperation("Com-Object released: " + activeApplication.Key);
