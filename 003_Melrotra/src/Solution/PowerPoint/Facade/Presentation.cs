@@ -420,41 +420,51 @@ namespace Melrotra.Solution.PowerPoint.Facade {
             // because GroupShapes groups through the source window's selection.
             PowerPoint.Presentation sourcePresentation = powerPointPresentation.Application.Presentations.Open(
                 presentationSourcePath, MsoTriState.msoFalse, MsoTriState.msoFalse, MsoTriState.msoTrue);
-            // Read from the target window before anything is pasted, because pasting replaces the
-            // selection that is being checked.
-            bool selectionIsReplaceableShape = this.SelectionIsReplaceableShape();
+            bool sourceClosed = false;
+            try {
+                // Read from the target window before anything is pasted, because pasting replaces the
+                // selection that is being checked.
+                bool selectionIsReplaceableShape = this.SelectionIsReplaceableShape();
 
-            Slides slides = sourcePresentation.Slides;
-            if (slides.Count > 0) {
-                Shapes slideShapes = slides[slideIndex].Shapes;
-                var shapes = slideShapes.Cast<PowerPoint.Shape>().Where(shape => powerPointFactory.CreateShape(shape).IsGroupable()).ToList();
-                bool shapesFound = shapes.Any();
+                Slides slides = sourcePresentation.Slides;
+                if (slides.Count > 0) {
+                    Shapes slideShapes = slides[slideIndex].Shapes;
+                    var shapes = slideShapes.Cast<PowerPoint.Shape>().Where(shape => powerPointFactory.CreateShape(shape).IsGroupable()).ToList();
+                    bool shapesFound = shapes.Any();
 
-                if (shapesFound) {
-                    PowerPoint.Shape groupedShape = this.GroupShapes(sourcePresentation, shapes);
-                    // The copy must happen before the source is closed. Only the clipboard carries
-                    // the shapes into the target.
-                    groupedShape.Copy();
+                    if (shapesFound) {
+                        PowerPoint.Shape groupedShape = this.GroupShapes(sourcePresentation, shapes);
+                        // The copy must happen before the source is closed. Only the clipboard carries
+                        // the shapes into the target.
+                        groupedShape.Copy();
+                    }
+
+                    // Marked saved so Close does not prompt about the selection and grouping done in
+                    // the source. The source is closed whether or not any groupable shapes were found.
+                    sourcePresentation.Saved = MsoTriState.msoTrue;
+                    sourcePresentation.Close();
+                    sourceClosed = true;
+
+                    if (shapesFound) {
+                        // Pastes onto the slide range of the target's current selection, so the
+                        // content lands on whichever slide is selected there.
+                        var pastedShapes = powerPointPresentation.Windows[1].Selection.SlideRange.Shapes.Paste();
+                        // Only a single empty object placeholder is replaced, and only by a picture or
+                        // a chart. Any other paste is left where it landed.
+                        if (selectionIsReplaceableShape && ShapeRangeIsResizable(pastedShapes)) {
+                            this.ReplaceAndResizeShape(powerPointPresentation.Windows[1].Selection.ShapeRange[1], pastedShapes);
+                        }
+                        // The pasted shapes are selected only in slide view.
+                        if (IsInSlideView()) {
+                            pastedShapes.Select();
+                        }
+                    }
                 }
-
-                // Marked saved so Close does not prompt about the selection and grouping done in
-                // the source. The source is closed whether or not any groupable shapes were found.
-                sourcePresentation.Saved = MsoTriState.msoTrue;
-                sourcePresentation.Close();
-
-                if (shapesFound) {
-                    // Pastes onto the slide range of the target's current selection, so the
-                    // content lands on whichever slide is selected there.
-                    var pastedShapes = powerPointPresentation.Windows[1].Selection.SlideRange.Shapes.Paste();
-                    // Only a single empty object placeholder is replaced, and only by a picture or
-                    // a chart. Any other paste is left where it landed.
-                    if (selectionIsReplaceableShape && ShapeRangeIsResizable(pastedShapes)) {
-                        this.ReplaceAndResizeShape(powerPointPresentation.Windows[1].Selection.ShapeRange[1], pastedShapes);
-                    }
-                    // The pasted shapes are selected only in slide view.
-                    if (IsInSlideView()) {
-                        pastedShapes.Select();
-                    }
+            }
+            finally {
+                if (!sourceClosed) {
+                    sourcePresentation.Saved = MsoTriState.msoTrue;
+                    sourcePresentation.Close();
                 }
             }
         }
