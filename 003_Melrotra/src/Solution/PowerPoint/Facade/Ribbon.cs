@@ -359,9 +359,6 @@ namespace Melrotra.Solution.PowerPoint.Facade
             {
                 FacadeGetBoolEventArgs e = new FacadeGetBoolEventArgs(control.Tag, (control.Context == null ? null : powerPointFactory.CreatePresentation(control.Context.Presentation)));
                 OnRaiseRibbonGetEnabledEvent(e);
-                // Asks the host to re-query every control each time an enabled state is answered,
-                // not just this one.
-                ribbon.Invalidate();
                 return e.ReturnValue;
             }
             catch (Exception e)
