@@ -260,13 +260,13 @@ namespace Melrotra.Solution.PowerPoint.Facade {
                         // theme colour at the same index, so colours that differ from the old
                         // theme are kept.
                         if (point.Interior.ColorIndex == -1 || forceReset) {
-                            point.Interior.Color = colorList[i];
+                            point.Interior.Color = ColorTranslator.ToOle(colorList[i]);
                         } else if (currentColorList != null && (i < currentColorList.Count)) {
                             // Interior.Color is an OLE colour value, so it is converted before
                             // comparing. ToArgb compares only the colour value and ignores any
                             // colour name.
                             if (currentColorList[i].ToArgb() == ColorTranslator.FromOle(point.Interior.Color).ToArgb()) {
-                                point.Interior.Color = colorList[i];
+                                point.Interior.Color = ColorTranslator.ToOle(colorList[i]);
                             }
                         }
                     } else {
@@ -293,10 +293,10 @@ namespace Melrotra.Solution.PowerPoint.Facade {
             foreach (dynamic series in shape.Chart.SeriesCollection()) {
                 if (i < colorList.Count) {
                     if (series.Interior.ColorIndex == -1 || forceReset) {
-                        series.Interior.Color = colorList[i];
+                        series.Interior.Color = ColorTranslator.ToOle(colorList[i]);
                     } else if (currentColorList != null && (i < currentColorList.Count)) {
                         if (currentColorList[i].ToArgb() == ColorTranslator.FromOle(series.Interior.Color).ToArgb()) {
-                            series.Interior.Color = colorList[i];
+                            series.Interior.Color = ColorTranslator.ToOle(colorList[i]);
                         }
                     }
                 } else {
