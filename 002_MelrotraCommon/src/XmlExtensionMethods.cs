@@ -85,12 +85,12 @@ namespace Melrotra
         }
 
         /// <summary>
-        /// Reads the element's text as a number written with a dot, or 0.
+        /// Reads the element's text as a number written with a dot or a comma, or 0.
         /// </summary>
         public static double GetElementValueAsDouble(this XElement element)
         {
             double number;
-            return double.TryParse(element.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out number) ? number : 0;
+            return double.TryParse(element.Value.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out number) ? number : 0;
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml.Linq;
 using Melrotra.Common;
 using Melrotra.MasterTemplate;
@@ -43,9 +44,9 @@ namespace Melrotra.WordMasterTemplate.WordMargins
 		{
 			var element = pageSetupNode.Element(elementName);
 			double result;
-			// The text is parsed with the current culture, so a decimal separator different from
-			// the one used when saving fails to parse.
-			if (double.TryParse(element.Value, out result))
+			// The text is parsed independently of the current culture, accepting either a comma or
+			// a dot as the decimal separator.
+			if (double.TryParse(element.Value.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out result))
 			{
 				valueWithUnit.Value = result;
 			}

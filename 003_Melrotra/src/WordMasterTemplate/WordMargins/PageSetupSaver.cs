@@ -33,8 +33,8 @@ namespace Melrotra.WordMasterTemplate.WordMargins
 
 		private XElement ReadValueWithUnit(string nodeName, IValueWithUnit valueWithUnit)
 		{
-			// The number is written with the current culture, matching the culture-dependent parse
-			// on load.
+			// The number is written with the current culture; the load reads a comma or a dot as
+			// the decimal separator.
 			return new XElement(nodeName, new XAttribute("Unit", valueWithUnit.Unit), valueWithUnit.Value.ToString());
 		}
 	}
