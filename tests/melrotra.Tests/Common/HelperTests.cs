@@ -79,6 +79,7 @@ namespace Melrotra.Tests.Common
             var arguments = new ArgumentSplitter().Split("'foo', \"a,b\", foo(bar,bla), foo()");
 
             Assert.Equal(new[] { "'foo'", "\"a,b\"", "foo(bar,bla)", "foo()" }, arguments);
+            Assert.Equal(new[] { "\"it's\"", "'b'" }, new ArgumentSplitter().Split("\"it's\", 'b'"));
         }
 
         [Fact]
@@ -98,6 +99,7 @@ namespace Melrotra.Tests.Common
             Assert.Equal("Bonjour", pivot.Rows[0]["fr"]);
             Assert.Equal("Tschüss", pivot.Rows[1]["de"]);
             Assert.Equal(DBNull.Value, pivot.Rows[1]["fr"]);
+            Assert.Empty(new PivotHelper().Pivot(table.Clone().CreateDataReader(), "Id", "Language", "Text").Rows);
         }
 
         [Fact]

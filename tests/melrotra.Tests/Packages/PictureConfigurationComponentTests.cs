@@ -84,6 +84,24 @@ namespace Melrotra.Tests.Packages
         }
 
         /// <summary>
+        ///   A position written where the decimal separator is a comma is read as written.
+        /// </summary>
+        [Fact]
+        public void APositionWithADecimalCommaIsReadAsWritten()
+        {
+            using (var solution = new TestSolution())
+            {
+                var pictures = Pictures();
+                pictures.Descendants("HorizontalPosition").First().Value = "2,5";
+                var package = PackageEditorTests.WordTemplate(solution, pictures);
+                using (var kernel = PackageEditorTests.OpenPackage(solution, package, BindPictures))
+                {
+                    Assert.Equal(2.5, kernel.Get<IPictureConfiguration>().Pictures.First().PageSetupSpecifics.Single().HorizontalPosition.Value);
+                }
+            }
+        }
+
+        /// <summary>
         ///   A page setup cut from one picture and pasted onto another goes there last, with its
         ///   output profiles and under a name that its new siblings don't have.
         /// </summary>

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using Melrotra.Common.Clipboard;
@@ -90,6 +91,34 @@ namespace Melrotra.Tests.Packages
                     var layoutSet = kernel.Get<IConfiguration>().LayoutSets.Single();
                     Assert.Equal("Letter 3 in", layoutSet.IdName + " " + layoutSet.PageSetups.Single().TopMargin.CreateString());
                 }
+            }
+        }
+
+        /// <summary>
+        ///   A margin written where the decimal separator is a comma reads the same where it is a
+        ///   dot.
+        /// </summary>
+        [Fact]
+        public void AMarginWithADecimalCommaIsReadAsWritten()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                using (var solution = new TestSolution())
+                {
+                    var layoutSet = LayoutSet("Letter");
+                    layoutSet.Descendants("TopMargin").Single().Value = "2,5";
+                    var package = PackageEditorTests.WordTemplate(solution, new XElement("LayoutSets", layoutSet));
+                    using (var kernel = PackageEditorTests.OpenPackage(solution, package, k => { }))
+                    {
+                        Assert.Equal(2.5, kernel.Get<IConfiguration>().LayoutSets.Single().PageSetups.Single().TopMargin.Value);
+                    }
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
             }
         }
 

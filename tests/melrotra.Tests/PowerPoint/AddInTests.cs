@@ -39,7 +39,8 @@ namespace Melrotra.Tests.PowerPoint
 
         /// <summary>
         ///   The Default user's group grants InsertPicture: without a licence it is refused all the
-        ///   same, the first time too, when the licence check throws.
+        ///   same, the first time too, when the licence check throws. Answering doesn't make
+        ///   PowerPoint ask for every control again.
         /// </summary>
         [Fact]
         public void TheCustomUIIsTheSolutionsRibbonFileAndWithoutALicenceNoControlIsEnabled()
@@ -47,7 +48,8 @@ namespace Melrotra.Tests.PowerPoint
             using (var solution = new TestSolution())
             using (var kernel = Compose(solution))
             {
-                var addIn = ConnectAddIn(kernel, solution);
+                var ribbon = new CountingRibbonUI();
+                var addIn = ConnectAddIn(kernel, solution, ribbon);
 
                 var customUI = addIn.GetCustomUI("Microsoft.PowerPoint.Presentation");
 
@@ -58,6 +60,8 @@ namespace Melrotra.Tests.PowerPoint
                 {
                     Assert.False(addIn.IsRibbonControlEnabled(StandIn.RibbonControl.FromCustomUI(customUI, id, null)));
                 }
+
+                Assert.Equal(0, ribbon.Invalidated);
             }
         }
 
@@ -80,6 +84,37 @@ namespace Melrotra.Tests.PowerPoint
                 foreach (var id in new[] { "PB1", "PB1", "PB3" })
                 {
                     Assert.False(addIn.IsRibbonControlEnabled(StandIn.RibbonControl.FromCustomUI(customUI, id, null)));
+                }
+            }
+        }
+
+        /// <summary>
+        ///   A dynamic menu's command is found by its name in lower case, whatever the casing
+        ///   rules of the user's culture.
+        /// </summary>
+        [Fact]
+        public void ADynamicMenuGetsItsContentCallbackInATurkishCulture()
+        {
+            using (var solution = new TestSolution())
+            {
+                var solutionFile = XDocument.Load(solution.FilePath);
+                solutionFile.Descendants("Group").Single(element => (string)element.Attribute("Id") == "PG1").Add(XElement.Parse("<DynamicMenu Id=\"PD1\" IdName=\"Insert\" Label=\"Insert\" Visible=\"true\" Enabled=\"true\" CommandName=\"DocumentSpecialInsert\" Size=\"large\" />"));
+                solutionFile.Save(solution.FilePath);
+                var culture = CultureInfo.CurrentCulture;
+                using (var kernel = Compose(solution))
+                {
+                    CultureInfo.CurrentCulture = new CultureInfo("tr-TR");
+                    try
+                    {
+                        var customUI = XDocument.Parse(ConnectAddIn(kernel, solution).GetCustomUI("Microsoft.PowerPoint.Presentation"));
+
+                        var menu = customUI.Descendants().Single(element => (string)element.Attribute("id") == "PD1");
+                        Assert.Equal("SubMenuContentGet_SpecialInsert", (string)menu.Attribute("getContent"));
+                    }
+                    finally
+                    {
+                        CultureInfo.CurrentCulture = culture;
+                    }
                 }
             }
         }
@@ -200,7 +235,7 @@ namespace Melrotra.Tests.PowerPoint
         ///   The designer writes the ribbon files; then the rest of OnConnection, PowerPoint
         ///   handing its ribbon to the add-in.
         /// </summary>
-        private static Connect ConnectAddIn(IKernel kernel, TestSolution solution)
+        private static Connect ConnectAddIn(IKernel kernel, TestSolution solution, IRibbonUI ribbon = null)
         {
             Directory.CreateDirectory(Path.Combine(solution.Folder, "Ribbons", "PowerPoint"));
             kernel.Bind<ProductRibbon>().ToSelf().Named(PowerPointRibbon);
@@ -208,13 +243,30 @@ namespace Melrotra.Tests.PowerPoint
 
             var addIn = new Connect();
             AddInComposition.Start(kernel, solution.PowerPoint, addIn);
-            addIn.OawRibbonLoad(new StandIn.RibbonUI());
+            addIn.OawRibbonLoad(ribbon ?? new StandIn.RibbonUI());
             return addIn;
         }
 
         private static StandIn.RibbonControl Control(Connect addIn, string id, StandIn.Presentation presentation)
         {
             return StandIn.RibbonControl.FromCustomUI(addIn.GetCustomUI("Microsoft.PowerPoint.Presentation"), id, (StandIn.DocumentWindow)presentation.Windows[1]);
+        }
+
+        /// <summary>
+        ///   PowerPoint's ribbon, counting how often it is asked to query every control again.
+        /// </summary>
+        private class CountingRibbonUI : IRibbonUI
+        {
+            public int Invalidated { get; private set; }
+
+            public void Invalidate()
+            {
+                this.Invalidated++;
+            }
+
+            public void InvalidateControl(string ControlID)
+            {
+            }
         }
 
         private class MasterPropertiesWithoutJet : IMasterPropertyLoader
