@@ -2,6 +2,9 @@ using Melrotra.PatternBase;
 
 namespace Melrotra.Components.CustomFields
 {
+    /// <summary>
+    /// A custom field with a label and whether it is shown.
+    /// </summary>
     public interface ICustomFieldViewModel
     {
         string Id { get; set; }
