@@ -47,7 +47,7 @@ namespace Melrotra.Tests.PowerPoint
     public class PowerPointTests
     {
         [Fact]
-        public void APresentationOpenedThroughTheFacadeKeepsItsTagsAcrossASave()
+        public void APresentationOpenedThroughTheFacadeKeepsItsTagsAcrossASaveAndAFailedSaveIsReported()
         {
             using (var solution = new TestSolution())
             using (var kernel = Compose(solution))
@@ -74,6 +74,11 @@ namespace Melrotra.Tests.PowerPoint
                 Assert.False(reopened.HasMelrotraConfiguration());
                 Assert.Equal("P7", reopened.GetPresentationProjectId());
                 Assert.Equal(1031, reopened.GetLanguageLcid());
+
+                using (File.Open(path, FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    Assert.Throws<System.Runtime.InteropServices.COMException>(() => reopened.Save());
+                }
             }
         }
 

@@ -109,12 +109,21 @@ namespace OfficeStandIn.PowerPoint
         }
 
         /// <summary>
-        /// Writes the presentation in the stand-in's own format, whatever the format asked for.
+        /// Writes the presentation in the stand-in's own format, whatever the format asked for; a
+        /// file that can't be written is a COM error, as in PowerPoint.
         /// </summary>
         public void SaveAs(string FileName, Interop.PpSaveAsFileType FileFormat, MsoTriState EmbedTrueTypeFonts)
         {
             var fullName = System.IO.Path.GetFullPath(FileName);
-            PresentationFile.Write(this, fullName);
+            try
+            {
+                PresentationFile.Write(this, fullName);
+            }
+            catch (IOException exception)
+            {
+                throw new COMException(exception.Message);
+            }
+
             this.SavedAs(fullName);
         }
 

@@ -308,15 +308,16 @@ namespace Melrotra.Solution.PowerPoint.Facade {
         public void Save()
         {
             try {
-                // Save failures are logged and swallowed, so callers cannot tell whether the file
-                // was written.
+                // Save failures are logged and passed on, so callers know the file was not written.
                 powerPointPresentation.Save();
             }
             catch (InvalidCastException) {
                 logger.ComOperation("PowerPoint-Application: Presentation could not be saved.");
+                throw;
             }
             catch (COMException) {
                 logger.ComOperation("PowerPoint-Application: Presentation could not be saved.");
+                throw;
             }
         }
 
