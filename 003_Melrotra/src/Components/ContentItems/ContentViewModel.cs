@@ -11,12 +11,6 @@ using Melrotra.PatternBase;
 
 namespace Melrotra.Components.ContentItems
 {
-    public interface IContentViewModel
-    {
-        IList<IContentItemViewModel> Children { get; }
-        IContentItemViewModel SelectedItem { get; set; }
-    }
-
     /// <summary>
     /// Holds the language versions of one content item and the current selection. It also supplies
     /// the caption for links that follow the default language.

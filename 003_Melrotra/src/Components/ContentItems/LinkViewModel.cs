@@ -9,13 +9,6 @@ using Melrotra.PatternBase;
 
 namespace Melrotra.Components.ContentItems
 {
-    public interface ILinkViewModel
-    {
-        string Language { get; set; }
-        string LanguageCaption { get; }
-        bool IsSelected { get; set; }
-    }
-
     /// <summary>
     /// One link target language. An empty Language means the link follows the default language,
     /// whose caption comes from the provider.

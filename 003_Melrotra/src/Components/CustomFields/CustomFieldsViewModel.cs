@@ -4,11 +4,6 @@ using Melrotra.Localization;
 
 namespace Melrotra.Components.CustomFields
 {
-    public interface ICustomFieldsViewModel
-    {
-        ICollection<ICustomFieldViewModel> Children { get; }
-    }
-
     /// <summary>
     /// Children is observable, so the view follows the Clear and Add calls made by the presenter.
     /// </summary>

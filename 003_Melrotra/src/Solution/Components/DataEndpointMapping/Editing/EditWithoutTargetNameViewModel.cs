@@ -5,15 +5,6 @@ using Melrotra.PatternBase;
 
 namespace Melrotra.Solution.Components.DataEndpointMapping.Editing
 {
-    public interface IEditWithoutTargetNameViewModel
-    {
-        IEditRibbonViewModel EditRibbonViewModel { get; }
-        string Source { get; set; }
-        string TargetType { get; set; }
-        string Condition { get; set; }
-        ICollection<string> AvailableTargetTypes { get; }
-    }
-
     /// <summary>
     /// Holds the values edited in the mapping dialog for targets that carry no name of their own.
     /// </summary>
